@@ -1,0 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+using PelleNix.Entities.Models;
+using CommunityToolkit.Mvvm.ComponentModel;
+using SylaLor.Core.Validation;
+
+namespace SylaLor.Core.Features;
+
+public partial class ConfirmPassword : BaseModel
+{
+    /// <summary>
+    /// Null, empty or whitespace-only input fails the Required check.
+    /// </summary>
+    [ObservableProperty]
+    [Required(ErrorMessage = "LOGINBIOMETRIC_MESSAGE_ENTERPASSWORD")]
+    private string password;
+}

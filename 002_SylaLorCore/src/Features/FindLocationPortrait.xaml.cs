@@ -1,0 +1,13 @@
+namespace SylaLor.Core.Features;
+
+public partial class FindLocationPortrait
+{
+    /// <summary>
+    /// Code-behind for the portrait search view; behaviour comes from bindings.
+    /// </summary>
+    public FindLocationPortrait()
+    {
+        // Loads the XAML tree; bindings need it before use.
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,15 @@
+using SylaLor.Core.Features.KpiDriver.PageModel;
+using SylaLor.Core.Features.KpiDriver.Utilities.Maui;
+
+namespace SylaLor.Core.Features;
+
+public partial class KpiDriverGeneralPointMeTab : ContentView
+{
+    /// <summary>
+    /// Generated partial class loads the XAML layout for this tab.
+    /// </summary>
+    public KpiDriverGeneralPointMeTab()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,28 @@
+using PelleNix.Core;
+using PelleNix.Core.MarkupExtensions;
+using PelleNix.Core.Styles;
+using PelleNix.Core.Widgets;
+using PelleNix.GoogleMaps.Views;
+using PelleNix.Localization;
+using SylaLor.Core.Converters;
+using SylaLor.Core.Styles;
+using SylaLor.Core.ViewModels.Reports.SignalLossReport;
+using SylaLor.Entities.TranslateKeys;
+using SylaLor.Interface;
+using SylaLor.Service.Dtos.Reports.ExportsDtos;
+using SylaLor.Utilities.Common;
+using Syncfusion.Maui.DataGrid;
+using Syncfusion.Maui.DataGrid.DataPager;
+
+namespace SylaLor.Core.Features;
+
+public partial class SignalLossReportPortrait : ContentView
+{
+	public SignalLossReportPortrait()
+	{
+        // InitializeComponent must run before dataGrid or dataPager is used; it builds them from
+        // the XAML, where the grid shows only the pager's PagedSource, loaded ten rows per page on
+        // demand.
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,24 @@
+using PelleNix.Core;
+using PelleNix.Core.Extensions;
+using PelleNix.Core.Models;
+using PelleNix.Core.Styles;
+using PelleNix.Core.Widgets;
+using PelleNix.Core.Widgets.Popups;
+using PelleNix.Entities.Models.API.Response.Common.LookupModel;
+using SylaLor.Core.Styles;
+using SylaLor.Core.Widgets;
+using SylaLor.Entities.Models.Common;
+
+namespace SylaLor.Core.Features; 
+
+public partial class SwipeCardTab : ContentView
+{
+    /// <summary>
+    /// Holds no logic; everything shown comes from bindings to the inherited BindingContext, so
+    /// this view needs a parent that supplies it.
+    /// </summary>
+    public SwipeCardTab()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,15 @@
+using PelleNix.Localization;
+using SylaLor.Entities.TranslateKeys;
+using static PelleNix.Utilities.Constants.UtilityConfig;
+
+namespace SylaLor.Core.Features
+{
+    public partial class VehicleDuplicateImeiTemplate : ContentView
+	{
+		public VehicleDuplicateImeiTemplate()
+		{
+			// Builds the XAML layout; bindings resolve against the inherited item BindingContext.
+			InitializeComponent();
+		}
+	}
+}

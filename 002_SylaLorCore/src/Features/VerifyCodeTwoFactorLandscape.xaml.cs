@@ -1,0 +1,12 @@
+using SylaLor.Core.Helper;
+
+namespace SylaLor.Core.Features
+{
+    public partial class VerifyCodeTwoFactorLandscape : ContentView
+    {
+        public VerifyCodeTwoFactorLandscape()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace SylaLor.Core.Widgets;
+
+public partial class SelectMultiVehicleView : ContentView
+{
+
+}
