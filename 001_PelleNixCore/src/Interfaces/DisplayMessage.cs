@@ -26,7 +26,7 @@ public class DisplayMessage : IDisplayMessage
                 BackgroundColor = AppColors.RedColor,
                 TextColor = AppColors.WhiteColor,
                 CornerRadius = new CornerRadius(10),
-                Font = Font.SystemFontOfSize(14),
+                Font = Microsoft.Maui.Font.SystemFontOfSize(14),
             };
 
             // time is in seconds, so the default of 5 keeps the notice up for five seconds.
@@ -50,7 +50,7 @@ public class DisplayMessage : IDisplayMessage
                 BackgroundColor = AppColors.PrimaryColor,
                 TextColor = AppColors.WhiteColor,
                 CornerRadius = new CornerRadius(10),
-                Font = Font.SystemFontOfSize(14),
+                Font = Microsoft.Maui.Font.SystemFontOfSize(14),
             };
 
             TimeSpan duration = TimeSpan.FromSeconds(time);
@@ -71,7 +71,7 @@ public class DisplayMessage : IDisplayMessage
                 BackgroundColor = AppColors.GreenColor,
                 TextColor = AppColors.WhiteColor,
                 CornerRadius = new CornerRadius(10),
-                Font = Font.SystemFontOfSize(14),
+                Font = Microsoft.Maui.Font.SystemFontOfSize(14),
             };
 
             TimeSpan duration = TimeSpan.FromSeconds(time);
@@ -92,7 +92,7 @@ public class DisplayMessage : IDisplayMessage
                 BackgroundColor = AppColors.OrangeColor,
                 TextColor = AppColors.WhiteColor,
                 CornerRadius = new CornerRadius(10),
-                Font = Font.SystemFontOfSize(14),
+                Font = Microsoft.Maui.Font.SystemFontOfSize(14),
             };
 
             TimeSpan duration = TimeSpan.FromSeconds(time);

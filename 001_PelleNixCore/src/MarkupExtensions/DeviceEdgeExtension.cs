@@ -26,11 +26,4 @@ namespace PelleNix.Core.MarkupExtensions
             }) * Ratio / DeviceDisplay.Current.MainDisplayInfo.Density;
         }
     }
-
-    public enum DeviceEdge
-    {
-        Height,
-        Width,
-        Diagonal,
-    }
 }

@@ -20,7 +20,7 @@ public partial class ComboboxPage : BasePopup
         // Safe-area insets are turned off on iOS so the full-screen pop-up reaches the screen
         // edges.
         this.On<iOS>().SetUseSafeArea(false);
-        NavigationPage.SetHasNavigationBar(this, false);
+        Microsoft.Maui.Controls.NavigationPage.SetHasNavigationBar(this, false);
 
         PopupTitle = title;
 

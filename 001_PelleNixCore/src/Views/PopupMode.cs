@@ -9,5 +9,10 @@ namespace PelleNix.Core.Views;
         /// FullScreen covers the whole page, while Overlay shows above it.
         /// </summary>
         FullScreen,
-        Overlay
+        Overlay,
+        Action,
+        Compact,
+        Content,
+        Medium,
+        QuickPop
     }

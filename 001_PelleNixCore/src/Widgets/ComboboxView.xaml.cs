@@ -1,4 +1,3 @@
-using PelleNix.Core.Constant;
 using PelleNix.Core.Events;
 using PelleNix.Core.Models;
 using PelleNix.Core.Styles;
@@ -229,7 +228,7 @@ public partial class ComboboxView : ContentView, IRecipient<SelectComboboxEvent>
             // still received.
             if (IsUseShowPage)
             {
-                await MopupService.Instance.PushAsync(new ComboboxPage(title: Title, source: ItemsSource));
+                await MopupService.Instance.PushAsync(new ComboboxPage(title: Title, itemsSource: ItemsSource));
             }
         }
         else

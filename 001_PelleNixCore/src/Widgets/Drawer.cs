@@ -1,5 +1,4 @@
 using PelleNix.Localization;
-using Syncfusion.Maui.Core.Carousel;
 
 namespace PelleNix.Core.Widgets
 {

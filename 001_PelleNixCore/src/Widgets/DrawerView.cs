@@ -1,7 +1,6 @@
 using Mopups.Interfaces;
 using Mopups.Pages;
 using Mopups.Services;
-using Syncfusion.Maui.Core.Carousel;
 using System;
 
 namespace PelleNix.Core.Widgets

@@ -201,7 +201,7 @@ public class SegmentedControl : Grid
 
             isPinBorder.GestureRecognizers.Add(tapGestureRecognizer);
 
-            SetColumn(isPinBorder, i);
+            SetColumn((BindableObject)isPinBorder, i);
 
             Children.Add(isPinBorder);
         }

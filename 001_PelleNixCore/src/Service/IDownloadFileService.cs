@@ -1,0 +1,10 @@
+namespace PelleNix.Service;
+
+public interface IDownloadFileService
+{
+    /// <summary>
+    /// Downloads the file at url into the app's cache under fileName, reporting progress from 0 to
+    /// 1, and returns the local path.
+    /// </summary>
+    Task<string> DownloadFileAsync(string url, string fileName, IProgress<double> progress, CancellationToken token);
+}
