@@ -24,8 +24,6 @@ using SylaLor.Core.Features.VideoPlaybackMedia;
 using IMapper = PelleNix.Service.Utilities.IMapper;
 using PageName = SylaLor.Core.Constant.PageName;
 using SylaLor.Core.Interfaces;
-using SylaLor.Entities.RequestEntity.Camera;
-using SylaLor.Entities.ResponseEntity.Camera;
 
 namespace SylaLor.Core.Features;
 

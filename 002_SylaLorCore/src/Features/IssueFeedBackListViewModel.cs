@@ -5,7 +5,6 @@ using CommunityToolkit.Mvvm.Input;
 using SylaLor.Core.Interfaces;
 using SylaLor.Entities;
 using SylaLor.Entities.Constant;
-using SylaLor.Entities.EventModel;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service.IService;

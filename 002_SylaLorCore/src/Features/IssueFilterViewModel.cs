@@ -12,7 +12,6 @@ using SylaLor.Service.IService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SylaLor.Entities.RequestParams;
 using System.Diagnostics.CodeAnalysis;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;

@@ -18,7 +18,6 @@ using SylaLor.Entities.RealmService;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Entities.ResponseEntity.Report.Base;
-using SylaLor.Entities.ResponseEntity.Vehicle;
 using Syncfusion.XlsIO;
 using System.Collections.ObjectModel;
 using System.Reflection;

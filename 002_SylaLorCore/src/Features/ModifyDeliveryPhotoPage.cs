@@ -1,6 +1,5 @@
 using PelleNix.Localization;
 using SylaLor.Core.Helper;
-using SylaLor.Entities.Dtos;
 
 namespace SylaLor.Core.Features;
 

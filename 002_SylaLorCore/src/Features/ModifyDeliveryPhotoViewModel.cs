@@ -11,7 +11,6 @@ using CommunityToolkit.Mvvm.Input;
 using SylaLor.Core.Helper;
 using SylaLor.Entities;
 using SylaLor.Entities.Constant;
-using SylaLor.Entities.Enum;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service.IService;

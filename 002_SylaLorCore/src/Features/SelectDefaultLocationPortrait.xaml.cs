@@ -5,7 +5,6 @@ using PelleNix.Localization;
 using SylaLor.Core.Constants;
 using SylaLor.Core.Features.DefaultLocation.ViewModels;
 using SylaLor.Core.Helper;
-using SylaLor.Entities.TranslateKeys.DefaulTlocation;
 using System.Diagnostics.CodeAnalysis;
 
 namespace SylaLor.Core.Features

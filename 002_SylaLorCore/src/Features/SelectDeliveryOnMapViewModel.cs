@@ -12,7 +12,6 @@ using SylaLor.Core.Features.Photo.ViewModels;
 using SylaLor.Core.Helper;
 using SylaLor.Core.Interfaces;
 using SylaLor.Core.Resources;
-using SylaLor.Entities.Dtos;
 using SylaLor.Service.IService;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices.Sensors;

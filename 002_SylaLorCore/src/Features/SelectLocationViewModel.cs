@@ -6,7 +6,6 @@ using SylaLor.Entities.RealmEntity;
 using SylaLor.Entities.RealmService;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
-using SylaLor.Entities.Search;
 using SylaLor.Resources;
 using SylaLor.Service.IService;
 using Microsoft.Maui.Devices.Sensors;

@@ -9,7 +9,6 @@ using PelleNix.Localization;
 using PelleNix.Utilities.Gps;
 using SylaLor.Core.Features.Report.ServiceReportPDF;
 using SylaLor.Entities;
-using SylaLor.Entities.Navigation;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service.Features.Report.Interface;
@@ -17,7 +16,6 @@ using Microsoft.Maui.Controls.Shapes;
 using PanCardView.Extensions;
 using Syncfusion.XlsIO.Parser.Biff_Records.Escher;
 using Syncfusion.XlsIO.Implementation.XmlSerialization;
-using SylaLor.Entities.Navigation.Report.ServiceReportPDF;
 using Syncfusion.Office;
 
 namespace SylaLor.Core.Features

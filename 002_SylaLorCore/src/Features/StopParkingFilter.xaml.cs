@@ -3,11 +3,9 @@ using SylaLor.Core;
 using SylaLor.Core.Styles;
 using SylaLor.Core.Utils;
 using SylaLor.Entities;
-using SylaLor.Entities.Const;
 using SylaLor.Entities.TranslateKeys;
 using SylaLor.Service.I_Service;
 using Syncfusion.Maui.DataSource.Extensions;
-using SylaLor.Entities.ObjectLanguages;
 using SylaLor.Core.Common.Bases;
 
 namespace SylaLor.Core.Features;

@@ -9,7 +9,6 @@ using SylaLor.Entities;
 using System.Collections.ObjectModel;
 using PelleNix.Core.Extension;
 using PelleNix.Core.Models;
-using SylaLor.Entities.ResponseEntity.AddressEntity;
 using SylaLor.Entities.RequestEntity;
 using PelleNix.Core.Helpers;
 using SylaLor.Service.Google;

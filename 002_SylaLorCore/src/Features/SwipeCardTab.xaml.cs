@@ -7,7 +7,6 @@ using PelleNix.Core.Widgets.Popups;
 using PelleNix.Entities.Models.API.Response.Common.LookupModel;
 using SylaLor.Core.Styles;
 using SylaLor.Core.Widgets;
-using SylaLor.Entities.Models.Common;
 
 namespace SylaLor.Core.Features; 
 

@@ -13,6 +13,7 @@ using SylaLor.Entities.RealmService;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Entities.ResponseEntity.Report.Base;
+using SylaLor.Entities.TranslateKeys;
 using SylaLor.Service.Services;
 using Syncfusion.XlsIO;
 using System;
@@ -68,7 +69,7 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
             PageIndex = PageIndex,
             PageSize = PageSize,
             Temperature = Temp.ToString(),
-            IsAddress = SettingColumns?.FirstOrDefault(s => s.Key == ResourceKey.TemperatureReport_Label_StartAddress)?.Value == true || SettingColumns?.FirstOrDefault(s => s.Key == ResourceKey.TemperatureReport_Label_EndAddress)?.Value == true
+            IsAddress = SettingColumns?.FirstOrDefault(s => s.Key == TranslateKeys.TemperatureReport_Label_StartAddress)?.Value == true || SettingColumns?.FirstOrDefault(s => s.Key == TranslateKeys.TemperatureReport_Label_EndAddress)?.Value == true
         });
         Action<ResponseBase<List<TemperatureReportResponse>>> onSuccessAction = (response) =>
         {
@@ -84,7 +85,7 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
                     item.OrderNumber = i + 1;
                     // Produces the localized sensor label, a space and the count, e.g. "Sensor 3".
                     // The export writes this text as it is.
-                    item.NumberOfSensorsSTR = LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Label_Sensor] + " " + item.NumberOfSensors.ToString();
+                    item.NumberOfSensorsSTR = LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Label_Sensor] + " " + item.NumberOfSensors.ToString();
                     return item;
                 }).ToObservableCollection();
                 // Uses 10 rows per page, e.g. 23 rows give Ceiling(2.3) = 3 pages.
@@ -156,7 +157,7 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
         {
             IDTable = ShowHideColumnTableID,
             Id = 1,
-            Key = ResourceKey.TemperatureReport_Label_StartDate,
+            Key = TranslateKeys.TemperatureReport_Label_StartDate,
             Value = true,
             IsEnable = false
         });
@@ -164,7 +165,7 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
         {
             IDTable = ShowHideColumnTableID,
             Id = 2,
-            Key = ResourceKey.TemperatureReport_Label_EndDate,
+            Key = TranslateKeys.TemperatureReport_Label_EndDate,
             Value = true,
             IsEnable = true
         });
@@ -172,7 +173,7 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
         {
             IDTable = ShowHideColumnTableID,
             Id = 3,
-            Key = ResourceKey.TemperatureReport_Label_Km,
+            Key = TranslateKeys.TemperatureReport_Label_Km,
             Value = true,
             IsEnable = true
         });
@@ -180,7 +181,7 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
         {
             IDTable = ShowHideColumnTableID,
             Id = 4,
-            Key = ResourceKey.TemperatureReport_Label_Temperature,
+            Key = TranslateKeys.TemperatureReport_Label_Temperature,
             Value = true,
             IsEnable = false
         });
@@ -188,7 +189,7 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
         {
             IDTable = ShowHideColumnTableID,
             Id = 5,
-            Key = ResourceKey.TemperatureReport_Label_Sensor,
+            Key = TranslateKeys.TemperatureReport_Label_Sensor,
             Value = true,
             IsEnable = false
         });
@@ -196,7 +197,7 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
         {
             IDTable = ShowHideColumnTableID,
             Id = 6,
-            Key = ResourceKey.TemperatureReport_Label_StartAddress,
+            Key = TranslateKeys.TemperatureReport_Label_StartAddress,
             Value = true,
             IsEnable = true
         });
@@ -204,7 +205,7 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
         {
             IDTable = ShowHideColumnTableID,
             Id = 7,
-            Key = ResourceKey.TemperatureReport_Label_EndAddress,
+            Key = TranslateKeys.TemperatureReport_Label_EndAddress,
             Value = true,
             IsEnable = true
         });
@@ -252,51 +253,51 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
             // The row number, start date, temperature and sensor columns are always exported. The
             // other columns follow their visibility setting. The same conditions must run in the
             // same order in the data loop, or values shift under the wrong headers.
-            worksheet.Range[row, col].Text = LocalizationResourceManager.Current[ResourceKey.Common_Report_RowNumber];
+            worksheet.Range[row, col].Text = LocalizationResourceManager.Current[TranslateKeys.Common_Report_RowNumber];
             col++;
-            worksheet.Range[row, col].Text = LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Label_StartDate];
-            if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == ResourceKey.TemperatureReport_Label_EndDate && c.Value))
+            worksheet.Range[row, col].Text = LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Label_StartDate];
+            if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == TranslateKeys.TemperatureReport_Label_EndDate && c.Value))
             {
                 col++;
-                worksheet.Range[row, col].Text = LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Label_EndDate];
+                worksheet.Range[row, col].Text = LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Label_EndDate];
             }
-            if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == ResourceKey.TemperatureReport_Label_Km && c.Value))
+            if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == TranslateKeys.TemperatureReport_Label_Km && c.Value))
             {
                 col++;
-                worksheet.Range[row, col].Text = LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Label_Km];
+                worksheet.Range[row, col].Text = LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Label_Km];
             }
 
             col++;
-            worksheet.Range[row, col].Text = LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Label_Temperature];
+            worksheet.Range[row, col].Text = LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Label_Temperature];
             col++;
-            worksheet.Range[row, col].Text = LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Label_Sensor];
-            if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == ResourceKey.TemperatureReport_Label_StartAddress && c.Value))
+            worksheet.Range[row, col].Text = LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Label_Sensor];
+            if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == TranslateKeys.TemperatureReport_Label_StartAddress && c.Value))
             {
                 col++;
-                worksheet.Range[row, col].Text = LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Label_StartAddress];
+                worksheet.Range[row, col].Text = LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Label_StartAddress];
             }
-            if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == ResourceKey.TemperatureReport_Label_EndAddress && c.Value))
+            if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == TranslateKeys.TemperatureReport_Label_EndAddress && c.Value))
             {
                 col++;
-                worksheet.Range[row, col].Text = LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Label_EndAddress];
+                worksheet.Range[row, col].Text = LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Label_EndAddress];
             }
             // The header is written before rows 1 to 3 because their merges need the final column
             // count held in col.
             worksheet.Range[row, 1, row, col].CellStyle.Font.Bold = true;
             worksheet.Range[row, 1, row, col].CellStyle.ColorIndex = ExcelKnownColors.Sky_blue;
-            worksheet.Range[1, 1].Text = LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Title];
+            worksheet.Range[1, 1].Text = LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Title];
             worksheet.Range[1, 1].HorizontalAlignment = ExcelHAlign.HAlignCenter;
             worksheet.Range[1, 1].CellStyle.Font.Bold = true;
             worksheet.Range[1, 1].CellStyle.Font.Size = 16.0;
             worksheet.Range[1, 1, 1, col].Merge();
-            worksheet.Range[2, 1].Text = LocalizationResourceManager.Current[ResourceKey.Common_Label_FromDate] + ": " + DateTimeHelper.FormatDateTime(FromDate) + " " + LocalizationResourceManager.Current[ResourceKey.Common_Label_ToDate] + ": " + DateTimeHelper.FormatDateTime(ToDate);
+            worksheet.Range[2, 1].Text = LocalizationResourceManager.Current[TranslateKeys.Common_Label_FromDate] + ": " + DateTimeHelper.FormatDateTime(FromDate) + " " + LocalizationResourceManager.Current[TranslateKeys.Common_Label_ToDate] + ": " + DateTimeHelper.FormatDateTime(ToDate);
             worksheet.Range[2, 1].HorizontalAlignment = ExcelHAlign.HAlignCenter;
             worksheet.Range[2, 1, 2, col].Merge();
-            string line3 = LocalizationResourceManager.Current[ResourceKey.Common_Label_VehiclePlate] + ": " + VehicleSelect.PrivateCode;
+            string line3 = LocalizationResourceManager.Current[TranslateKeys.Common_Label_VehiclePlate] + ": " + VehicleSelect.PrivateCode;
             if (Temp > -1000m)
             {
                 // Appends the threshold only when one is set, i.e. above the -1000 sentinel.
-                line3 = line3 + "| " + LocalizationResourceManager.Current[ResourceKey.TemperatureReport_Label_Temperature] + " " + Temp.ToString();
+                line3 = line3 + "| " + LocalizationResourceManager.Current[TranslateKeys.TemperatureReport_Label_Temperature] + " " + Temp.ToString();
             }
             worksheet.Range[3, 1].Text = line3;
             worksheet.Range[3, 1].HorizontalAlignment = ExcelHAlign.HAlignCenter;
@@ -311,12 +312,12 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
                 worksheet.Range[row, col].Text = TemperatureReportTable[i].OrderNumber.ToString();
                 col++;
                 worksheet.Range[row, col].Text = DateTimeHelper.FormatDateTime(TemperatureReportTable[i].StartTime);
-                if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == ResourceKey.TemperatureReport_Label_EndDate && c.Value))
+                if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == TranslateKeys.TemperatureReport_Label_EndDate && c.Value))
                 {
                     col++;
                     worksheet.Range[row, col].Text = DateTimeHelper.FormatDateTime(TemperatureReportTable[i].EndTime);
                 }
-                if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == ResourceKey.TemperatureReport_Label_Km && c.Value))
+                if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == TranslateKeys.TemperatureReport_Label_Km && c.Value))
                 {
                     col++;
                     worksheet.Range[row, col].Text = TemperatureReportTable[i].Kilometer.ToString();
@@ -325,12 +326,12 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
                 worksheet.Range[row, col].Text = TemperatureReportTable[i].Temperature.ToString();
                 col++;
                 worksheet.Range[row, col].Text = TemperatureReportTable[i].NumberOfSensorsSTR;
-                if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == ResourceKey.TemperatureReport_Label_StartAddress && c.Value))
+                if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == TranslateKeys.TemperatureReport_Label_StartAddress && c.Value))
                 {
                     col++;
                     worksheet.Range[row, col].Text = TemperatureReportTable[i].StartAddress;
                 }
-                if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == ResourceKey.TemperatureReport_Label_EndAddress && c.Value))
+                if (SettingColumns.Any((ShowHideColumnResponse c) => c.Key == TranslateKeys.TemperatureReport_Label_EndAddress && c.Value))
                 {
                     col++;
                     worksheet.Range[row, col].Text = TemperatureReportTable[i].EndAddress;

@@ -5,7 +5,6 @@ using SylaLor.Core.Styles;
 
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
-using SylaLor.Entities.Responses;
 using SylaLor.Core.Features.History;
 using SylaLor.Core.Widgets.Geofence;
 using SylaLor.Core.Widgets;

@@ -1,6 +1,5 @@
 using PelleNix.Localization;
 using SylaLor.Core.Features;
-using SylaLor.Entities.Extensions;
 using Microsoft.Maui.Controls.Shapes;
 
 

@@ -12,8 +12,6 @@ using SylaLor.Core.Styles;
 using SylaLor.Core.ViewCells;
 using SylaLor.Core.Widgets;
 using SylaLor.Entities;
-using SylaLor.Entities.Reports.Request;
-using SylaLor.Entities.Reports.Response;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Layouts;
 using Mopups.Animations;

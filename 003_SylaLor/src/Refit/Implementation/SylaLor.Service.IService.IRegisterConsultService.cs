@@ -1,11 +1,7 @@
 namespace Refit.Implementation
 {
 #nullable enable
-    [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-    [global::System.Diagnostics.DebuggerNonUserCode]
-    [global::SylaLor.ServiceRefitInternalGenerated.Preserve]
     [global::System.Reflection.Obfuscation(Exclude=true)]
-    [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
     static partial class Generated
     {
         [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]

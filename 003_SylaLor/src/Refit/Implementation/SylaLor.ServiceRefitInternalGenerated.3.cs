@@ -307,11 +307,7 @@ namespace Refit.Implementation
             }
         }
 
-        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-        [global::System.Diagnostics.DebuggerNonUserCode]
-        [SylaLor.ServiceRefitInternalGenerated.Preserve]
         [global::System.Reflection.Obfuscation(Exclude=true)]
-        [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         partial class SylaLorServiceIServiceINotificationService
             : global::SylaLor.Service.IService.INotificationService
         {

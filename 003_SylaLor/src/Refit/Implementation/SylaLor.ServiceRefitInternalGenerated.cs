@@ -13,11 +13,7 @@ namespace Refit.Implementation
     using global::SylaLor.Entities.RequestEntity;
     using global::SylaLor.Entities.ResponseEntity;
 
-    [ExcludeFromCodeCoverage]
-    [DebuggerNonUserCode]
-    [global::SylaLor.ServiceRefitInternalGenerated.Preserve]
     [Obfuscation(Exclude = true)]
-    [EditorBrowsable(EditorBrowsableState.Never)]
     static partial class Generated
     {
         /// <summary>

@@ -5,7 +5,6 @@ using SylaLor.Entities.ResponseEntity;
 using PelleNix.Service;
 using SylaLor.Entities.RequestEntity;
 using PelleNix.Utilities.Logger;
-using SylaLor.Entities.Server;
 
 namespace SylaLor.Service.Service
 {

@@ -6,7 +6,6 @@ using PelleNix.Service;
 using SylaLor.Entities.RequestEntity;
 using PelleNix.Utilities.Logger;
 using System;
-using SylaLor.Entities.Server;
 using Refit;
 
 namespace SylaLor.Service.Service

@@ -5,7 +5,6 @@ using SylaLor.Entities.ResponseEntity;
 using PelleNix.Service;
 using SylaLor.Entities.RequestEntity;
 using System;
-using SylaLor.Entities.Server;
 using Refit;
 
 namespace SylaLor.Service.Service

@@ -6,7 +6,6 @@ using SylaLor.Entities.ResponseEntity;
 using PelleNix.Service;
 using SylaLor.Entities.RequestEntity;
 using PelleNix.Utilities.Logger;
-using SylaLor.Entities.Server;
 using Refit;
 
 namespace SylaLor.Service.Service

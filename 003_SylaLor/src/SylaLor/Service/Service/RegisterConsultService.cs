@@ -6,7 +6,6 @@ using PelleNix.Service;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using System;
-using SylaLor.Entities.Server;
 using Refit;
 
 namespace SylaLor.Service.Service

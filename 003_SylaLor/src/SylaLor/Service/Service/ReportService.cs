@@ -7,9 +7,6 @@ using SylaLor.Entities.RequestEntity;
 using PelleNix.Utilities.Logger;
 using System;
 using PelleNix.Utilities;
-using SylaLor.Service.IService.Base;
-using PelleNix.Utilities.Helpers;
-using SylaLor.Entities.Server;
 using Refit;
 
 namespace SylaLor.Service.Service

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Text.Json;
 using SylaLor.Entities.Utils;
 using System;
-using SylaLor.Entities.Server;
 using Refit;
 
 namespace SylaLor.Service.Service

@@ -8,7 +8,7 @@ namespace SylaLor.Service.Constant.Enums
     public enum ServerCenterHubIPTypes
     {
         [Description("http://apigateway.fleetcloud.example")]
-        ServerThat = 0,
+        Production = 0,
         [Description("http://apigateway.fleetcloud.example")]
         ServerTest = 1,
     }

@@ -1,0 +1,10 @@
+namespace SylaLor.Entities.Constants
+{
+    /// <summary>
+    /// Shared combobox entries.
+    /// </summary>
+    public enum ComboboxCommon
+    {
+        All = 0
+    }
+}

@@ -1,0 +1,15 @@
+namespace SylaLor.Entities.Enums
+{
+    /// <summary>
+    /// System type sent with user-behaviour records.
+    /// </summary>
+    public enum SystemTypeEnum
+    {
+        GPS = 1,
+        iCAM_GPS = 2,
+        KX_GPS = 3,
+        N1_GPS = 4,
+        OBD = 5,
+        Mobile = 6
+    }
+}

@@ -1,0 +1,17 @@
+namespace SylaLor.Entities.RequestEntity
+{
+    public class CameraStartRequest
+    {
+        /// <summary>
+        /// One channel number, or a bit mask of channels when IsMultipleChannel is set.
+        /// </summary>
+        public int Channel { get; set; }
+        public int Duration { get; set; }
+        public string VehicleName { get; set; }
+        public int Source { get; set; }
+        public string User { get; set; }
+        public int CustomerID { get; set; }
+        public string SessionID { get; set; }
+        public bool IsMultipleChannel { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SylaLor.Entities.RequestEntity
+{
+    public class DeleteVehicleCameraConfigRequest
+    {
+        public long VehicleId { get; set; }
+        public int CompanyID { get; set; }
+        public int XNCode { get; set; }
+        public Guid UserID { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SylaLor.Entities.RequestEntity
+{
+    public class GetCountAlertByUserIDRequest
+    {
+        public int CompanyID { get; set; }
+        public Guid UserID { get; set; }
+        public string ListVehicleIDs { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace SylaLor.Entities.RequestEntity
+{
+    public class GetListChannelRequest
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace SylaLor.Entities.RequestEntity
+{
+    public class LocationSearchRequest
+    {
+        public string Keyword { get; set; }
+    }
+}

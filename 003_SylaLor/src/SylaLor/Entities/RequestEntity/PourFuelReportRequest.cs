@@ -1,0 +1,14 @@
+namespace SylaLor.Entities.RequestEntity
+{
+    public class PourFuelReportRequest
+    {
+        public string VehicleIDs { get; set; }
+        public int CompanyID { get; set; }
+        public DateTime FromDate { get; set; }
+        public DateTime ToDate { get; set; }
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int NumberOfLitter { get; set; }
+        public int SearchType { get; set; }
+    }
+}

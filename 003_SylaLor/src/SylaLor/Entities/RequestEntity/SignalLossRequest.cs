@@ -1,0 +1,14 @@
+namespace SylaLor.Entities.RequestEntity
+{
+    public class SignalLossRequest
+    {
+        public int CompanyID { get; set; }
+        public string VehicleIDs { get; set; }
+        public DateTime FromDate { get; set; }
+        public DateTime ToDate { get; set; }
+        public int MinuteLossSignal { get; set; }
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public byte Type { get; set; }
+    }
+}

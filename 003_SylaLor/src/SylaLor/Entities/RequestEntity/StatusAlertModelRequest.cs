@@ -1,0 +1,17 @@
+using PelleNix.Entities.Models;
+
+namespace SylaLor.Entities.RequestEntity
+{
+    /// <summary>
+    /// The alert handling form binds its note and the Validator's errors for it.
+    /// </summary>
+    public class StatusAlertModelRequest : BaseModel
+    {
+        private string proccessContent;
+        public string ProccessContent
+        {
+            get => proccessContent;
+            set => SetProperty(ref proccessContent, value);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SylaLor.Entities.RequestEntity
+{
+    public class VehicleTypeResponse
+    {
+        public string Name { get; set; }
+        public string IconType { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class AlertPassengerResponse
+    {
+        public string Content { get; set; }
+    }
+}

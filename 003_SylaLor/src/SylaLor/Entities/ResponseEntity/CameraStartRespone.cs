@@ -1,0 +1,7 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class CameraStartRespone
+    {
+        public int Channel { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class ContractItemCategory
+    {
+        public string Value { get; set; }
+        public string DataType { get; set; }
+    }
+}

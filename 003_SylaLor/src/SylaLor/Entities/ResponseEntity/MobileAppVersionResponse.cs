@@ -1,0 +1,16 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class MobileAppVersionResponse
+    {
+        public Guid Id { get; set; }
+        public int FK_AppID { get; set; }
+        public int VersionNumber { get; set; }
+        public string VersionName { get; set; }
+        public string NewInThisVersion { get; set; }
+        public string Description { get; set; }
+        public bool IsMustUpdate { get; set; }
+        public string OS { get; set; }
+        public Guid CreatedByUser { get; set; }
+        public Guid? UpdatedByUser { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class ModifyPaperResponse
+    {
+        public Guid PK_PaperInfoID { get; set; }
+        public string ErrorMessenger { get; set; }
+    }
+}

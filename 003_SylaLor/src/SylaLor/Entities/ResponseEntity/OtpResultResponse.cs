@@ -1,0 +1,7 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class OtpResultResponse
+    {
+        public string OTP { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+namespace SylaLor.Entities.ResponseEntity.Report.Base
+{
+    /// <summary>
+    /// Whether a report column is shown; IDTable keys the report table.
+    /// </summary>
+    public class ShowHideColumnResponse
+    {
+        public int Id { get; set; }
+        public int IDTable { get; set; }
+        public string Key { get; set; }
+        public string Title { get; set; }
+        public bool Value { get; set; }
+        public bool IsEnable { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class StreamDeviceRespone
+    {
+        public int DKind { get; set; }
+    }
+}

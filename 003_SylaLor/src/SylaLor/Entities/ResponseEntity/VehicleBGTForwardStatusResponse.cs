@@ -1,0 +1,6 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class VehicleBGTForwardStatusResponse
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class VehicleHtn
+    {
+        public string VIN { get; set; }
+    }
+}

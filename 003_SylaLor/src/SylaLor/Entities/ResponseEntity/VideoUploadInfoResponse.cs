@@ -1,0 +1,7 @@
+namespace SylaLor.Entities.ResponseEntity
+{
+    public class VideoUploadInfoResponse
+    {
+        public string Link { get; set; }
+    }
+}
