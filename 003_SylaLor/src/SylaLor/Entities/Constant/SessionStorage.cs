@@ -13,7 +13,14 @@ namespace SylaLor.Entities.Constant
         /// </summary>
         public static LoginResponse User { get; set; }
 
-        public static string SessionID { get; set; }
+        /// <summary>
+        /// The session token the server issued at sign-in; every REST call carries it.
+        /// </summary>
+        public static string SessionID
+        {
+            get => PelleNix.Service.RestServiceFactory.SessionToken;
+            set => PelleNix.Service.RestServiceFactory.SessionToken = value;
+        }
 
         /// <summary>
         /// The app's system name, sent when joining the hubs.

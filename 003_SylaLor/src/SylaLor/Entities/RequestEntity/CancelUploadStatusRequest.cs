@@ -2,5 +2,6 @@ namespace SylaLor.Entities.RequestEntity
 {
     public class CancelUploadStatusRequest
     {
+        public long UploadID { get; set; }
     }
 }

@@ -2,5 +2,7 @@ namespace SylaLor.Entities.RequestEntity
 {
     public class DeleteAlertUserConfigurationRequest
     {
+        public int Id { get; set; }
+        public Guid UserID { get; set; }
     }
 }

@@ -7,5 +7,7 @@ namespace SylaLor.Entities.RequestEntity
     {
         public string Name { get; set; }
         public int Distance { get; set; }
+        public double Lat { get; set; }
+        public double Lng { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace SylaLor.Entities.RequestEntity
     public class DirectionRouteToll
     {
         public double Tolls { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -2,5 +2,10 @@ namespace SylaLor.Entities.RequestEntity
 {
     public class FuelChartRequest
     {
+        public long VehicleID { get; set; }
+        public int CompanyID { get; set; }
+        public DateTime FromDate { get; set; }
+        public DateTime ToDate { get; set; }
+        public bool IsByTime { get; set; }
     }
 }

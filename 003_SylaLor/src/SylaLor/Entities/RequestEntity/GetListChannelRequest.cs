@@ -2,5 +2,8 @@ namespace SylaLor.Entities.RequestEntity
 {
     public class GetListChannelRequest
     {
+        public string VehiclePlate { get; set; }
+        public DateTime Date { get; set; }
+        public int XNCode { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace SylaLor.Entities.RequestEntity
 {
     public class KeepOldPasswordRequest
     {
+        public string UserName { get; set; }
     }
 }

@@ -2,5 +2,7 @@ namespace SylaLor.Entities.RequestEntity
 {
     public class KpiDriverDataByDayRequest
     {
+        public string Date { get; set; }
+        public int LanguageID { get; set; }
     }
 }

@@ -2,5 +2,13 @@ namespace SylaLor.Entities.RequestEntity
 {
     public class StationDetailsRequest
     {
+        public string VehicleIDs { get; set; }
+        public int CompanyID { get; set; }
+        public DateTime FromDate { get; set; }
+        public DateTime ToDate { get; set; }
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int NumberOfMinute { get; set; }
+        public string LandmarkIDs { get; set; }
     }
 }

@@ -13,5 +13,9 @@ namespace SylaLor.Entities.RequestEntity
             get => proccessContent;
             set => SetProperty(ref proccessContent, value);
         }
+        public int Id { get; set; }
+        public int FK_CompanyID { get; set; }
+        public Guid UserID { get; set; }
+        public int Status { get; set; }
     }
 }

@@ -2,5 +2,17 @@ namespace SylaLor.Entities.RequestEntity
 {
     public class UpdateVehicleGroupRequest
     {
+        public int CompanyID { get; set; }
+        public Guid UserID { get; set; }
+        public int PK_VehicleGroupID { get; set; }
+        public string Name { get; set; }
+        /// <summary>
+        /// 0 for a top-level group.
+        /// </summary>
+        public int ParentVehicleGroupID { get; set; }
+        /// <summary>
+        /// The users assigned to the group.
+        /// </summary>
+        public List<Guid> ListUserID { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace SylaLor.Entities.RequestEntity
     {
         public string Name { get; set; }
         public string IconType { get; set; }
+        public int Id { get; set; }
     }
 }

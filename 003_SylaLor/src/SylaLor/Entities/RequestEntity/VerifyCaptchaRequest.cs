@@ -2,5 +2,7 @@ namespace SylaLor.Entities.RequestEntity
 {
     public class VerifyCaptchaRequest
     {
+        public string Secret { get; set; }
+        public string Response { get; set; }
     }
 }

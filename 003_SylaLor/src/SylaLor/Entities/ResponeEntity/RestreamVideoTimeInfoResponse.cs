@@ -9,5 +9,6 @@ namespace SylaLor.Entities.ResponeEntity
         public string Image { get; set; }
         public DateTime StartTime { get; set; }
         public DateTime EndTime { get; set; }
+        public int Channel { get; set; }
     }
 }

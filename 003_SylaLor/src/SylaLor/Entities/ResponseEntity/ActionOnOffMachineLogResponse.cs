@@ -9,5 +9,7 @@ namespace SylaLor.Entities.ResponseEntity
         public string StateStr { get; set; }
         public string VehiclePate { get; set; }
         public DateTime TimeAction { get; set; }
+        public string PrivateCode { get; set; }
+        public string UserName { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace SylaLor.Entities.ResponseEntity
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public string AgencyTypeName { get; set; }
+        public int AgencyType { get; set; }
     }
 }

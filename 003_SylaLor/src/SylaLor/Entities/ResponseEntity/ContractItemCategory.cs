@@ -4,5 +4,6 @@ namespace SylaLor.Entities.ResponseEntity
     {
         public string Value { get; set; }
         public string DataType { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -16,5 +16,10 @@ namespace SylaLor.Entities.ResponseEntity
         public string DriverImage { get; set; }
         public string VehiclePlate { get; set; }
         public string PrivateCode { get; set; }
+        public string LicenseType { get; set; }
+        public int EmployeeType { get; set; }
+        public int? Gender { get; set; }
+        public Guid? FK_UserID { get; set; }
+        public long? FK_VehicleID { get; set; }
     }
 }

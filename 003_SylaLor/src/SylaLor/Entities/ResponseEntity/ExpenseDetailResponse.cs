@@ -12,5 +12,6 @@ namespace SylaLor.Entities.ResponseEntity
         public string OtherAddress { get; set; }
         public string Note { get; set; }
         public string Photo { get; set; }
+        public string ExpenseCategoryName { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace SylaLor.Entities.ResponseEntity
         public bool HasLandmark { get; set; }
         public bool HasPhoto { get; set; }
         public string Name { get; set; }
+        public double Fee { get; set; }
     }
 }

@@ -6,6 +6,8 @@ namespace SylaLor.Entities.ResponseEntity
     {
         public string SoundPath { get; set; }
         public int STT { get; set; }
+        public string AlertName { get; set; }
+        public string Content { get; set; }
 
         private bool _isPlaying;
         public bool IsPlaying

@@ -14,5 +14,10 @@ namespace SylaLor.Entities.ResponseEntity
         public List<int> Permissions { get; set; }
         public string FullName { get; set; }
         public DateTime TimeServer { get; set; }
+        /// <summary>
+        /// The session token; with IsTwoFactor it is only good for the OTP check until that passes.
+        /// </summary>
+        public string SessionID { get; set; }
+        public bool IsTwoFactor { get; set; }
     }
 }

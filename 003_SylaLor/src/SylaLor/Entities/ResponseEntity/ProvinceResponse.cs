@@ -2,5 +2,7 @@ namespace SylaLor.Entities.ResponseEntity
 {
     public class ProvinceResponse
     {
+        public int Id { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -4,5 +4,9 @@ namespace SylaLor.Entities.ResponseEntity
     {
         public string Code { get; set; }
         public string Name { get; set; }
+        public Guid ID { get; set; }
+        public int Flags { get; set; }
+        public string IconApp { get; set; }
+        public byte OrderNo { get; set; }
     }
 }

@@ -13,5 +13,7 @@ namespace SylaLor.Entities.ResponseEntity
         public double UseFuel { get; set; }
         public double ConstantNorms { get; set; }
         public double Norms { get; set; }
+        public string VehiclePlate { get; set; }
+        public bool IsVideoCam { get; set; }
     }
 }

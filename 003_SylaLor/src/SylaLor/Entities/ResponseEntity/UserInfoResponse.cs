@@ -11,5 +11,8 @@ namespace SylaLor.Entities.ResponseEntity
         public string Role { get; set; }
         public string AvatarUrl { get; set; }
         public string Facebook { get; set; }
+        public string UserName { get; set; }
+        public int GenderId { get; set; }
+        public int ReligionId { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace SylaLor.Entities.ResponseEntity
 {
     public class VerifyCaptchaResponse
     {
+        public bool Success { get; set; }
     }
 }
