@@ -24,8 +24,8 @@ namespace PelleNix.Localization
 
         public static List<Locale> All { get; } = new List<Locale>
         {
-            new Locale { Id = 1, Code = "en-US", IsoCode = "US", Name = "English", Icon = "flag_us" },
-            new Locale { Id = 2, Code = "vi-VN", IsoCode = "VN", Name = "Tiếng Việt", Icon = "flag_vn" },
+            new Locale { Id = 2, Code = "en-US", IsoCode = "US", Name = "English", Icon = "flag_us" },
+            new Locale { Id = 1, Code = "vi-VN", IsoCode = "VN", Name = "Tiếng Việt", Icon = "flag_vn" },
         };
 
         /// <summary>

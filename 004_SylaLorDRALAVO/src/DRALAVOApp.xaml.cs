@@ -22,7 +22,7 @@ public class DRALAVOApp : PelleNix.Core.App
         ServerConfig.ServerCenterHubIP = ServerCenterHubIPTypes.Production.ToDescription();
         Resources.MergedDictionaries.Add(new LightTheme());
         Resources.MergedDictionaries.Add(new PelleNix.Core.Resources.Styles.Styles());
-        AppType = MobileAppType.JalsaVexDRALAVO;
+        AppType = (int)MobileAppType.JalsaVexDRALAVO;
         SessionStorage.SystemName = MobileAppType.JalsaVexDRALAVO.ToDescription();
         MainPage = new LoginPage();
     }

@@ -3,11 +3,7 @@ using System.Net.Sockets;
 
 namespace SylaLor.Tests;
 
-/// <summary>
-/// Tests that point SYLALOR_API_URL somewhere run one at a time.
-/// </summary>
-[CollectionDefinition(nameof(ServerAddress))]
-public class ServerAddress
+public static class ServerAddress
 {
     public static int FreePort()
     {

@@ -81,7 +81,7 @@ public static class Dimens
 
     #region inputs and rows
     public const double EntryHeight = 44;
-    public const double EntryCornerRadius = 8;
+    public const float EntryCornerRadius = 8;
     public const double EditorHeight = 100;
     public const double EditorCornerRadius = 8;
     public const double DateTimeCornerRadiusSm = 8;

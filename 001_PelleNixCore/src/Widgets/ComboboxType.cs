@@ -11,6 +11,7 @@ namespace PelleNix.Core.Widgets
         /// </summary>
         None = 0,
         Single = 1,
-        Multiple = 2
+        Multiple = 2,
+        Text = 3
     }
 }

@@ -17,6 +17,7 @@ public class IconWithLabel : ContentView
     public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(IconWithLabel));
     public static readonly BindableProperty LineBreakModeProperty = BindableProperty.Create(nameof(LineBreakMode), typeof(LineBreakMode), typeof(IconWithLabel), LineBreakMode.WordWrap);
     public static readonly BindableProperty MaxLinesProperty = BindableProperty.Create(nameof(MaxLines), typeof(int), typeof(IconWithLabel), -1);
+    public static readonly BindableProperty ItemSpacingProperty = BindableProperty.Create(nameof(ItemSpacing), typeof(double), typeof(IconWithLabel), Dimens.SpacingSm);
 
     public string Icon { get => (string)GetValue(IconProperty); set => SetValue(IconProperty, value); }
     public Color IconColor { get => (Color)GetValue(IconColorProperty); set => SetValue(IconColorProperty, value); }
@@ -28,6 +29,7 @@ public class IconWithLabel : ContentView
     public string FontFamily { get => (string)GetValue(FontFamilyProperty); set => SetValue(FontFamilyProperty, value); }
     public LineBreakMode LineBreakMode { get => (LineBreakMode)GetValue(LineBreakModeProperty); set => SetValue(LineBreakModeProperty, value); }
     public int MaxLines { get => (int)GetValue(MaxLinesProperty); set => SetValue(MaxLinesProperty, value); }
+    public double ItemSpacing { get => (double)GetValue(ItemSpacingProperty); set => SetValue(ItemSpacingProperty, value); }
 
     public IconWithLabel()
     {
@@ -45,7 +47,8 @@ public class IconWithLabel : ContentView
         label.SetBinding(Label.LineBreakModeProperty, new Binding(nameof(LineBreakMode), source: this));
         label.SetBinding(Label.MaxLinesProperty, new Binding(nameof(MaxLines), source: this));
 
-        var layout = new Grid { ColumnDefinitions = { new ColumnDefinition(GridLength.Auto), new ColumnDefinition(GridLength.Star) }, ColumnSpacing = Dimens.SpacingSm };
+        var layout = new Grid { ColumnDefinitions = { new ColumnDefinition(GridLength.Auto), new ColumnDefinition(GridLength.Star) } };
+        layout.SetBinding(Grid.ColumnSpacingProperty, new Binding(nameof(ItemSpacing), source: this));
         layout.Add(icon, 0);
         layout.Add(label, 1);
         Content = layout;

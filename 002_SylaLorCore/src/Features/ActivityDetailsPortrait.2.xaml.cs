@@ -2,7 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Syncfusion.Maui.DataGrid;
 using Syncfusion.Maui.DataGrid.DataPager;
 
-using SylaLor.Core.Features.Report.ActivityDetails.PageModels;
 
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;

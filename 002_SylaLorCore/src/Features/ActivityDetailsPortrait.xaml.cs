@@ -1,7 +1,6 @@
 using PelleNix.Core.MarkupExtensions;
 using PelleNix.Core.Styles;
 using PelleNix.Localization;
-using SylaLor.Core.Features.Report.ActivityDetails.ViewModels;
 using SylaLor.Core.Styles;
 using SylaLor.Core.Widgets;
 using Microsoft.Maui;

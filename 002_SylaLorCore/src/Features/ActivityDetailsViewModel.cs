@@ -4,7 +4,6 @@ using SylaLor.Entities.Enums;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Entities.ResponseEntity.Report.Base;
-using SylaLor.Service.Interfaces;
 using System.Collections.ObjectModel;
 using System.Reflection;
 using PelleNix.Core;
@@ -13,7 +12,6 @@ using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using PelleNix.Localization;
 using PelleNix.Utilities.Logger;
-using SylaLor.Core.Features.Route;
 using SylaLor.Entities.Constants;
 using SylaLor.Entities.RealmEntity;
 using Syncfusion.XlsIO;
@@ -50,7 +48,7 @@ namespace SylaLor.Core.Features
                     VehicleIDs = VehicleSelect.VehicleId.ToString(), CompanyID = CurrentUserGoto.CompanyID,
                     FromDate = FromDate, ToDate = ToDate, PageIndex = PageIndex, PageSize = PageSize
                 }),
-                resultAct: (response) =>
+                onSuccess: (response) =>
                 {
                     // PageCount is reset before the check so an empty or failed response leaves no
                     // stale page count from the previous search.

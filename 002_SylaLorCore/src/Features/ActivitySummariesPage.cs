@@ -1,4 +1,5 @@
 using PelleNix.Localization;
+using PelleNix.Core.Widgets;
 using Microsoft.Maui.Controls;
 using SylaLor.Core.Features;
 namespace SylaLor.Core.Features;

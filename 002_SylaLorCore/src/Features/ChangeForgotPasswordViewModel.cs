@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using PelleNix.Core.Features.Base.Interfaces;
 using PelleNix.Core.Interfaces;
 using PelleNix.Localization;
 using CommunityToolkit.Mvvm.ComponentModel;
@@ -155,7 +154,7 @@ namespace SylaLor.Core.Features
                         _settingsService.Password = string.Empty;
                         _settingsService.UserName = string.Empty;
                         _settingsService.IsEnableLoginByBiometric = false;
-                        await _navigationService.GoBackAsync(isHasResultBack: true, isGoBackRoot: true);
+                        await _navigationService.GoBackAsync(true, true);
                     }
                 }
             });

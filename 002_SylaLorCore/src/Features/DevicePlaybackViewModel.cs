@@ -19,7 +19,6 @@ using PelleNix.Localization;
 using PelleNix.Service.Utilities;
 using PelleNix.Utilities.Extension;
 using PelleNix.Utilities.Logger;
-using SylaLor.Core.Constant.MobileSettingKey;
 using SylaLor.Core.Features.VideoPlaybackMedia;
 using IMapper = PelleNix.Service.Utilities.IMapper;
 using PageName = SylaLor.Core.Constant.PageName;

@@ -1,5 +1,3 @@
-using PelleNix.Views;
-using SylaLor.Core.Features.FuelSummariesTotal;
 using PelleNix.Localization;
 
 namespace SylaLor.Core.Features;

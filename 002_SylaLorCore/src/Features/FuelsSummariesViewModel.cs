@@ -3,6 +3,7 @@ using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using PelleNix.Localization;
 using PelleNix.Utilities;
+using PelleNix.Utilities.Extensions;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using SylaLor.Core.Helper;
@@ -12,7 +13,6 @@ using SylaLor.Entities.RealmService;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Entities.ResponseEntity.Report.Base;
-using SylaLor.Service.Reports.Interfaces;
 using Microsoft.Maui.ApplicationModel;
 using Syncfusion.XlsIO;
 using System.Collections.ObjectModel;
@@ -86,7 +86,7 @@ namespace SylaLor.Core.Features
         public override void SearchDataReport()
         {
             RunOnBackground(
-                operation: async () =>
+                func: async () =>
                 {
                     // VehicleSelect must be set before searching. Only that one vehicle's ID is
                     // sent.

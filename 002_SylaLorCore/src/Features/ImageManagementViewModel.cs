@@ -3,20 +3,15 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using PelleNix.Core.Helpers;
-using PelleNix.Core.UI.Controls;
-using PelleNix.Core.UI.Popups;
 using PelleNix.Core.ViewModels;
-using PelleNix.DependencyInjection.Handler;
 using PelleNix.Entities;
 using PelleNix.Localization;
-using PelleNix.Service.Interface;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using FFImageLoading.Maui;
 using SylaLor.Core.Features;
 using SylaLor.Core.Helper;
 using SylaLor.Entities;
-using SylaLor.Service.Interface;
 
 namespace SylaLor.Core.Features;
 

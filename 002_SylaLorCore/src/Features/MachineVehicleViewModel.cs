@@ -1,16 +1,14 @@
 using PelleNix.Core.Extension;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Models;
-using PelleNix.Core.Styles.AppConverters;
+using static PelleNix.Core.Styles.AppConverters;
 using PelleNix.Core.ViewModels;
-using PelleNix.Entities.Common;
 using PelleNix.Localization;
 using PelleNix.Service;
 using PelleNix.Utilities;
 using PelleNix.Utilities.Logger;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using SylaLor.Core.UseCase.Maintenance.Views;
 using SylaLor.Entities.Constants;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.RealmEntity;

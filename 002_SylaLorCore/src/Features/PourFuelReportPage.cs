@@ -1,5 +1,4 @@
 using PelleNix.Localization;
-using PelleNix.Utilities.Assists;
 using SylaLor.Entities;
 using SylaLor.Entities.TranslateKeys;
 

@@ -2,7 +2,6 @@ using PelleNix.Core.Extension;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Models;
 using PelleNix.Core.ViewModels;
-using PelleNix.Core.ViewModels.CurdBase;
 using PelleNix.Localization;
 using PelleNix.Utilities;
 using PelleNix.Utilities.Logger;

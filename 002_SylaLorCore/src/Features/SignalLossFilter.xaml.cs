@@ -1,9 +1,7 @@
-using PelleNix.Core.Controls;
 using PelleNix.Localization;
 using PelleNix.Core.Models;
 using System.Collections.Generic;
 using System.Linq;
-using PelleNix.Core.RecommendMultipleTenants;
 using SylaLor.Entities.TranslateKeys;
 
 namespace SylaLor.Core.Features;

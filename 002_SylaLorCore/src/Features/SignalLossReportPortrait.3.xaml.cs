@@ -1,17 +1,10 @@
 using PelleNix.Core;
-using PelleNix.Core.Extensions;
-using PelleNix.Core.Gps.Models;
-using PelleNix.Core.Utilities;
 using PelleNix.Core.Widgets;
 using PelleNix.Entities;
-using PelleNix.Entities.ResponseEntity;
 using PelleNix.Localization;
-using PelleNix.Utilities.Gps;
-using SylaLor.Core.Features.Report.ServiceReportPDF;
 using SylaLor.Entities;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
-using SylaLor.Service.Features.Report.Interface;
 using Microsoft.Maui.Controls.Shapes;
 using PanCardView.Extensions;
 using Syncfusion.XlsIO.Parser.Biff_Records.Escher;

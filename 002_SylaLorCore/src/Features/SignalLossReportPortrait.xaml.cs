@@ -6,11 +6,7 @@ using PelleNix.GoogleMaps.Views;
 using PelleNix.Localization;
 using SylaLor.Core.Converters;
 using SylaLor.Core.Styles;
-using SylaLor.Core.ViewModels.Reports.SignalLossReport;
 using SylaLor.Entities.TranslateKeys;
-using SylaLor.Interface;
-using SylaLor.Service.Dtos.Reports.ExportsDtos;
-using SylaLor.Utilities.Common;
 using Syncfusion.Maui.DataGrid;
 using Syncfusion.Maui.DataGrid.DataPager;
 

@@ -19,7 +19,6 @@ using SylaLor.Entities.RealmEntity;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Entities.ResponseEntity.Report.Base;
-using SylaLor.Service.Services.Reports;
 using Syncfusion.XlsIO;
 
 namespace SylaLor.Core.Features;

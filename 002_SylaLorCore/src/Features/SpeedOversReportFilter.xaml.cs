@@ -1,5 +1,3 @@
-using SylaLor.Base.Events;
-using SylaLor.Base.Services;
 using Microsoft.Maui.Controls;
 using Microsoft.VisualBasic;
 using System.Data.Common;

@@ -1,8 +1,5 @@
 using SylaLor.Core.Features;
-using SylaLor.Core.Features.Components.BaseReportView;
 using PelleNix.Localization;
-using SylaLor.Core.Features.SpeedOversReport.View;
-using SylaLor.Core.Features.SpeedOversReport.ViewModel;
 
 namespace SylaLor.Core.Features
 {

@@ -1,3 +1,19 @@
+using System.Collections.ObjectModel;
+using System.Reflection;
+using PelleNix.Core.Extension;
+using PelleNix.Core.Interfaces;
+using PelleNix.Core.ViewModels;
+using PelleNix.Localization;
+using PelleNix.Utilities;
+using PelleNix.Utilities.Logger;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using SylaLor.Entities.Enums;
+using SylaLor.Entities.RequestEntity;
+using SylaLor.Entities.ResponseEntity;
+using SylaLor.Entities.ResponseEntity.Report.Base;
+using Syncfusion.XlsIO;
+
 namespace SylaLor.Core.Features;
 
 public partial class SpeedOversReportViewModel : ReportGpsViewModelBase

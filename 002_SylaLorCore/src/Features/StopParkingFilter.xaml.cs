@@ -1,12 +1,9 @@
 using PelleNix.Localization;
 using SylaLor.Core;
 using SylaLor.Core.Styles;
-using SylaLor.Core.Utils;
 using SylaLor.Entities;
 using SylaLor.Entities.TranslateKeys;
-using SylaLor.Service.I_Service;
 using Syncfusion.Maui.DataSource.Extensions;
-using SylaLor.Core.Common.Bases;
 
 namespace SylaLor.Core.Features;
 

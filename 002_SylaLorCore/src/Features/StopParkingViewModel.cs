@@ -11,10 +11,8 @@ using PelleNix.Core.Extension;
 using PelleNix.Core.Models;
 using SylaLor.Entities.RequestEntity;
 using PelleNix.Core.Helpers;
-using SylaLor.Service.Google;
 using Syncfusion.XlsIO;
 using PelleNix.Core.Interfaces;
-using PelleNix.Format;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.ResponseEntity.Report.Base;
 using PelleNix.Localization;
@@ -498,7 +496,7 @@ namespace SylaLor.Core.Features
             }
             catch (Exception ex)
             {
-                Logger.Logger.WriteError(System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                PelleNix.Utilities.Logger.Logger.WriteError(System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
         }
     }

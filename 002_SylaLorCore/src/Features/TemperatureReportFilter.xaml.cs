@@ -1,5 +1,3 @@
-using PelleNix.Core.Handlers;
-using PelleNix.Core.ViewModel;
 using PelleNix.Localization;
 using Syncfusion.Maui.DataGrid;
 using Syncfusion.Maui.DataSource.Extensions;

@@ -14,7 +14,6 @@ using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Entities.ResponseEntity.Report.Base;
 using SylaLor.Entities.TranslateKeys;
-using SylaLor.Service.Services;
 using Syncfusion.XlsIO;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using PelleNix.Core.Bases.Report;
 using PelleNix.Core.Models;
 using PelleNix.Localization;
 using System.Collections.Generic;

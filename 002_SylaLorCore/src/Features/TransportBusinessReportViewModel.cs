@@ -1,4 +1,3 @@
-using PelleNix.Core.Accessibility;
 using PelleNix.Core.Extension;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Models;
@@ -6,8 +5,10 @@ using PelleNix.Core.ViewModels;
 using PelleNix.Entities.Constant;
 using PelleNix.Localization;
 using PelleNix.Utilities;
+using PelleNix.Utilities.Logger;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using SylaLor.Core.Constant;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.RealmEntity;
@@ -26,7 +27,7 @@ namespace SylaLor.Core.Features;
 /// vehicle. It provides summaries, column visibility, Excel export, and links to the route map and
 /// camera images.
 /// </summary>
-public class TransportBusinessReportViewModel : ReportGpsViewModelBase
+public partial class TransportBusinessReportViewModel : ReportGpsViewModelBase
 {
 
     private readonly IStationLocationService _stationLocationService;

@@ -1,8 +1,6 @@
-using PelleNix.Core.Features;
 using PelleNix.Entities.Models;
 using PelleNix.Entities.Validations;
 using PelleNix.Localization;
-using PelleNix.Resources;
 using CommunityToolkit.Mvvm.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 

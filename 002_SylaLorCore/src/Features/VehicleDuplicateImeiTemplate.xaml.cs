@@ -1,6 +1,5 @@
 using PelleNix.Localization;
 using SylaLor.Entities.TranslateKeys;
-using static PelleNix.Utilities.Constants.UtilityConfig;
 
 namespace SylaLor.Core.Features
 {

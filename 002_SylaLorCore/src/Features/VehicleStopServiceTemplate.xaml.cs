@@ -1,7 +1,6 @@
 using PelleNix.Core.MarkupExtensions;
 using PelleNix.Core.Styles;
 using Microsoft.Maui.Controls;
-using PelleNix.Core.Resources.Localizations;
 using PelleNix.Core.Fonts;
 using PelleNix.Core;
 

@@ -1,5 +1,4 @@
 using PelleNix.Localization;
-using SylaLor.Core.Features.DashBoard;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace SylaLor.Core.Features;

@@ -14,7 +14,6 @@ using SylaLor.Entities.TranslateKeys;
 using PelleNix.Core.Widgets;
 namespace SylaLor.Core.Features;
 
-[XamlFilePath("Features\\Authentication\\ForgotPassword\\Views\\PortraitLayouts\\VerifyCodeForgotPasswordPortrait.xaml")]
 public partial class VerifyCodeForgotPasswordPortrait : ContentView
 {
 	/// <summary>

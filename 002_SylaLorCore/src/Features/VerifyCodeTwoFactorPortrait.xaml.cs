@@ -1,9 +1,6 @@
-using PelleNix.Core.Base.Mvu;
 using PelleNix.Core.Styles;
 using PelleNix.Localization;
 using SylaLor.Core.Constants;
-using SylaLor.Core.Features.Authentication.VerifyAccountTwoFactor.Models;
-using SylaLor.Core.Features.Authentication.VerifyAccountTwoFactor.State;
 using SylaLor.Core.Styles;
 using Microsoft.Maui.Controls.Shapes;
 

@@ -2,7 +2,6 @@ using SylaLor.Core.Interfaces;
 using SylaLor.Core.Platforms.Android.DependencyServices;
 
 using PelleNix.Core.Interfaces;
-using PelleNix.Utilities.Service;
 
 using Microsoft.Extensions.DependencyInjection;
 

@@ -1,7 +1,4 @@
-using SylaLor.Core.ViewModels;
 using SylaLor.Entities.ResponseEntity;
-using SylaLor.Service.Extensions;
-using PelleNix.Core.Commons.Enum;
 using System.Threading.Tasks;
 
 namespace SylaLor.Core.Interfaces

@@ -104,4 +104,9 @@ public static class GpsConverters
 	public readonly static IsShowTemperatureOnline IsShowTemperatureOnline = new();
     public readonly static TempratureConverter TempratureConverter = new();
     public readonly static ConvertPersonCountToIconConverter ConvertPersonCountToIconConverter = new();
+    public readonly static DeviceStatusColorConverter DeviceStatusColorConverter = new();
+    public readonly static DeviceStatusTextConverter DeviceStatusTextConverter = new();
+    public readonly static DeviceTextColorConverter DeviceTextColorConverter = new();
+    public readonly static VehicleStatusColorConverter VehicleStatusColorConverter = new();
+    public readonly static VehicleCountConverter VehicleCountConverter = new();
 }

@@ -13,7 +13,7 @@ namespace SylaLor.Core.Widgets
         {
             Padding = new Thickness(3, 0);
             BackgroundColor = AppColors.OrangeColor;
-            Style = Styles.BoldText;
+            Style = PelleNix.Core.Styles.Styles.BoldText;
             FontSize = 12;
             HeightRequest = -1;
             HorizontalTextAlignment = TextAlignment.Center;
@@ -64,7 +64,7 @@ namespace SylaLor.Core.Widgets
         {
             Padding = new Thickness(3, 0);
             BackgroundColor = AppColors.WhiteColor;
-            Style = Styles.BoldText;
+            Style = PelleNix.Core.Styles.Styles.BoldText;
             FontSize = 12;
             HeightRequest = -1;
             HorizontalTextAlignment = TextAlignment.Center;

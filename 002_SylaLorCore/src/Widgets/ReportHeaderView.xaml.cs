@@ -1,6 +1,5 @@
 using PelleNix.Core.Widgets;
 using SylaLor.Core.Constants;
-using SylaLor.Core.Resources.Groups;
 
 namespace SylaLor.Core.Widgets
 {

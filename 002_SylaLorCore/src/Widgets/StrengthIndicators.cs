@@ -1,10 +1,7 @@
 using PelleNix.Core.Styles;
 
 using SylaLor.Core.Helper;
-using SylaLor.Core.Resources.AppLocalization;
-using SylaLor.Core.Services;
 using SylaLor.Core.Styles;
-using SylaLor.Core.ViewModels.PopModal;
 
 using PelleNix.Core.Widgets;
 using Microsoft.Maui.Layouts;

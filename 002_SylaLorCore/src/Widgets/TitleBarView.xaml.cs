@@ -1,5 +1,4 @@
 using SylaLor.Core.Styles;
-using SylaLor.Core.Views.Main.AddNewDevice;
 
 namespace SylaLor.Core.Widgets;
 

@@ -1,7 +1,6 @@
 using SylaLor.Core.Constants;
 using SylaLor.Core.MarkupExtensions;
 using SylaLor.Core.Styles;
-using SylaLor.Core.ViewModels;
 using SylaLor.Entities.Enums;
 
 namespace SylaLor.Core.Widgets;

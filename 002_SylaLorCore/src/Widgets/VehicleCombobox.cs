@@ -2,7 +2,6 @@ using System;
 using PelleNix.Core.Models;
 using PelleNix.Core.Widgets;
 using SylaLor.Core.Widgets;
-using SylaLor.Service.Concretes;
 using Microsoft.Maui.Controls;
 
 namespace SylaLor.Core.Widgets

@@ -41,12 +41,13 @@ public static class AuthenticationRoutes
         {
             var user = store.FindUser(request.UserName);
             if (user is null || user.PhoneNumber != request.PhoneNumber) return Api.Ok(new VerifyUserResponse { StateRegister = StatusRegisterSMS.SendAPIFail });
-            if (store.SentCodes.TryGetValue(request.PhoneNumber, out var sent) && sent.Expires > DateTime.Now.AddSeconds(60))
+            // A code sent in the last minute is not sent again: the answer gives the wait left.
+            if (store.SentCodes.TryGetValue(request.PhoneNumber, out var sent) && sent.Expires > DateTime.Now.AddMinutes(2))
             {
-                return Api.Ok(new VerifyUserResponse { StateRegister = StatusRegisterSMS.Sent, SecondCountDown = (int)(sent.Expires - DateTime.Now).TotalSeconds - 60 });
+                return Api.Ok(new VerifyUserResponse { StateRegister = StatusRegisterSMS.Sent, SecondCountDown = (int)(sent.Expires - DateTime.Now.AddMinutes(2)).TotalSeconds });
             }
             store.SendCode(request.PhoneNumber, user.UserName);
-            return Api.Ok(new VerifyUserResponse { StateRegister = StatusRegisterSMS.Success, SecondCountDown = 120 });
+            return Api.Ok(new VerifyUserResponse { StateRegister = StatusRegisterSMS.Sent, SecondCountDown = 60 });
         });
 
         app.MapPost("/api/v1/otp/checkverifycode", (VerifyCodeRequest request) => Api.Ok(store.CheckCode(request.PhoneNumber, request.VerifyCode)));

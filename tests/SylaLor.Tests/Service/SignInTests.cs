@@ -5,15 +5,15 @@ using SylaLor.Service.IService;
 
 namespace SylaLor.Tests.Service;
 
-[Collection(nameof(ServerAddress))]
-public class SignInTests(ServerFixture server) : IClassFixture<ServerFixture>
+[Collection("App")]
+public class SignInTests(AppFixture app)
 {
     private static T Resolve<T>() => new ServiceCollection().AddServicesSylaLor().BuildServiceProvider().GetRequiredService<T>();
 
     [Fact]
     public async Task RightPasswordGetsASessionThatOpensTheApiAndAWrongOneIsRefused()
     {
-        server.Use();
+        Environment.SetEnvironmentVariable("SYLALOR_API_URL", app.Url);
         var authentication = Resolve<IAuthenticationService>();
 
         var refused = await authentication.Login(new LoginRequest { UserName = "admin", Password = "wrong" });

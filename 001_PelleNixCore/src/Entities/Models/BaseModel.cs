@@ -9,7 +9,7 @@ namespace PelleNix.Entities.Models;
 /// Observable model whose data-annotation rules are checked by its Validator. A property that has
 /// rules is validated again each time it changes.
 /// </summary>
-public class BaseModel : ObservableObject
+public class BaseModel : ObservableValidator
 {
     private ModelValidator validator;
 

@@ -2,9 +2,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using PelleNix.Core.Widgets;
-using CommunityToolkit.Maui.Layouts;
 using SylaLor.Core.Features.TestHarness.States;
-using SylaLor.Service.Models;
 using SylaLor.Service.Services;
 using Syncfusion.Maui.DataGrid;
 

@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using SylaLor.Service.Interface;
 
 namespace SylaLor.Core.Features.HideVehicle.Models;
 

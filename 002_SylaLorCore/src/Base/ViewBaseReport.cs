@@ -1,0 +1,49 @@
+using PelleNix.Core.Helpers;
+using PelleNix.Core.Interfaces;
+
+namespace SylaLor.Core
+{
+    /// <summary>
+    /// A report page bound to its view model, as ViewBase is for the other pages: the view model
+    /// is resolved with the page, learns its page and navigation, and is initialized with the
+    /// parameters the page was opened with when the page first appears.
+    /// </summary>
+    public abstract class ViewBaseReport<TViewModel> : ReportBaseContentPage where TViewModel : ReportGpsViewModelBase
+    {
+        private bool isInitialized;
+
+        protected ViewBaseReport()
+        {
+            BindingContext = ViewModel = ServiceHelpers.GetService<TViewModel>();
+            ViewModel._pageService = this;
+        }
+
+        /// <summary>
+        /// The parameters the page was opened with; NavigationService sets them before the push.
+        /// </summary>
+        public NavigationParameters ViewModelParameters { get; set; }
+
+        public TViewModel ViewModel { get; }
+
+        protected override void OnAppearing()
+        {
+            ViewModel._navigationService.Navigation = Navigation;
+            if (!isInitialized)
+            {
+                isInitialized = true;
+                ViewModel.Initialize(ViewModelParameters ?? new NavigationParameters());
+            }
+            else
+            {
+                ViewModel.OnAppearing(ViewModelParameters);
+            }
+            base.OnAppearing();
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            ViewModel.OnNavigatedFrom();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Threading.Tasks;
+using Microsoft.Maui.ApplicationModel;
+
+namespace SylaLor.Core.Helper
+{
+    public static class PermissionHelper
+    {
+        /// <summary>
+        /// Whether the app may read the location while in use; asks the user when it may not yet.
+        /// </summary>
+        public static async Task<bool> CheckLocationPermissions()
+        {
+            var status = await Permissions.CheckStatusAsync<Permissions.LocationWhenInUse>();
+            if (status != PermissionStatus.Granted)
+            {
+                status = await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
+            }
+            return status == PermissionStatus.Granted;
+        }
+    }
+}

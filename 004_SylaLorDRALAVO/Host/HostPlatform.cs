@@ -1,0 +1,186 @@
+using System.Collections.Concurrent;
+using System.Reflection;
+using Microsoft.Maui.Dispatching;
+
+namespace SylaLor.Host;
+
+/// <summary>
+/// What Android supplies to a MAUI app, in the plainest form for a machine without a screen: a
+/// dispatcher (the calling thread is the UI thread) and the device services the app reads
+/// (preferences, secure storage, network, device, app and display facts, app folders). MAUI plugs a
+/// platform's services in through internal setters; this calls them by reflection, as the platform
+/// part does.
+/// </summary>
+public static class HostPlatform
+{
+    public static void Plug()
+    {
+        DispatcherProvider.SetCurrent(new HostDispatcherProvider());
+        Set(typeof(MainThread), "SetCustomImplementation", (Func<bool>)(() => true), (Action<Action>)(action => action()));
+        Set(typeof(Preferences), "SetDefault", new HostPreferences());
+        Set(typeof(SecureStorage), "SetDefault", new HostSecureStorage());
+        Set(typeof(Connectivity), "SetCurrent", new HostConnectivity());
+        Set(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
+        Set(typeof(AppInfo), "SetCurrent", new HostAppInfo());
+        Set(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
+        Set(typeof(FileSystem), "SetCurrent", new HostFileSystem());
+    }
+
+    private static void Set(Type type, string setter, params object[] values) =>
+        type.GetMethod(setter, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)!.Invoke(null, values);
+}
+
+internal class HostDispatcherProvider : IDispatcherProvider
+{
+    private readonly HostDispatcher dispatcher = new();
+
+    public IDispatcher GetForCurrentThread() => dispatcher;
+}
+
+/// <summary>
+/// Runs dispatched work at once on the calling thread; timers tick on the thread pool.
+/// </summary>
+internal class HostDispatcher : IDispatcher
+{
+    public bool IsDispatchRequired => false;
+
+    public bool Dispatch(Action action)
+    {
+        action();
+        return true;
+    }
+
+    public bool DispatchDelayed(TimeSpan delay, Action action)
+    {
+        Task.Delay(delay).ContinueWith(_ => action());
+        return true;
+    }
+
+    public IDispatcherTimer CreateTimer() => new HostDispatcherTimer();
+}
+
+internal class HostDispatcherTimer : IDispatcherTimer
+{
+    private Timer timer;
+
+    public TimeSpan Interval { get; set; }
+    public bool IsRepeating { get; set; } = true;
+    public bool IsRunning => timer is not null;
+
+    public event EventHandler Tick;
+
+    public void Start()
+    {
+        timer ??= new Timer(_ =>
+        {
+            if (!IsRepeating) Stop();
+            Tick?.Invoke(this, EventArgs.Empty);
+        }, null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
+    }
+
+    public void Stop()
+    {
+        timer?.Dispose();
+        timer = null;
+    }
+}
+
+/// <summary>
+/// Preferences kept in memory for the run, per shared name.
+/// </summary>
+internal class HostPreferences : IPreferences
+{
+    private readonly ConcurrentDictionary<(string, string), object> values = new();
+
+    public bool ContainsKey(string key, string sharedName) => values.ContainsKey((sharedName, key));
+
+    public void Remove(string key, string sharedName) => values.TryRemove((sharedName, key), out _);
+
+    public void Clear(string sharedName)
+    {
+        foreach (var key in values.Keys.Where(k => k.Item1 == sharedName)) values.TryRemove(key, out _);
+    }
+
+    public void Set<T>(string key, T value, string sharedName) => values[(sharedName, key)] = value;
+
+    public T Get<T>(string key, T defaultValue, string sharedName) => values.TryGetValue((sharedName, key), out var value) ? (T)value : defaultValue;
+}
+
+internal class HostSecureStorage : ISecureStorage
+{
+    private readonly ConcurrentDictionary<string, string> values = new();
+
+    public Task<string> GetAsync(string key) => Task.FromResult(values.TryGetValue(key, out var value) ? value : null);
+
+    public Task SetAsync(string key, string value)
+    {
+        values[key] = value;
+        return Task.CompletedTask;
+    }
+
+    public bool Remove(string key) => values.TryRemove(key, out _);
+
+    public void RemoveAll() => values.Clear();
+}
+
+internal class HostConnectivity : IConnectivity
+{
+    public IEnumerable<ConnectionProfile> ConnectionProfiles => [ConnectionProfile.WiFi];
+    public NetworkAccess NetworkAccess => NetworkAccess.Internet;
+
+    public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged { add { } remove { } }
+}
+
+internal class HostDeviceInfo : IDeviceInfo
+{
+    public string Model => "Host";
+    public string Manufacturer => "Host";
+    public string Name => "Host device";
+    public string VersionString => "14";
+    public Version Version => new(14, 0);
+    public DevicePlatform Platform => DevicePlatform.Android;
+    public DeviceIdiom Idiom => DeviceIdiom.Phone;
+    public DeviceType DeviceType => DeviceType.Virtual;
+}
+
+internal class HostAppInfo : IAppInfo
+{
+    public string PackageName => "com.sylalor.dralavo";
+    public string Name => "DRALAVO";
+    public string VersionString => "1.0.0";
+    public Version Version => new(1, 0, 0);
+    public string BuildString => "1";
+    public AppTheme RequestedTheme => AppTheme.Light;
+    public AppPackagingModel PackagingModel => AppPackagingModel.Packaged;
+    public LayoutDirection RequestedLayoutDirection => LayoutDirection.LeftToRight;
+
+    public void ShowSettingsUI()
+    {
+    }
+}
+
+/// <summary>
+/// A phone's portrait screen.
+/// </summary>
+internal class HostDeviceDisplay : IDeviceDisplay
+{
+    public bool KeepScreenOn { get; set; }
+    public DisplayInfo MainDisplayInfo => new(1080, 2340, 2.75, DisplayOrientation.Portrait, DisplayRotation.Rotation0);
+
+    public event EventHandler<DisplayInfoChangedEventArgs> MainDisplayInfoChanged { add { } remove { } }
+}
+
+/// <summary>
+/// The app's folders, under the machine's temporary folder.
+/// </summary>
+internal class HostFileSystem : IFileSystem
+{
+    private static readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sylalor-host", Environment.ProcessId.ToString())).FullName;
+
+    public string CacheDirectory { get; } = Directory.CreateDirectory(Path.Combine(Root, "cache")).FullName;
+    public string AppDataDirectory { get; } = Directory.CreateDirectory(Path.Combine(Root, "data")).FullName;
+
+    public Task<Stream> OpenAppPackageFileAsync(string filename) => Task.FromResult<Stream>(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filename)));
+
+    public Task<bool> AppPackageFileExistsAsync(string filename) => Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
+}

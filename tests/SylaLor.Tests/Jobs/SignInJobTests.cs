@@ -1,0 +1,90 @@
+using PelleNix.Localization;
+using SylaLor.Core.Features;
+using SylaLor.Core.Helper;
+using SylaLor.Entities.Constant;
+
+namespace SylaLor.Tests.Jobs;
+
+/// <summary>
+/// J1-J3: signing in, the two-factor check and recovering a forgotten password, from the app's
+/// start against the tracking server's stand-in.
+/// </summary>
+[Collection("App")]
+public class SignInJobTests(AppFixture app)
+{
+    [Fact]
+    public void SignInOpensTheMainTabsAndRefusesAWrongPasswordOrEmptyFields()
+    {
+        var login = app.StartAtLogin();
+
+        login.SignInCommand.Execute(null);
+        Assert.Equal("LOGIN_LABLE_USERNAMEREQUIRED", login.Login.Validator["UserName"].Single());
+        Assert.Equal("LOGIN_LABLE_PASSWORDREQUIRED", login.Login.Validator["Password"].Single());
+
+        login.Login.UserName = "admin";
+        login.Login.Password = "wrong";
+        login.SignInCommand.Execute(null);
+        AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["LOGIN_MESSAGE_WRONGACCOUNT"], "the wrong-account message");
+        Assert.IsType<LoginPage>(app.Shown);
+
+        login.Login.Password = "Admin@123";
+        login.SignInCommand.Execute(null);
+        var main = app.WaitForPage<MainPage>();
+        Assert.Equal("admin", SessionStorage.User.UserName);
+        Assert.IsType<HomePage>(main.Children[0]);
+    }
+
+    [Fact]
+    public void TwoFactorSignInOpensTheMainTabsOnlyWithTheCodeThatWasSent()
+    {
+        var login = app.StartAtLogin();
+        login.Login.UserName = "secure";
+        login.Login.Password = "Secure@123";
+        login.SignInCommand.Execute(null);
+
+        var sendCode = app.WaitForPage<VerifyUserTwoFactorPage>().ViewModel;
+        sendCode.PushOTPPageCommand.Execute(null);
+        var verify = app.WaitForPage<VerifyCodeTwoFactorPage>().ViewModel;
+        var sent = app.Store.SentCodes["0987654321"].Code;
+
+        verify.VerifyCodeTwoFactor.VerifyCode = sent == "000000" ? "111111" : "000000";
+        verify.VerifyOTPCommand.Execute(null);
+        AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["VERIFYACC2FACTOR_MESSAGE_WRONGOTP"], "the wrong-code message");
+        Assert.IsType<VerifyCodeTwoFactorPage>(app.Shown);
+
+        verify.VerifyCodeTwoFactor.VerifyCode = sent;
+        verify.VerifyOTPCommand.Execute(null);
+        app.WaitForPage<MainPage>();
+        Assert.Equal("secure", SessionStorage.User.UserName);
+    }
+
+    [Fact]
+    public void ForgottenPasswordIsReplacedAfterTheTextedCodeAndTheNewOneSignsIn()
+    {
+        var login = app.StartAtLogin();
+        login.ForgotPasswordCommand.Execute(null);
+        var verifyUser = app.WaitForPage<VerifyUserForgotPasswordPage>().ViewModel;
+        verifyUser.VerifyUserFotgotPassword.UserName = "saigon";
+        verifyUser.VerifyUserFotgotPassword.PhoneNumber = "0934567890";
+        verifyUser.SendInfoCommand.Execute(null);
+
+        var verifyCode = app.WaitForPage<VerifyCodeForgotPasswordPage>().ViewModel;
+        verifyCode.VerifyCodeForgotPassword.VerifyCode = app.Store.SentCodes["0934567890"].Code;
+        verifyCode.VerifyOTPCommand.Execute(null);
+
+        var change = app.WaitForPage<ChangeForgotPasswordPage<ChangeForgotPasswordModel>>().ViewModel;
+        change.ChangeForgotPassword.NewPassword = "Saigon@2027x!";
+        change.ValidateNewPasswordCommand.Execute(null);
+        AppFixture.WaitFor(() => change.PasswordStrength == PasswordScore.Strong, "the password's strength");
+        change.ChangeForgotPassword.ConfirmNewPassword = "Saigon@2027x!";
+        change.ValidateConfirmPasswordCommand.Execute(null);
+        AppFixture.WaitFor(() => change.IsEnabledChangePassButton, "the change button");
+        change.ChangePassCommand.Execute(null);
+
+        login = app.WaitForPage<LoginPage>().ViewModel;
+        login.Login.UserName = "saigon";
+        login.Login.Password = "Saigon@2027x!";
+        login.SignInCommand.Execute(null);
+        app.WaitForPage<MainPage>();
+    }
+}
