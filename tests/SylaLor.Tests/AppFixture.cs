@@ -58,6 +58,18 @@ public sealed class AppFixture : IAsyncLifetime
     }
 
     /// <summary>
+    /// Signs in from the sign-in page as a user does and waits for the main tabs.
+    /// </summary>
+    public MainPage SignIn(string userName = "admin", string password = "Admin@123")
+    {
+        var login = StartAtLogin();
+        login.Login.UserName = userName;
+        login.Login.Password = password;
+        login.SignInCommand.Execute(null);
+        return WaitForPage<MainPage>();
+    }
+
+    /// <summary>
     /// Waits until the condition holds (the app's work runs in the background), at most 10 s.
     /// </summary>
     public static void WaitFor(Func<bool> condition, string what)
