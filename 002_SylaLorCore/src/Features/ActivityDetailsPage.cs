@@ -15,7 +15,7 @@ namespace SylaLor.Core.Features
 
         protected override void SetupPortraitLayout()
         {
-            PageContent = new ActivityDetailsPortrait();
+            PageContent = new ActivityDetailsPortrait(ViewModel);
         }
     }
 }

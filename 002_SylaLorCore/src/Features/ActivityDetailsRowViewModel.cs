@@ -1,20 +1,12 @@
 using PelleNix.Core.Interfaces;
-using PelleNix.Core.Services.Interfaces;
 using PelleNix.Core.ViewModels;
 using PelleNix.Entities;
-using PelleNix.GoogleMaps.Models;
-using PelleNix.GoogleMaps.Utils;
-using PelleNix.Service.Interfaces;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.DependencyInjection;
-using SylaLor.Core.Interface.Services;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service;
-using SylaLor.Service.Interfaces;
 using Syncfusion.Maui.DataGrid;
-using Syncfusion.Maui.DataGrid.Export;
-using Syncfusion.Maui.DataGrid.RowFeatures;
 
 namespace SylaLor.Core.Features;
 public partial class ActivityDetailsRowViewModel : GpsViewModelBase

@@ -124,7 +124,8 @@ public partial class ActivitySummariesPortrait : ContentView
             detailButton.SetValue(PelleNix.Core.Widgets.RoundButton.TextColorProperty, AppColors.PrimaryColor);
             detailButton.SetValue(PelleNix.Core.Widgets.RoundButton.FontFamilyProperty, "SemiBold");
             detailButton.SetValue(PelleNix.Core.Widgets.RoundButton.FontSizeProperty, 15.0);
-            detailButton.SetBinding(PelleNix.Core.Widgets.RoundButton.CommandProperty, new Binding("DdViewMapCommand", source: root));
+            detailButton.SetBinding(PelleNix.Core.Widgets.RoundButton.CommandProperty, new Binding("BindingContext.PushReportDetailCommand", source: root));
+            detailButton.SetBinding(PelleNix.Core.Widgets.RoundButton.CommandParameterProperty, new Binding("."));
             detailButton.SetValue(PelleNix.Core.Widgets.RoundButton.HeightRequestProperty, 24.0);
             detailButton.SetValue(PelleNix.Core.Widgets.RoundButton.WidthRequestProperty, 80.0);
             detailButton.SetBinding(PelleNix.Core.Widgets.RoundButton.TextProperty, CreateHeaderText("ACTIVITYSUMMARIES_LABEL_STARTENDTIMEDETAIL"));
@@ -157,7 +158,7 @@ public partial class ActivitySummariesPortrait : ContentView
         };
         kmGpsColumn.SetBinding(DataGridColumn.HeaderTextProperty, CreateHeaderText("ACTIVITYSUMMARIES_LABEL_KMGPS"));
         kmGpsColumn.SetBinding(DataGridColumn.VisibleProperty, CreateColumnVisibleBinding("ACTIVITYSUMMARIES_LABEL_KMGPS"));
-        kmGpsColumn.CellTemplate = new DataTemplate(() => CreateValueLabelCell("SumTimeStop", null));
+        kmGpsColumn.CellTemplate = new DataTemplate(() => CreateValueLabelCell("TotalKmGps", null));
         dataGrid.Columns.Add(kmGpsColumn);
 
         var kmRealColumn = new DataGridTemplateColumn
@@ -166,7 +167,7 @@ public partial class ActivitySummariesPortrait : ContentView
         };
         kmRealColumn.SetBinding(DataGridColumn.HeaderTextProperty, CreateHeaderText("ACTIVITYSUMMARIES_LABEL_KMREAL"));
         kmRealColumn.SetBinding(DataGridColumn.VisibleProperty, CreateColumnVisibleBinding("ACTIVITYSUMMARIES_LABEL_KMREAL"));
-        kmRealColumn.CellTemplate = new DataTemplate(() => CreateValueLabelCell("TotalDistance", "{0:#.00} km"));
+        kmRealColumn.CellTemplate = new DataTemplate(() => CreateValueLabelCell("KmOfMechanical", "{0:#.00} km"));
         dataGrid.Columns.Add(kmRealColumn);
 
         var vehicleTypeColumn = new DataGridTextColumn
@@ -214,7 +215,7 @@ public partial class ActivitySummariesPortrait : ContentView
         };
         kmAverageColumn.SetBinding(DataGridColumn.HeaderTextProperty, CreateHeaderText("ACTIVITYSUMMARIES_LABEL_KMAVG"));
         kmAverageColumn.SetBinding(DataGridColumn.VisibleProperty, CreateColumnVisibleBinding("ACTIVITYSUMMARIES_LABEL_KMAVG"));
-        kmAverageColumn.CellTemplate = new DataTemplate(() => CreateValueLabelCell("AverageGps", "{0:#.00} km"));
+        kmAverageColumn.CellTemplate = new DataTemplate(() => CreateValueLabelCell("Varg", "{0:#.00} km"));
         dataGrid.Columns.Add(kmAverageColumn);
 
         contentGrid.Children.Add(dataGrid);

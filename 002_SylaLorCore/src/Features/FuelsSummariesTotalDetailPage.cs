@@ -1,7 +1,4 @@
 using PelleNix.Localization;
-using PelleNix.Views;
-using SylaLor.Core.Features.Fuels.Views.Portraits;
-using SylaLor.Core.Features.Fuels.Views.Landscape;
 using Microsoft.Maui.Graphics;
 
 namespace SylaLor.Core.Features;

@@ -1,6 +1,4 @@
-using PelleNix.Core.Features.Widget.Button.SubTabView.TabBase;
 using PelleNix.Localization;
-using PelleNix.Utilities.Assists;
 using SylaLor.Entities;
 using SylaLor.Entities.TranslateKeys;
 

@@ -1,4 +1,3 @@
-using SylaLor.Core.Features.Report.PourFuel.ViewModels;
 
 namespace SylaLor.Core.Features
 {

@@ -1,6 +1,7 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using PelleNix.Localization;
+using SylaLor.Entities.TranslateKeys;
 
 namespace SylaLor.Core.Features
 {
@@ -10,7 +11,7 @@ namespace SylaLor.Core.Features
         {
             // The title resource is the stop-parking detail key, bound through the localization
             // manager so it follows language changes.
-            this.SetBinding(GpsBaseContentPage.PageTitleProperty, LocalizationResourceManager.Current.GetBindingValue(AppResources.STOPPARKING_DETAIL_TITLE));
+            this.SetBinding(GpsBaseContentPage.PageTitleProperty, LocalizationResourceManager.Current.GetBindingValue(TranslateKeys.STOPPARKING_DETAIL_TITLE));
             // Navigate mode is set on this page only.
             PageMode = PageMode.Navigate;
         }

@@ -1,6 +1,7 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using PelleNix.Localization;
+using SylaLor.Entities.TranslateKeys;
 
 namespace SylaLor.Core.Features
 {
@@ -9,7 +10,7 @@ namespace SylaLor.Core.Features
         public SignalLossReportPage()
         {
             // Bound rather than assigned, so the title updates when the current culture changes.
-            SetBinding(ReportBaseContentPage.PageTitleProperty, LocalizationResourceManager.Current.GetBindingValue(AppResources.SIGNALLOSS_REPORT_TITLE));
+            SetBinding(ReportBaseContentPage.PageTitleProperty, LocalizationResourceManager.Current.GetBindingValue(TranslateKeys.SIGNALLOSS_REPORT_TITLE));
         }
 
         protected override void SetupPortraitLayout()

@@ -6,10 +6,6 @@ using SylaLor.Entities;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using Microsoft.Maui.Controls.Shapes;
-using PanCardView.Extensions;
-using Syncfusion.XlsIO.Parser.Biff_Records.Escher;
-using Syncfusion.XlsIO.Implementation.XmlSerialization;
-using Syncfusion.Office;
 
 namespace SylaLor.Core.Features
 {

@@ -2,7 +2,6 @@ using PelleNix.Core;
 using PelleNix.Core.MarkupExtensions;
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
-using PelleNix.GoogleMaps.Views;
 using PelleNix.Localization;
 using SylaLor.Core.Converters;
 using SylaLor.Core.Styles;

@@ -1,8 +1,5 @@
 using SylaLor.Core.Features;
-using SylaLor.Core.Features.Components.BaseView;
 using PelleNix.Localization;
-using SylaLor.Core.Features.SpeedOversDetailReport.View;
-using SylaLor.Core.Features.SpeedOversReport.ViewModel;
 
 namespace SylaLor.Core.Features
 {

@@ -1,8 +1,5 @@
 using PelleNix.Localization;
-using PelleNix.Core.Features;
-using Plugin.Maui.Biometric;
 using SylaLor.Entities;
-using Syncfusion.Data.Extensions;
 using SylaLor.Core.Features;
 
 namespace SylaLor.Core.Features;

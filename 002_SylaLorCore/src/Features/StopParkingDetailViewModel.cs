@@ -1,7 +1,6 @@
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using CommunityToolkit.Mvvm.ComponentModel;
-using SylaLor.Core.Features.StopParking;
 using SylaLor.Entities.ResponseEntity;
 
 namespace SylaLor.Core.Features

@@ -1,6 +1,5 @@
 using PelleNix.Localization;
 using SylaLor.Core.Features;
-using Plugin.Maui.Biometric;
 using SylaLor.Entities;
 
 namespace SylaLor.Core.Features;

@@ -130,7 +130,7 @@ public static class ReportRoutes
                 if (last is not null && last.Time < store.Now - minimum && end - last.Time > minimum) gaps.Add((last, end, last));
                 rows.AddRange(gaps.Select(g => (Start: g.From.Time < request.FromDate ? request.FromDate : g.From.Time, Gap: g)).Select(x => new SignalLossResponse
                 {
-                    StartTime = x.Start, EndTime = x.Gap.To, TotalTimes = x.Gap.To - x.Start, Status = "GSM",
+                    StartTime = x.Start, EndTime = x.Gap.To, TotalTimes = x.Gap.To - x.Start, Status = "GSM", PrivateCode = vehicle.PrivateCode,
                     StartAddress = store.AddressOf(x.Gap.From.Lat, x.Gap.From.Lng, vehicle.CompanyId), EndAddress = store.AddressOf(x.Gap.Back.Lat, x.Gap.Back.Lng, vehicle.CompanyId),
                 }));
             }

@@ -31,7 +31,7 @@ namespace SylaLor.Entities.RealmService
             return mapper.MapListProperties<TDto>(baseRepository.Find(predicate));
         }
 
-        public void AddRange(IEnumerable<TDto> items)
+        public virtual void AddRange(IEnumerable<TDto> items)
         {
             baseRepository.AddRange(mapper.MapListProperties<TRealm>(items));
         }

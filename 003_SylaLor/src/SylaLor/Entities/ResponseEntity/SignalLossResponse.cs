@@ -9,5 +9,6 @@ namespace SylaLor.Entities.ResponseEntity
         public string StartAddress { get; set; }
         public string EndAddress { get; set; }
         public string Status { get; set; }
+        public string PrivateCode { get; set; }
     }
 }

@@ -66,6 +66,7 @@ namespace SylaLor.Entities.TranslateKeys
         public const string PressTurnOnWifiButton = nameof(PressTurnOnWifiButton);
         public const string QCVN31SPEED_LABEL_TITLE = nameof(QCVN31SPEED_LABEL_TITLE);
         public const string SelectVehicleExtract = nameof(SelectVehicleExtract);
+        public const string SIGNALLOSS_REPORT_TITLE = nameof(SIGNALLOSS_REPORT_TITLE);
         public const string SPEED = nameof(SPEED);
         public const string STATUS = nameof(STATUS);
         public const string STATUS_LABEL = nameof(STATUS_LABEL);

@@ -2,6 +2,7 @@ using SylaLor.Entities.RealmEntity;
 using SylaLor.Entities.RealmService;
 using SylaLor.Entities.ResponseEntity.Report.Base;
 using SylaLor.Service.IService;
+using PelleNix.Localization;
 using PelleNix.Service.Utilities;
 
 
@@ -15,6 +16,17 @@ namespace SylaLor.Service.Service
     {
         public ShowHideColumnService(IBaseRepository baseRepository, IMapper mapper) : base(baseRepository, mapper)
         {
+        }
+
+        /// <summary>
+        /// Stores the choices under the app's current language, which the reports find them by.
+        /// </summary>
+        public override void AddRange(IEnumerable<ShowHideColumnResponse> items)
+        {
+            var languageID = PelleNix.Localization.Locale.GetCountryByCode(LocalizationResourceManager.Current.CurrentCulture?.Name)?.Id ?? 1;
+            var list = items.ToList();
+            list.ForEach(item => item.LanguageID = languageID);
+            base.AddRange(list);
         }
     }
 }
