@@ -1,6 +1,7 @@
 using ClosedXML.Excel;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Platforms.Droid.DependencyServices;
+using PelleNix.Core.Widgets;
 using PelleNix.Localization;
 using SylaLor.Core;
 using SylaLor.Core.Features;
@@ -61,7 +62,7 @@ public class ReportJobTests(AppFixture app)
     }
 
     [Fact]
-    public void ActivityDetailsListsTheTripsAndOpensOne()
+    public async Task ActivityDetailsListsTheTripsOpensOneAndKeepsTheColumnsChosen()
     {
         var page = Open<ActivityDetailsPage>("ActivityDetailsReportPage");
         var report = Search(page.ViewModel, 102, () => page.ViewModel.ListDatas?.Count > 1);
@@ -70,7 +71,14 @@ public class ReportJobTests(AppFixture app)
         var km = Math.Round(report.ListDatas.Sum(d => d.TotalKm), 2);
         Assert.Equal($"{km} km", report.SummaryColumns.Single(c => c.ShowHideColumnKey == "ACTIVITYDETAILS_LABEL_KMGPS").SumValue);
 
-        report.PushReportDetailCommand.Execute(report.ListDatas[1]);
+        report.ShowHideColumnCommand.Execute(null);
+        report.SettingColumns.Single(c => c.Key == "ACTIVITYDETAILS_LABEL_REPLACEBOOK").Value = false;
+        await Drawer.Close(report.SettingColumns.ToList());
+        var again = Open<ActivityDetailsPage>("ActivityDetailsReportPage").ViewModel;
+        Assert.False(again.SettingColumns.Single(c => c.Key == "ACTIVITYDETAILS_LABEL_REPLACEBOOK").Value);
+        Assert.True(again.SettingColumns.Single(c => c.Key == "ACTIVITYDETAILS_LABEL_KMGPS").Value);
+
+        again.PushReportDetailCommand.Execute(report.ListDatas[1]);
         Assert.Same(report.ListDatas[1], app.WaitForPage<ActivityDetailsRowPage>().ViewModel.ActivityDetailsResponse);
     }
 
