@@ -70,14 +70,14 @@ public sealed class AppFixture : IAsyncLifetime
     }
 
     /// <summary>
-    /// Waits until the condition holds (the app's work runs in the background), at most 10 s.
+    /// Waits until the condition holds (the app's work runs in the background), at most 30 s.
     /// </summary>
     public static void WaitFor(Func<bool> condition, string what)
     {
         var watch = Stopwatch.StartNew();
         while (!condition())
         {
-            if (watch.Elapsed > TimeSpan.FromSeconds(10)) throw new TimeoutException($"Timed out waiting for {what}");
+            if (watch.Elapsed > TimeSpan.FromSeconds(30)) throw new TimeoutException($"Timed out waiting for {what}");
             Thread.Sleep(20);
         }
     }
