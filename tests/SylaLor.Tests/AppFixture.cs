@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Reflection;
 using CommunityToolkit.Maui.Alerts;
 using Microsoft.AspNetCore.Builder;
 using PelleNix.Core.Helpers;
@@ -82,11 +83,17 @@ public sealed class AppFixture : IAsyncLifetime
         }
     }
 
+    /// <summary>
+    /// Waits until a page of the type is shown and has appeared (its view model initialized).
+    /// </summary>
     public T WaitForPage<T>() where T : Page
     {
-        WaitFor(() => Shown is T, typeof(T).Name);
+        WaitFor(() => Shown is T page && HasAppeared(page), typeof(T).Name);
         return (T)Shown;
     }
+
+    private static bool HasAppeared(Page page) =>
+        (bool)typeof(Page).GetProperty("HasAppeared", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(page)!;
 
     /// <summary>
     /// The text of the message bar the app shows last.
