@@ -7,9 +7,9 @@ namespace SylaLor.Host;
 /// <summary>
 /// What Android supplies to a MAUI app, in the plainest form for a machine without a screen: a
 /// dispatcher (the calling thread is the UI thread) and the device services the app reads
-/// (preferences, secure storage, network, device, app and display facts, app folders). MAUI plugs a
-/// platform's services in through internal setters; this calls them by reflection, as the platform
-/// part does.
+/// (preferences, secure storage, network, device, app and display facts, app folders, the photo
+/// gallery). MAUI plugs a platform's services in through internal setters; this calls them by
+/// reflection, as the platform part does.
 /// </summary>
 public static class HostPlatform
 {
@@ -24,6 +24,7 @@ public static class HostPlatform
         Set(typeof(AppInfo), "SetCurrent", new HostAppInfo());
         Set(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
         Set(typeof(FileSystem), "SetCurrent", new HostFileSystem());
+        Set(typeof(MediaPicker), "SetDefault", new HostMediaPicker());
     }
 
     private static void Set(Type type, string setter, params object[] values) =>
@@ -168,6 +169,35 @@ internal class HostDeviceDisplay : IDeviceDisplay
     public DisplayInfo MainDisplayInfo => new(1080, 2340, 2.75, DisplayOrientation.Portrait, DisplayRotation.Rotation0);
 
     public event EventHandler<DisplayInfoChangedEventArgs> MainDisplayInfoChanged { add { } remove { } }
+}
+
+/// <summary>
+/// The phone's gallery is the app's Pictures album (where the app saves photos): a pick takes the
+/// newest picture there, and an empty album answers as a cancelled pick. There is no camera.
+/// </summary>
+internal class HostMediaPicker : IMediaPicker
+{
+    private static readonly string[] PictureTypes = [".png", ".jpg", ".jpeg"];
+
+    public bool IsCaptureSupported => false;
+
+    public Task<FileResult> PickPhotoAsync(MediaPickerOptions options = null)
+    {
+        var album = new DirectoryInfo(Path.Combine(FileSystem.AppDataDirectory, "Pictures"));
+        var newest = album.Exists ? album.EnumerateFiles().Where(f => PictureTypes.Contains(f.Extension.ToLowerInvariant())).MaxBy(f => f.LastWriteTimeUtc) : null;
+        return Task.FromResult(newest is null ? null : new FileResult(newest.FullName));
+    }
+
+    public async Task<List<FileResult>> PickPhotosAsync(MediaPickerOptions options = null) =>
+        await PickPhotoAsync(options) is { } photo ? [photo] : [];
+
+    public Task<FileResult> CapturePhotoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
+
+    public Task<FileResult> PickVideoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
+
+    public Task<List<FileResult>> PickVideosAsync(MediaPickerOptions options = null) => Task.FromResult(new List<FileResult>());
+
+    public Task<FileResult> CaptureVideoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
 }
 
 /// <summary>

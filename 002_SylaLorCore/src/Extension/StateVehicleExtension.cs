@@ -51,6 +51,11 @@ namespace SylaLor.Core.Extension
         public static bool IsLostGSMRemoteEngine(this DateTime vehicleTime) => Now - vehicleTime > RemoteEngineReachTime;
 
         /// <summary>
+        /// The vehicle is moving at the speed last reported (km/h).
+        /// </summary>
+        public static bool IsMoving(this int velocity) => velocity > 0;
+
+        /// <summary>
         /// The vehicle's service is suspended for unpaid fees; its fee state alone decides.
         /// </summary>
         public static bool IsVehicleDebtMoney(byte messageId, string dataExt) => messageId == SuspendedMessageId;

@@ -188,8 +188,7 @@ namespace SylaLor.Core.Features
                     // Both fields hold the same list instance until a search replaces ListPaper.
                     _allPapers = data;
                     ListPaper = data;
-                },
-                showIndicator: true);
+                });
         }
         #endregion
 

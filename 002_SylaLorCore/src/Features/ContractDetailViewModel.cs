@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using SylaLor.Core.Interfaces;
-using SylaLor.Core.ViewModels;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service.IService;
@@ -9,7 +8,6 @@ using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using PelleNix.Core.Implementations;
 using PelleNix.Utilities;
 using PelleNix.Localization;
 

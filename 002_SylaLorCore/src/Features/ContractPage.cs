@@ -1,6 +1,4 @@
-using SylaLor.Core.ViewModels;
 using PelleNix.Core.ViewModels;
-using SylaLor.Core.CustomControl;
 using Microsoft.Maui.Controls;
 using PelleNix.Localization;
 

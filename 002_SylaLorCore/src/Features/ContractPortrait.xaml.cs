@@ -1,5 +1,4 @@
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.ListView.ScrollAxis;
 
 namespace SylaLor.Core.Features;
 public partial class ContractPortrait : ContentView

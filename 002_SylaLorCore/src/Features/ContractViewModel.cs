@@ -1,4 +1,3 @@
-using SylaLor.Core.ViewModels;
 using SylaLor.Entities.Enums;
 using SylaLor.Service.IService;
 using Syncfusion.Maui.ListView;

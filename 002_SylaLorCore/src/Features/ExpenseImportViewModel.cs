@@ -1,5 +1,3 @@
-using PelleNix.Core.Attributes;
-using PelleNix.Core.Extensions;
 using PelleNix.Core.Helpers;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Models;

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using PelleNix.Core.Extension;
-using PelleNix.Core.Types;
 using PelleNix.Core.ViewModels;
 using PelleNix.Service.Utilities;
 using PelleNix.Utilities.Extensions;

@@ -1,4 +1,3 @@
-using PelleNix.Core.Constants;
 using PelleNix.Core.Fonts;
 using PelleNix.Core.MarkupExtensions;
 using PelleNix.Core.Styles;
@@ -6,7 +5,6 @@ using PelleNix.Core.Widgets;
 using PelleNix.Localization;
 using SylaLor.Core.Constants;
 using SylaLor.Core.Styles;
-using SylaLor.Core.ViewModels.Driver;
 using SylaLor.Core.Widgets;
 using SylaLor.Entities.TranslateKeys;
 

@@ -1,7 +1,6 @@
 using PelleNix.Core.Extension;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using SylaLor.Core.Base;
 using SylaLor.Core.Helper;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.RequestEntity;

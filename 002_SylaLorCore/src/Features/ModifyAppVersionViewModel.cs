@@ -1,5 +1,4 @@
 using PelleNix.Core.Models;
-using PelleNix.Core.Types;
 using PelleNix.Core.ViewModels;
 using PelleNix.Localization;
 using PelleNix.Service.Utilities;

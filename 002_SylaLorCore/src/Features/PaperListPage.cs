@@ -5,8 +5,6 @@ using CommunityToolkit.Maui.Behaviors;
 using Microsoft.Maui.Graphics;
 using PelleNix.Core.Styles;
 using SylaLor.Entities.ResponseEntity;
-using SylaLor.Service.Api;
-using CommunityToolkit.Maui.Views;
 using Mopups.Services;
 using Microsoft.Maui.Controls.Shapes;
 using SylaLor.Core.Converters;

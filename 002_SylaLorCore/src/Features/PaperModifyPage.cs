@@ -2,7 +2,6 @@ using PelleNix.Core.ViewModels;
 using CommunityToolkit.Maui.Behaviors;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.ResponseEntity;
-using SylaLor.Service.Api;
 
 namespace SylaLor.Core.Features
 {

@@ -1,10 +1,7 @@
-using PelleNix.Core.Constants;
 using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
-using PelleNix.Infrastructure.Models;
 using PelleNix.Localization;
 using PelleNix.Service.Utilities;
-using PelleNix.Utilities.FontAwesomeIcons;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using SylaLor.Entities.Enums;
@@ -12,7 +9,6 @@ using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service.IService;
 using Mopups.Services;
-using Plugin.Maui.Biometric;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -121,10 +117,20 @@ namespace SylaLor.Core.Features
             );
         }
 
+        /// <summary>
+        /// The vehicle lookup hands the chosen vehicle back under "Vehicle" to this form and its
+        /// paper forms.
+        /// </summary>
+        [RelayCommand]
+        void SelectVehicleLookup()
+        {
+            SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/VehicleLookUpPage"));
+        }
+
         public void GetListPaperType()
         {
             RunOnBackground(
-                task: async () =>
+                func: async () =>
                 {
                     return await _paperInfoService.GetListPaperType();
                 },

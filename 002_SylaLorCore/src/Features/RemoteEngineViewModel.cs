@@ -2,7 +2,6 @@ using PelleNix.Core.Extension;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using PelleNix.Localization;
-using PelleNix.Services;
 using PelleNix.Utilities;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;

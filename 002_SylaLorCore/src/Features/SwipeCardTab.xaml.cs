@@ -1,10 +1,7 @@
 using PelleNix.Core;
-using PelleNix.Core.Extensions;
 using PelleNix.Core.Models;
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
-using PelleNix.Core.Widgets.Popups;
-using PelleNix.Entities.Models.API.Response.Common.LookupModel;
 using SylaLor.Core.Styles;
 using SylaLor.Core.Widgets;
 

@@ -19,11 +19,11 @@ public static class ContractRoutes
             return Api.Ok(store.Contracts.Where(c => vehicles.Contains(c.VehicleId) && c.Date >= request.FromDate.Date && c.Date <= request.ToDate)
                 .OrderByDescending(c => c.Date).Select(c => new ContractResponse
                 {
-                    PK_ContractDetailID = c.Id, PrivateCode = store.Vehicles.First(v => v.Id == c.VehicleId).PrivateCode, ContractSerial = c.Serial, EmployeeName = c.Seller, contractDate = c.Date,
+                    PK_ContractDetailID = Store.ContractKey(c.Id), PrivateCode = store.Vehicles.First(v => v.Id == c.VehicleId).PrivateCode, ContractSerial = c.Serial, EmployeeName = c.Seller, contractDate = c.Date,
                 }).ToList());
         });
 
-        // The detail is asked by the list's number carried in a Guid (Store.ContractKey). Item
+        // The detail is asked by the key the list gave (Store.ContractKey of the contract). Item
         // values of type Smallmoney are whole dong, Datetime ones ISO dates.
         app.MapPost("/api/v1/contract/getcontractdetail", (ContractDetailRequest request, HttpContext context) =>
         {

@@ -2,7 +2,7 @@ namespace SylaLor.Entities.ResponseEntity
 {
     public class ContractResponse
     {
-        public int PK_ContractDetailID { get; set; }
+        public Guid PK_ContractDetailID { get; set; }
         public string PrivateCode { get; set; }
         public string ContractSerial { get; set; }
         public string EmployeeName { get; set; }
