@@ -195,6 +195,115 @@ public class ManagementJobTests(AppFixture app)
         Assert.Equal(driver.Id, app.Store.Vehicles.Single(v => v.Id == 102).DriverId);
     }
 
+    [Fact]
+    public void ExpensesAreListedAddedWithAPhotoAndDeleted()
+    {
+        var expenses = Open<ExpenseManagementPage>("ExpenceManagementPage").ViewModel;
+        int Rows(long? vehicleId) => app.Store.Expenses.Where(e => e.CompanyId == 1 && (vehicleId is null || e.VehicleId == vehicleId) && e.Date >= DateTime.Today.AddDays(-6) && e.Date < DateTime.Today.AddDays(1))
+            .Select(e => (e.VehicleId, e.Date.Date)).Distinct().Count();
+        AppFixture.WaitFor(() => expenses.ListExpense.Count == Rows(null), "the company's expenses of the week");
+        expenses.AddExpenseCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["COMMON_MESSAGE_REQUIREDVEHICLE"], AppFixture.Message);
+
+        // The vehicle picker hands the vehicle back.
+        var online = OnlineVehicles().Single(v => v.VehicleId == 103);
+        WeakReferenceMessenger.Default.Send(new NavigationParameterEvent(new NavigationParameters { { "Vehicle", new Vehicle { VehicleId = 103, VehiclePlate = online.VehiclePlate, PrivateCode = online.PrivateCode } } }));
+        AppFixture.WaitFor(() => expenses.ListExpense.Count == Rows(103) && expenses.ListExpense.All(x => x.FK_VehicleID == 103), "the vehicle's expenses");
+
+        expenses.AddExpenseCommand.Execute(null);
+        var add = app.WaitForPage<ExpenseImportPage>().ViewModel;
+        AppFixture.WaitFor(() => add.ListExpenseTypes.Count == app.Store.ExpenseCategories.Count && add.ListAddress.Count > 0, "the expense types and places");
+        add.SelectedExpenseType = add.ListExpenseTypes[0];
+        add.SelectedAddress = add.ListAddress[0];
+        Assert.True(add.IsShowAddress && add.IsShowOtherAddress && add.IsShowPhoto);
+        add.ImportExpense.ExpenseCost = 430000;
+        add.ImportExpense.Note = "Đổ 20 lít dầu";
+        add.SaveExpenseCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["EXPENSE_MESSAGE_SELECT_OTHERADDRESS"], AppFixture.Message);
+
+        // The photo picked is the newest in the phone's album.
+        var album = Directory.CreateDirectory(Path.Combine(FileSystem.AppDataDirectory, "Pictures")).FullName;
+        File.WriteAllBytes(Path.Combine(album, "receipt.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAAAAAA6fptVAAAACklEQVR4nGPYCwAAvwC+p6qWKwAAAABJRU5ErkJggg=="));
+        add.SelectImageCommand.Execute(null);
+        AppFixture.WaitFor(() => add.ImportExpense.Photo == Path.Combine(album, "receipt.png"), "the photo picked");
+        add.ImportExpense.OtherAddress = "Cây xăng Mỹ Đình, Hà Nội";
+        add.SaveExpenseCommand.Execute(null);
+        expenses = app.WaitForPage<ExpenseManagementPage>().ViewModel;
+        AppFixture.WaitFor(() => expenses.ListExpense.Any(x => x.ListExpense.Any(e => e.Note == "Đổ 20 lít dầu")), "the new expense in the list");
+        var added = expenses.ListExpense.SelectMany(x => x.ListExpense).Single(e => e.Note == "Đổ 20 lít dầu");
+        Assert.NotNull(app.Store.Expenses.Single(e => e.Id == added.ID).Photo);
+        AppFixture.WaitFor(() => expenses.TotalCost == expenses.ListExpense.Sum(x => x.TotalCost), "the total with the new expense");
+
+        expenses.DeleteExpenseCommand.Execute(added);
+        Accept();
+        AppFixture.WaitFor(() => expenses.ListExpense.All(x => x.ListExpense.All(e => e.ID != added.ID)), "the list without the deleted expense");
+        Assert.DoesNotContain(app.Store.Expenses, e => e.Id == added.ID);
+    }
+
+    [Fact]
+    public void VehiclesAreFilteredByForwardingAndOneIsRegisteredForIt()
+    {
+        var forward = Open<BGTForwardPage>("BGTForwardPage").ViewModel;
+        var vehicles = OnlineVehicles().Where(v => v.MessageId is not (2 or 3 or 65 or 127 or 128)).ToList();
+        AppFixture.WaitFor(() => forward.ListBGTForward.Count == vehicles.Count, "the vehicles' registrations");
+        forward.SelectedBGTForwardType = forward.ListBGTForwardType.Single(x => (int)x.Key == 0);
+        AppFixture.WaitFor(() => forward.ListBGTForward.Count > 0 && forward.ListBGTForward.All(v => !v.IsBGTForward), "the vehicles not forwarded");
+        Assert.Contains(forward.ListBGTForward, v => v.FK_VehicleID == 107);
+
+        var item = forward.ListBGTForward.Single(v => v.FK_VehicleID == 107);
+        Assert.Equal(LocalizationResourceManager.Current["BGTFORWARD_LABEL_SELECT_TRANSTYPE"], item.BGTForward);
+        forward.SelectBGTForwardCommand.Execute(new ItemTappedEventArgs(item));
+        var modify = app.WaitForPage<ModifyBGTForwardPage>().ViewModel;
+        AppFixture.WaitFor(() => modify.SelectedProvince is not null && modify.ListTransportType.Count > 1, "the vehicle's province and the transport types");
+        Assert.Null(modify.SelectedTransportType);
+        modify.SaveBGTForwardCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["BGTFORWARD_LABEL_SELECT_TRANSTYPE"], AppFixture.Message);
+
+        modify.SelectedTransportType = modify.ListTransportType.Single(x => (int)x.Key == 7);
+        modify.BGTForward.Payload = 5000;
+        modify.BGTForward.IsBGTForward = true;
+        modify.SaveBGTForwardCommand.Execute(null);
+        forward = app.WaitForPage<BGTForwardPage>().ViewModel;
+        Assert.Equal(LocalizationResourceManager.Current["BGTFORWARD_MESSAGE_SAVE_SUCCESS"], AppFixture.Message);
+        AppFixture.WaitFor(() => forward.ListBGTForward.Any(v => v.FK_VehicleID == 107 && v.IsBGTForward && v.Payload == 5000), "the vehicle forwarded in the reloaded list");
+        Assert.True(app.Store.IsForwarded(107));
+        Assert.Equal((7, 5000), (app.Store.TransportRegistrations[107].TransportTypeId, app.Store.TransportRegistrations[107].Payload));
+    }
+
+    [Fact]
+    public void AppVersionsAreListedSearchedAddedAndChanged()
+    {
+        var versions = Open<ListAppVersionPage>("ListAppVersionPage").ViewModel;
+        var count = app.Store.AppVersions.Count(v => v.FK_AppID == PelleNix.Core.App.AppType);
+        AppFixture.WaitFor(() => versions.ListAppVersion.Count == count, "the app's versions");
+        versions.SearchAppVersionCommand.Execute(new TextChangedEventArgs("", "2.4.1"));
+        AppFixture.WaitFor(() => versions.ListAppVersion.Count == 2 && versions.ListAppVersion.All(v => v.VersionName == "2.4.1"), "the version searched");
+
+        versions.AddAppVersionCommand.Execute(null);
+        var add = app.WaitForPage<ModifyAppVersionPage>().ViewModel;
+        add.SaveAppVersionCommand.Execute(null);
+        Assert.Equal("LOGIN_MESSAGE_VERSIONNAME", add.AppVersion.Validator["VersionName"].Single());
+        add.AppVersion.VersionName = "2.5.0";
+        add.AppVersion.NewInThisVersion = "Quản lý chi phí và giấy tờ xe";
+        add.SelectedOs = add.ListOs.Single(x => x.Value == "Android");
+        add.SaveAppVersionCommand.Execute(null);
+        AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["LOGIN_MESSAGE_ADD_VERSION_FAIL"], "the refusal of a number not above the last");
+        add.AppVersion.VersionNumber = 42;
+        add.SaveAppVersionCommand.Execute(null);
+        versions = app.WaitForPage<ListAppVersionPage>().ViewModel;
+        AppFixture.WaitFor(() => versions.ListAppVersion.Count == count + 1, "the new version in the list");
+        var added = versions.ListAppVersion.Single(v => v.VersionNumber == 42);
+        Assert.Equal(("2.5.0", "Android"), (added.VersionName, added.OS));
+
+        versions.EditAppVersionCommand.Execute(new ItemTappedEventArgs(added));
+        var edit = app.WaitForPage<ModifyAppVersionPage>().ViewModel;
+        Assert.True(edit.IsUpdateAppVersion);
+        edit.AppVersion.IsMustUpdate = true;
+        edit.SaveAppVersionCommand.Execute(null);
+        versions = app.WaitForPage<ListAppVersionPage>().ViewModel;
+        AppFixture.WaitFor(() => versions.ListAppVersion.Any(v => v.VersionNumber == 42 && v.IsMustUpdate), "the version made a required update");
+    }
+
     /// <summary>
     /// The vehicle has just reported that it is parked with its engine off, so a command reaches it.
     /// </summary>
