@@ -36,6 +36,7 @@ public class ManagementJobTests(AppFixture app)
 
         list.AddDriverCommand.Execute(null);
         var add = app.WaitForPage<ModifyDriverPage>().ViewModel;
+        AppFixture.WaitFor(() => add.ListEmployeeType.Count > 0, "the driver form");
         add.SaveDriverCommand.Execute(null);
         Assert.Equal("MODIFYDRIVER_VALIDATE_DISPLAYNAME_REQUIRED", add.DriverInfo.Validator["DisplayName"].Single());
         Assert.Equal("MODIFYDRIVER_VALIDATE_LICENSE_REQUIRED", add.DriverInfo.Validator["DriverLicense"].Single());
@@ -55,7 +56,7 @@ public class ManagementJobTests(AppFixture app)
 
         list.EditDriverCommand.Execute(new ItemTappedEventArgs(added));
         var edit = app.WaitForPage<ModifyDriverPage>().ViewModel;
-        Assert.True(edit.IsUpdateDriver);
+        AppFixture.WaitFor(() => edit.IsUpdateDriver && edit.DriverInfo.Id == added.Id, "the driver to edit");
         edit.DriverInfo.Mobile = "0987000111";
         edit.SaveDriverCommand.Execute(null);
         list = app.WaitForPage<ListDriverPage>().ViewModel;
@@ -113,6 +114,7 @@ public class ManagementJobTests(AppFixture app)
     {
         var contracts = Open<ContractPage>("ContractPage").ViewModel;
         var vehicles = OnlineVehicles().Select(v => v.VehicleId).ToList();
+        AppFixture.WaitFor(() => !contracts.IsBusy, "the contracts of the month");
         contracts.SelectedStartDate = DateTime.Today.AddDays(-30);
         var expected = app.Store.Contracts.Where(c => vehicles.Contains(c.VehicleId) && c.Date >= DateTime.Today.AddDays(-30)).ToList();
         AppFixture.WaitFor(() => contracts.ListContract.Count == expected.Count, "the contracts signed in the last 30 days");
@@ -174,6 +176,7 @@ public class ManagementJobTests(AppFixture app)
     {
         Park(102);
         var swipe = Open<SwipeCardPage>("SwipeCardPage").ViewModel;
+        AppFixture.WaitFor(() => swipe.ListDriver.Count > 0, "the company's drivers");
         swipe.SendSwipeCardCommand.Execute(null);
         Assert.Equal(LocalizationResourceManager.Current["COMMON_MESSAGE_REQUIREDVEHICLE"], AppFixture.Message);
 
@@ -281,6 +284,7 @@ public class ManagementJobTests(AppFixture app)
 
         versions.AddAppVersionCommand.Execute(null);
         var add = app.WaitForPage<ModifyAppVersionPage>().ViewModel;
+        AppFixture.WaitFor(() => add.ListOs.Count > 0, "the version form");
         add.SaveAppVersionCommand.Execute(null);
         Assert.Equal("LOGIN_MESSAGE_VERSIONNAME", add.AppVersion.Validator["VersionName"].Single());
         add.AppVersion.VersionName = "2.5.0";
@@ -297,7 +301,7 @@ public class ManagementJobTests(AppFixture app)
 
         versions.EditAppVersionCommand.Execute(new ItemTappedEventArgs(added));
         var edit = app.WaitForPage<ModifyAppVersionPage>().ViewModel;
-        Assert.True(edit.IsUpdateAppVersion);
+        AppFixture.WaitFor(() => edit.IsUpdateAppVersion && edit.AppVersion.Id == added.Id, "the version to edit");
         edit.AppVersion.IsMustUpdate = true;
         edit.SaveAppVersionCommand.Execute(null);
         versions = app.WaitForPage<ListAppVersionPage>().ViewModel;
@@ -317,9 +321,9 @@ public class ManagementJobTests(AppFixture app)
     /// Signs in and opens the menu item as the Home grid's tap does (NavigateMenuService with no
     /// vehicle).
     /// </summary>
-    private T Open<T>(string menuKey, string userName = "admin", string password = "Admin@123") where T : Page
+    private T Open<T>(string menuKey) where T : Page
     {
-        app.SignIn(userName, password);
+        app.SignIn();
         OnlineVehicles();
         app.Resolve<INavigateMenuService>().OnTapMenu(menuKey, null).Wait();
         return app.WaitForPage<T>();
