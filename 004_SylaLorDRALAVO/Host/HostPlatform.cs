@@ -1,13 +1,16 @@
 using System.Collections.Concurrent;
 using System.Reflection;
+using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Media;
 
 namespace SylaLor.Host;
 
 /// <summary>
 /// What Android supplies to a MAUI app, in the plainest form for a machine without a screen: a
 /// dispatcher (the calling thread is the UI thread) and the device services the app reads
-/// (preferences, secure storage, network, device, app and display facts, app folders). MAUI plugs a
+/// (preferences, secure storage, network, device, app and display facts, app folders) or asks for
+/// (the dialler, opening links, the photo gallery). MAUI plugs a
 /// platform's services in through internal setters; this calls them by reflection, as the platform
 /// part does.
 /// </summary>
@@ -24,6 +27,9 @@ public static class HostPlatform
         Set(typeof(AppInfo), "SetCurrent", new HostAppInfo());
         Set(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
         Set(typeof(FileSystem), "SetCurrent", new HostFileSystem());
+        Set(typeof(PhoneDialer), "SetDefault", new HostPhoneDialer());
+        Set(typeof(Launcher), "SetDefault", new HostLauncher());
+        Set(typeof(MediaPicker), "SetDefault", new HostMediaPicker());
     }
 
     private static void Set(Type type, string setter, params object[] values) =>
@@ -183,4 +189,65 @@ internal class HostFileSystem : IFileSystem
     public Task<Stream> OpenAppPackageFileAsync(string filename) => Task.FromResult<Stream>(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filename)));
 
     public Task<bool> AppPackageFileExistsAsync(string filename) => Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
+}
+
+/// <summary>
+/// The phone's dialler: records the numbers the app asked to call.
+/// </summary>
+public class HostPhoneDialer : IPhoneDialer
+{
+    public static ConcurrentQueue<string> Dialled { get; } = new();
+
+    public bool IsSupported => true;
+
+    public void Open(string number) => Dialled.Enqueue(number);
+}
+
+/// <summary>
+/// Opening links and files in other apps: records what the app asked to open.
+/// </summary>
+public class HostLauncher : ILauncher
+{
+    public static ConcurrentQueue<string> Opened { get; } = new();
+
+    public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
+
+    public Task<bool> OpenAsync(Uri uri)
+    {
+        Opened.Enqueue(uri.ToString());
+        return Task.FromResult(true);
+    }
+
+    public Task<bool> OpenAsync(OpenFileRequest request)
+    {
+        Opened.Enqueue(request.File.FullPath);
+        return Task.FromResult(true);
+    }
+
+    public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+}
+
+/// <summary>
+/// The photo gallery: each pick takes the next file queued in Photos (what the user chooses);
+/// with none queued the pick is cancelled. There is no camera.
+/// </summary>
+public class HostMediaPicker : IMediaPicker
+{
+    public static ConcurrentQueue<string> Photos { get; } = new();
+
+    public bool IsCaptureSupported => false;
+
+    public Task<FileResult> PickPhotoAsync(MediaPickerOptions options = null) =>
+        Task.FromResult(Photos.TryDequeue(out var path) ? new FileResult(path) : null);
+
+    public async Task<List<FileResult>> PickPhotosAsync(MediaPickerOptions options = null) =>
+        await PickPhotoAsync(options) is { } photo ? [photo] : [];
+
+    public Task<FileResult> CapturePhotoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
+
+    public Task<FileResult> PickVideoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
+
+    public Task<List<FileResult>> PickVideosAsync(MediaPickerOptions options = null) => Task.FromResult(new List<FileResult>());
+
+    public Task<FileResult> CaptureVideoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
 }

@@ -3,7 +3,9 @@ using CommunityToolkit.Maui.Alerts;
 using Microsoft.AspNetCore.Builder;
 using PelleNix.Core.Helpers;
 using PelleNix.Core.Interfaces;
+using Mopups.Services;
 using SylaLor.Core.Features;
+using SylaLor.Entities.Constant;
 using SylaLor.Host;
 using SylaLor.Server;
 
@@ -49,24 +51,75 @@ public sealed class AppFixture : IAsyncLifetime
     public T Resolve<T>() => ServiceHelpers.GetService<T>();
 
     /// <summary>
-    /// Back on the sign-in page, as after logging out.
+    /// Back on the sign-in page, as after logging out: nothing left open over it, no session.
     /// </summary>
     public LoginViewModel StartAtLogin()
     {
+        CloseAll();
         Resolve<INavigationService>().NavigateToMainPageAsync(nameof(LoginPage));
+        SessionStorage.User = null;
+        SessionStorage.ListVehicleOnline = [];
+        SessionStorage.ListAppMenu = [];
         return WaitForPage<LoginPage>().ViewModel;
     }
 
     /// <summary>
-    /// Signs in from the sign-in page as a user does and waits for the main tabs.
+    /// Signs in from the sign-in page as a user does and waits for the main tabs and their
+    /// start-up (see WaitForMainTabs).
     /// </summary>
-    public MainPage SignIn(string userName = "admin", string password = "Admin@123")
+    public MainPage SignIn(string userName = "admin", string password = "Admin@123", bool closeStartUp = true)
     {
         var login = StartAtLogin();
         login.Login.UserName = userName;
         login.Login.Password = password;
         login.SignInCommand.Execute(null);
-        return WaitForPage<MainPage>();
+        return WaitForMainTabs(closeStartUp);
+    }
+
+    /// <summary>
+    /// The pages and popups the main tabs opened by themselves at the last start-up (update
+    /// prompt, notices, reminders), top last.
+    /// </summary>
+    public List<Page> StartUpPages { get; private set; } = [];
+
+    /// <summary>
+    /// Waits for the main tabs and for their start-up: the vehicles and the menu load, then the
+    /// pages and popups those checks open (settled once nothing more opens for a second). They
+    /// are listed in StartUpPages and, unless closeStartUp is false, closed, so a test starts on
+    /// the tabs.
+    /// </summary>
+    public MainPage WaitForMainTabs(bool closeStartUp = true)
+    {
+        WaitFor(() => App.Windows[0].Page is MainPage, nameof(MainPage));
+        WaitFor(() => SessionStorage.ListAppMenu?.Count > 0 && SessionStorage.ListVehicleOnline?.Count > 0, "the vehicles and the menu");
+        var navigation = App.Windows[0].Page.Navigation;
+        var count = -1;
+        var still = Stopwatch.StartNew();
+        while (still.Elapsed < TimeSpan.FromSeconds(1))
+        {
+            if (navigation.ModalStack.Count != count)
+            {
+                count = navigation.ModalStack.Count;
+                still.Restart();
+            }
+            Thread.Sleep(20);
+        }
+        StartUpPages = navigation.ModalStack.Select(p => p is NavigationPage page ? page.CurrentPage : p).ToList();
+        if (closeStartUp) CloseAll();
+        return (MainPage)App.Windows[0].Page;
+    }
+
+    /// <summary>
+    /// Closes every popup and page shown over the window's page.
+    /// </summary>
+    public void CloseAll()
+    {
+        MopupService.Instance.PopAllAsync(false).GetAwaiter().GetResult();
+        var navigation = App.Windows[0].Page?.Navigation;
+        while (navigation?.ModalStack.Count > 0)
+        {
+            navigation.PopModalAsync(false).GetAwaiter().GetResult();
+        }
     }
 
     /// <summary>

@@ -8,4 +8,12 @@ public static class CollectionExtensions
     {
         return new ObservableCollection<T>(source);
     }
+
+    /// <summary>
+    /// Adds the items at the end, one by one (each raises its own change).
+    /// </summary>
+    public static void AddRange<T>(this ObservableCollection<T> collection, IEnumerable<T> items)
+    {
+        foreach (var item in items) collection.Add(item);
+    }
 }

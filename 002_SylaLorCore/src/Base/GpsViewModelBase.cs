@@ -8,6 +8,8 @@ using PelleNix.Utilities.Logger;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Messaging;
 using SylaLor.Core.Events;
+using SylaLor.Core.Helper;
+using Microsoft.Maui.ApplicationModel.Communication;
 using SylaLor.Core.Interfaces;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;
@@ -60,6 +62,11 @@ namespace SylaLor.Core
         public bool CheckPermision(int permissionId) => UserInfo?.Permissions?.Contains(permissionId) == true;
 
         /// <summary>
+        /// Whether the device has internet access.
+        /// </summary>
+        protected bool IsConnected => ServiceHelpers.GetService<INetworkConnectivity>()?.IsConnected == true;
+
+        /// <summary>
         /// Called when the page appears again, with the parameters it was opened with.
         /// </summary>
         public virtual void OnAppearing(NavigationParameters parameters)
@@ -85,16 +92,42 @@ namespace SylaLor.Core
         public virtual void ClosePage(object parameter) => SafeExecute(async () => await _navigationService.GoBackAsync());
 
         /// <summary>
-        /// Ends the session and returns to the sign-in page.
+        /// Ends the session and returns to the sign-in page. The sign-in page replaces the main
+        /// tabs first, so the tabs still see the user while they close.
         /// </summary>
         protected void Logout()
         {
+            _navigationService.NavigateToMainPageAsync("LoginPage");
             SessionStorage.User = null;
             SessionStorage.SessionID = null;
             SessionStorage.CurrentCompany = null;
             SessionStorage.ListVehicleOnline = [];
             SessionStorage.ListAppMenu = [];
-            _navigationService.NavigateToMainPageAsync("LoginPage");
+        }
+
+        /// <summary>
+        /// Reports the user's action on this screen to the center hub (MainPageViewModel sends it).
+        /// </summary>
+        protected void SendUserBehavior(UserActionType actionType, int? featureID = null)
+        {
+            WeakReferenceMessenger.Default.Send(new UserBehaviorEvent(new UserBehavior { Page = MenuKey, ActionType = (int)actionType, FeatureID = featureID }));
+        }
+
+        /// <summary>
+        /// Calls the hotline: the partner's when the partner has its own contact, otherwise the
+        /// app's. Nothing is dialled when the number is empty.
+        /// </summary>
+        protected void CallHotLine()
+        {
+            var hotline = MobileSettingHelper.HotlineGps;
+            if (GlobalResources.Current.PartnerConfig != null && !string.IsNullOrEmpty(GlobalResources.Current.PartnerConfig.Email))
+            {
+                hotline = GlobalResources.Current.PartnerConfig.Hotline;
+            }
+            if (!string.IsNullOrEmpty(hotline))
+            {
+                PhoneDialer.Open(hotline);
+            }
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using PelleNix.Core.ViewModels;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Mopups.Services;
+using SylaLor.Core.Features;
 using SylaLor.Core.Interfaces;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.ResponseEntity;
@@ -13,9 +14,10 @@ namespace SylaLor.Core
 {
     /// <summary>
     /// Base of the view models that show the app menu (the home grid, the vehicle's menu popups):
-    /// the menu items the user may open, and a tap that opens an item for CarInfo's vehicle.
+    /// the menu items the user may open, and a tap that opens an item for CarInfo's vehicle. The
+    /// home grid is a tab under the header toolbar, so this is a tab view model.
     /// </summary>
-    public abstract partial class MenuNavigatePageBase : GpsViewModelBase
+    public abstract partial class MenuNavigatePageBase : TabGpsViewModelBase
     {
         /// <summary>
         /// Every menu item of the user, as signing in loaded them.

@@ -28,3 +28,14 @@ public class UserBehavior
     public int ActionType { get; set; }
     public int? FeatureID { get; set; }
 }
+
+/// <summary>
+/// The user actions reported as user behaviour (UserBehavior.ActionType).
+/// </summary>
+public enum UserActionType
+{
+    /// <summary>
+    /// The user opened one of the main tabs.
+    /// </summary>
+    CHANGE_SCREEN_TAB_GPS = 1
+}

@@ -1,4 +1,3 @@
-using PelleNix.Core.Features.Common;
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
 using PelleNix.Localization;

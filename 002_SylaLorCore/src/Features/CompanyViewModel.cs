@@ -1,3 +1,5 @@
+using SylaLor.Core.Extension;
+
 namespace SylaLor.Core.Features;
 
 public partial class CompanyViewModel : GpsViewModelBase
@@ -236,7 +238,7 @@ public partial class CompanyViewModel : GpsViewModelBase
     private void LoadVehicleCameraPackage(List<string> listVehicleHasCamera, List<long> listVehicleIDHasCamera)
     {
         RunOnBackground(
-            operation: async () =>
+            func: async () =>
             {
                 return await _cameraService.GetPackageByXnPlate(new PackageCameraRequest
                 {

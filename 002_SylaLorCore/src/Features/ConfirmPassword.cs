@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using PelleNix.Entities.Models;
 using CommunityToolkit.Mvvm.ComponentModel;
-using SylaLor.Core.Validation;
 
 namespace SylaLor.Core.Features;
 

@@ -1,7 +1,6 @@
 using PelleNix.Core;
 using PelleNix.Core.Extension;
 using PelleNix.Core.ViewModels;
-using PelleNix.Entities.Constant.Common;
 using PelleNix.Localization;
 using PelleNix.Service.Utilities;
 using PelleNix.Utilities.Extensions;
@@ -47,7 +46,7 @@ public partial class FavoritesConfigurationsViewModel : GpsViewModelBase
         base.Initialize(parameters);
 
         MaxMenuCount = MobileSettingHelper.FavouriteItemsMaxCount;
-        if (parameters == null)
+        if (parameters == null || parameters.Count == 0)
         {
             GenMenu();
             return;

@@ -9,7 +9,7 @@ using Microsoft.Maui.ApplicationModel;
 
 namespace SylaLor.Core.Features;
 
-public partial class HomeViewModel : MenuNavigatePageBase
+public partial class HomeViewModel : MenuNavigatePageBase, IRecipient<OnReloadFavouriteEvent>
 {
     [ObservableProperty] private string _urlBackgroudBottom;
 
@@ -22,6 +22,14 @@ public partial class HomeViewModel : MenuNavigatePageBase
         base.Initialize(parameters);
         GetListAppMenu();
         UrlBackgroudBottom = MobileSettingHelper.UrlBackgroudBottomHomePage;
+    }
+
+    /// <summary>
+    /// The menu or its favourites were (re)loaded: the grid shows them again.
+    /// </summary>
+    public void Receive(OnReloadFavouriteEvent message)
+    {
+        GetListAppMenu();
     }
 
     [RelayCommand]

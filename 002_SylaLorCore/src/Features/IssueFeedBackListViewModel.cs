@@ -113,7 +113,7 @@ namespace SylaLor.Core.Features
                 {
                     // Each valid row is sent separately, in list order. The returned issue ids
                     // decide which rows are removed once the work ends.
-                    await this.RunOnBackground<List<Guid>>(async () =>
+                    this.RunOnBackground<List<Guid>>(async () =>
                     {
                         var listRowSended = new List<Guid>();
                         foreach (var row in IssueFeedBackModels)

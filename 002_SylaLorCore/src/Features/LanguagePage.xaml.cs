@@ -1,4 +1,3 @@
-using PelleNix.Core.Services;
 using PelleNix.Localization;
 using PelleNix.Core.Views;
 using SylaLor.Core.Interfaces;

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using PelleNix.Core.Services;
 using PelleNix.Core.ViewModels;
 using PelleNix.Core.Interfaces;
 using PelleNix.Localization;

@@ -112,13 +112,32 @@ namespace SylaLor.Core.Features
         }
 
         /// <summary>
-        /// Opens the main shell: the drivers' report tabs for a driver account, the main tabs for
-        /// everyone else.
+        /// Opens the main shell once the signed-in user's settings (app, company and user) and
+        /// partner are loaded: the drivers' report tabs for a driver account, the main tabs for
+        /// everyone else. Then a newer published version of the app is offered.
         /// </summary>
-        public static void OpenMainPage()
+        public static async void OpenMainPage()
         {
+            var mobileSettingService = PelleNix.Core.Helpers.ServiceHelpers.GetService<IMobileSettingService>();
+            try
+            {
+                MobileSettingHelper.Load((await mobileSettingService.GetAllMobileConfigs(PelleNix.Core.App.AppType))?.data);
+                GlobalResources.Current.PartnerConfig = (await mobileSettingService.GetPartnerConfigByCompanyID(SessionStorage.User.CompanyId))?.data;
+            }
+            catch (Exception ex)
+            {
+                PelleNix.Utilities.Logger.Logger.WriteError(nameof(OpenMainPage), ex);
+            }
             var navigation = PelleNix.Core.Helpers.ServiceHelpers.GetService<INavigationService>();
-            navigation.NavigateToMainPageAsync(SessionStorage.User.UserType == UserType.Driver ? "KpiDriverMainPage" : nameof(MainPage));
+            await navigation.NavigateToMainPageAsync(SessionStorage.User.UserType == UserType.Driver ? "KpiDriverMainPage" : nameof(MainPage));
+            try
+            {
+                await UpdateAppViewModel.CheckNewVersion(mobileSettingService);
+            }
+            catch (Exception ex)
+            {
+                PelleNix.Utilities.Logger.Logger.WriteError(nameof(OpenMainPage), ex);
+            }
         }
     }
 }

@@ -1,10 +1,12 @@
 using PelleNix.Core.Helpers;
+using PelleNix.Core.Interfaces;
 using PelleNix.Localization;
 
 namespace SylaLor.Core.Features
 {
     /// <summary>
-    /// The main shell after sign-in: the Home, vehicle list, live map, route and account tabs.
+    /// The main shell after sign-in: the Home, vehicle list, live map, route and account tabs,
+    /// driven by MainPageViewModel (live hub, start-up checks, pushed notices).
     /// </summary>
     public class MainPage : TabbedPage
     {
@@ -21,8 +23,13 @@ namespace SylaLor.Core.Features
             ("AccountPage", "ic_accounttab", "MAINPAGE_TITLE_ACCOUNT"),
         ];
 
+        private readonly MainPageViewModel viewModel;
+        private bool isInitialized;
+
         public MainPage()
         {
+            BindingContext = viewModel = ServiceHelpers.GetService<MainPageViewModel>();
+            viewModel._pageService = this;
             NavigationPage.SetHasNavigationBar(this, false);
             SelectedTabColor = PelleNix.Core.Styles.AppColors.PrimaryColor;
             UnselectedTabColor = PelleNix.Core.Styles.AppColors.TextSecondaryColor;
@@ -36,6 +43,32 @@ namespace SylaLor.Core.Features
                 page.IconImageSource = icon;
                 page.SetBinding(TitleProperty, LocalizationResourceManager.Current.GetBindingValue(title));
                 Children.Add(page);
+            }
+        }
+
+        /// <summary>
+        /// The start-up work (vehicles, hubs, menu, notices) runs once the shell is on screen, so
+        /// the pages and popups it opens show over it.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            viewModel._navigationService.Navigation = Navigation;
+            if (isInitialized) return;
+            isInitialized = true;
+            viewModel.Initialize(new NavigationParameters());
+            OnCurrentPageChanged();
+        }
+
+        /// <summary>
+        /// The tab on screen is the active one.
+        /// </summary>
+        protected override void OnCurrentPageChanged()
+        {
+            base.OnCurrentPageChanged();
+            foreach (var page in Children)
+            {
+                if (page.BindingContext is TabGpsViewModelBase tab) tab.IsActive = page == CurrentPage;
             }
         }
     }

@@ -104,6 +104,7 @@ namespace SylaLor.Core.Features
             // Clears any UserBehaviorEvent registration this instance holds before registering
             // again, so the messenger never holds this recipient twice for that message type.
             DisposeEvent();
+            WeakReferenceMessenger.Default.Unregister<FireBaseCloudMessageEvent>(this);
             WeakReferenceMessenger.Default.Register<FireBaseCloudMessageEvent>(this);
             WeakReferenceMessenger.Default.Register<UserBehaviorEvent>(this);            
         }
@@ -235,7 +236,7 @@ namespace SylaLor.Core.Features
         }
         private void SetTimeServer()
         {
-            timer = new Timer
+            timer = new System.Timers.Timer
             {
                 Interval = 1000 // Thiết lập khoảng thời gian mỗi giây
             };
@@ -619,7 +620,7 @@ namespace SylaLor.Core.Features
             }
             catch (Exception ex)
             {
-                Logger.WriteError("GetListVehicleOnline", "Start Error API :" + ex.Message);
+                Logger.WriteError("GetListVehicleOnline", ex);
             }
         }
 
@@ -867,6 +868,7 @@ namespace SylaLor.Core.Features
                     // itemList is a deferred query; ToList re-runs the join, which still returns
                     // the same item objects, so IsFavorited set above is kept.
                     SessionStorage.ListAppMenu = itemList.ToList();
+                    WeakReferenceMessenger.Default.Send(new OnReloadFavouriteEvent(favoriteMenus));
                     // The passenger badge is set on the menu list, so it must run after
                     // ListAppMenu is stored.
                     GetCountAlertPassenger();

@@ -2,7 +2,6 @@ using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
 using PelleNix.Localization;
 using FFImageLoading.Helpers;
-using SylaLor.Core.Features.ViewModels;
 
 namespace SylaLor.Core.Features;
 

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace SylaLor.Core.Features
 {
-    public partial class NotifyUserUnansweredFeedbackViewModel : ViewModelBase
+    public partial class NotifyUserUnansweredFeedbackViewModel : GpsViewModelBase
     {
         [ObservableProperty]
         private string feedbackPlz;

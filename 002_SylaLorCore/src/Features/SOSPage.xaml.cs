@@ -1,8 +1,6 @@
 using PelleNix.Core.Widgets;
 using PelleNix.Localization;
 using SylaLor.Core.Constants;
-using SylaLor.Core.Features;
-using PelleNix.Utilities;
 
 namespace SylaLor.Core.Features;
 

@@ -1,9 +1,6 @@
-using PelleNix.Core.Constants;
-using PelleNix.Entities.DTO;
 using PelleNix.GoogleMaps;
 using PelleNix.Localization;
 using SylaLor.Core.Constants;
-using SylaLor.Core.Features.DefaultLocation.ViewModels;
 using SylaLor.Core.Helper;
 using System.Diagnostics.CodeAnalysis;
 

@@ -67,7 +67,7 @@ public partial class SettingsPortrait : ContentView
         generalSection.Children.Add(routeTimeGrid);
 
         var routeTimeGroup = new RadioButtonGroupView();
-        routeTimeGroup.SetValue(Layout.PaddingProperty, Insets(new EdgeInsetsExtension { All = Dimens.PaddingSm }));
+        routeTimeGroup.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, Insets(new EdgeInsetsExtension { All = Dimens.PaddingSm }));
         routeTimeGroup.SetBinding(BindableLayout.ItemsSourceProperty, "RouteSettingTimes");
         routeTimeGroup.SetBinding(VisualElement.IsVisibleProperty, "IsEnableRouteSettingTime");
         routeTimeGroup.SetValue(StackLayout.OrientationProperty, StackOrientation.Horizontal);

@@ -1,7 +1,5 @@
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
-using PelleNix.Entities.TranslateKeys;
-using SylaLor.Core.Utilities;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 

@@ -3,21 +3,15 @@ using PelleNix.Core.Interfaces;
 using PelleNix.Core.Models;
 using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
-using PelleNix.Entities.ResponseEntities;
 using PelleNix.Localization;
-using PelleNix.Service.IService;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using SylaLor.Core.Extensions;
 using SylaLor.Core.Interfaces;
-using SylaLor.Core.Utilities;
-using SylaLor.Core.ViewModels;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service.IService;
 using Syncfusion.Maui.Core;
-using Syncfusion.Maui.DataGrid.Helper;
 using System.Collections.ObjectModel;
 
 namespace SylaLor.Core.Features
@@ -164,7 +158,7 @@ namespace SylaLor.Core.Features
         {
             RunOnBackground(
                 func: async () => await _vehicleOnlineService.GetListVehicleDebtMoney(CurrentUserGoto.UserID),
-                updateUI: (response) =>
+                onSuccess: (response) =>
                 {
                     if (response != null && response.data != null && response.data.Count() > 0)
                     {
@@ -182,7 +176,7 @@ namespace SylaLor.Core.Features
         {
             RunOnBackground(
                 func: async () => await _vehicleOnlineService.GetListVehicleFee(CurrentUserGoto.UserID),
-                updateUI: (response) =>
+                onSuccess: (response) =>
                 {
                     if (response != null && response.data != null && response.data.Count() > 0)
                     {

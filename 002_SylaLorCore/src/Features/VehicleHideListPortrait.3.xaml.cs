@@ -1,20 +1,9 @@
-using SylaLor.Core.Utilities;
 using SylaLor.Core.Styles;
-using SylaLor.Core.ViewModels.DataService;
 
 namespace SylaLor.Core.Features;
 
 public partial class VehicleHideListPortrait : ContentView
 {
-    public VehicleHideListPortrait()
-    {
-        // Load the XAML
-#pragma warning disable MVVMTK0045
-        InitializeComponent();
-#pragma warning restore MVVMTK0045
-
-    }
-
     /// <summary>
     /// Builds the tappable green history icon shown for each hidden vehicle.
     /// </summary>

@@ -1,16 +1,11 @@
 using PelleNix.Core.Converters;
-using PelleNix.Core.Dialog;
-using PelleNix.Core.Exceptions;
 using PelleNix.Core.Fonts;
 using PelleNix.Core.MarkupExtensions;
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
-using PelleNix.GoogleMaps.Components.MapViews;
-using PelleNix.GoogleMaps.Extentions;
 using PelleNix.Localization;
 using PelleNix.Utilities;
 using SylaLor.Core.Constants;
-using SylaLor.Core.Features.HideVehicle.ViewModels;
 using SylaLor.Core.Styles;
 using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Controls.Xaml;

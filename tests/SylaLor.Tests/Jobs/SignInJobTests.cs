@@ -29,7 +29,7 @@ public class SignInJobTests(AppFixture app)
 
         login.Login.Password = "Admin@123";
         login.SignInCommand.Execute(null);
-        var main = app.WaitForPage<MainPage>();
+        var main = app.WaitForMainTabs();
         Assert.Equal("admin", SessionStorage.User.UserName);
         Assert.IsType<HomePage>(main.Children[0]);
     }
@@ -54,7 +54,7 @@ public class SignInJobTests(AppFixture app)
 
         verify.VerifyCodeTwoFactor.VerifyCode = sent;
         verify.VerifyOTPCommand.Execute(null);
-        app.WaitForPage<MainPage>();
+        app.WaitForMainTabs();
         Assert.Equal("secure", SessionStorage.User.UserName);
     }
 
@@ -85,6 +85,6 @@ public class SignInJobTests(AppFixture app)
         login.Login.UserName = "saigon";
         login.Login.Password = "Saigon@2027x!";
         login.SignInCommand.Execute(null);
-        app.WaitForPage<MainPage>();
+        app.WaitForMainTabs();
     }
 }

@@ -1,4 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
+using PelleNix.Core.Styles;
+using PelleNix.Entities.Models;
 
 namespace SylaLor.Core.Features.HideVehicle.Models;
 
