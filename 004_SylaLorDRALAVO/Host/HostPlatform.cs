@@ -214,7 +214,7 @@ public class HostLauncher : ILauncher
 
     public Task<bool> OpenAsync(Uri uri)
     {
-        Opened.Enqueue(uri.ToString());
+        Opened.Enqueue(uri.OriginalString);
         return Task.FromResult(true);
     }
 

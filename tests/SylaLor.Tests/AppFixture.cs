@@ -23,6 +23,11 @@ public sealed class AppFixture : IAsyncLifetime
     public Application App { get; private set; }
     public Store Store => server.Services.GetRequiredService<Store>();
 
+    /// <summary>
+    /// The tracking server's services (its hubs, to push to the app).
+    /// </summary>
+    public IServiceProvider ServerServices => server.Services;
+
     public async Task InitializeAsync()
     {
         var port = ServerAddress.FreePort();
@@ -74,6 +79,16 @@ public sealed class AppFixture : IAsyncLifetime
         login.Login.Password = password;
         login.SignInCommand.Execute(null);
         return WaitForMainTabs(closeStartUp);
+    }
+
+    /// <summary>
+    /// Waits until the app has signed out: the sign-in page is shown and the session is cleared.
+    /// </summary>
+    public LoginViewModel WaitForSignedOut()
+    {
+        var login = WaitForPage<LoginPage>().ViewModel;
+        WaitFor(() => SessionStorage.User == null && SessionStorage.ListAppMenu?.Count == 0, "the session to end");
+        return login;
     }
 
     /// <summary>

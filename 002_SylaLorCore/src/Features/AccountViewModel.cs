@@ -6,15 +6,11 @@ namespace SylaLor.Core.Features
     /// </summary>
     public partial class AccountViewModel : SettingsViewModel
     {
-        private readonly IAuthenticationService _authenticationService;
-
         public AccountViewModel(ViewModelBaseServices baseServices,
                                 ILocalizationResourceManager resourceManager,
                                 IUserService userService,
-                                IGpsSettingsService gpsSettingsService,
-                                IAuthenticationService authenticationService) : base(baseServices, resourceManager, userService, gpsSettingsService)
+                                IGpsSettingsService gpsSettingsService) : base(baseServices, resourceManager, userService, gpsSettingsService)
         {
-            _authenticationService = authenticationService;
         }
 
         /// <summary>
@@ -38,16 +34,18 @@ namespace SylaLor.Core.Features
         }
 
         /// <summary>
-        /// Once the user confirms: the server ends the session, and the app returns to sign-in
-        /// (also when the server cannot be reached).
+        /// Once the user confirms, the session ends and the app returns to sign-in (the tabs close
+        /// first, and this one saves its settings as it closes).
         /// </summary>
         [RelayCommand]
         private void SignOut()
         {
             SafeExecute(async () =>
             {
-                if (!await _dialogpopup.ShowConfirmationDialogAsync(LocalizationResourceManager.Current["COMMON_LABEL_NOTIFICATION"], LocalizationResourceManager.Current["ACCOUNT_MESSAGE_CONFIRM_LOGOUT"])) return;
-                RunOnBackground(async () => await _authenticationService.SendLogoutDevice(UserInfo.UserName), _ => Logout(), _ => Logout());
+                if (await _dialogpopup.ShowConfirmationDialogAsync(LocalizationResourceManager.Current["COMMON_LABEL_NOTIFICATION"], LocalizationResourceManager.Current["ACCOUNT_MESSAGE_CONFIRM_LOGOUT"]))
+                {
+                    Logout();
+                }
             });
         }
     }

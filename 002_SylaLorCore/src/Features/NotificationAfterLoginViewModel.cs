@@ -41,7 +41,7 @@ namespace SylaLor.Core.Features
         private void SaveCache()
         {
             _settingsService.NoticeIdAfterLogin = noticeId;
-            SafeExecute(async () => await MopupService.Instance.PopAsync());
+            SafeExecute(async () => await MopupService.Instance.RemovePageAsync(MopupService.Instance.PopupStack.First(p => p.BindingContext == this)));
         }
     }
 }

@@ -51,7 +51,7 @@ namespace SylaLor.Core.Features
         [RelayCommand(CanExecute = nameof(CanPutOff))]
         private void Later()
         {
-            SafeExecute(async () => await MopupService.Instance.PopAsync());
+            SafeExecute(async () => await MopupService.Instance.RemovePageAsync(MopupService.Instance.PopupStack.First(p => p.BindingContext == this)));
         }
 
         private bool CanPutOff() => !IsMustUpdate;

@@ -1,13 +1,16 @@
+using PelleNix.Core.ViewModels;
+using PelleNix.Core.Views;
 using PelleNix.Localization;
 using SylaLor.Core.Features;
 using SylaLor.Core.Helper;
+using SylaLor.Core.Interfaces;
 using SylaLor.Entities.Constant;
 
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J1-J3: signing in, the two-factor check and recovering a forgotten password, from the app's
-/// start against the tracking server's stand-in.
+/// J1-J3: signing in (and out again from the account tab), the two-factor check and recovering a
+/// forgotten password, from the app's start against the tracking server's stand-in.
 /// </summary>
 [Collection("App")]
 public class SignInJobTests(AppFixture app)
@@ -32,6 +35,11 @@ public class SignInJobTests(AppFixture app)
         var main = app.WaitForMainTabs();
         Assert.Equal("admin", SessionStorage.User.UserName);
         Assert.IsType<HomePage>(main.Children[0]);
+
+        app.Resolve<INavigateMenuService>().OnTapMenu("AccountPage", null).Wait();
+        ((AccountPage)main.CurrentPage).ViewModel.SignOutCommand.Execute(null);
+        ((ConfirmPageViewModel)app.WaitForPage<ConfirmPage>().BindingContext).AgreeCommand.Execute(null);
+        app.WaitForSignedOut();
     }
 
     [Fact]

@@ -32,6 +32,7 @@ namespace SylaLor.Service.Service
                 // same value whatever case they hold.
                 string url = $"{ServerConfig.ServerCenterHubIP }/centerHub?PK_UserID={SessionStorage.User.UserId.ToString().ToUpper()}&System={SessionStorage.SystemName.ToString().ToUpper()}";
                 // Each call builds a new connection and replaces the shared one.
+                await Disconnect();
                 _connection = new HubConnectionBuilder()
                                     .AddJsonProtocol()
                                     .WithUrl(url)
