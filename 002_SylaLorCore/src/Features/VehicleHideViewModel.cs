@@ -26,6 +26,7 @@ namespace SylaLor.Core.Features
         private readonly IUserService _userService;
         private List<int> filterVehicleGroups = [];
         private int? filterFlag;
+        private bool isLoaded;
 
         [ObservableProperty]
         private Vehicle vehicleSelect = new();
@@ -48,8 +49,8 @@ namespace SylaLor.Core.Features
         public override void Initialize(NavigationParameters parameters)
         {
             base.Initialize(parameters);
-            isHideNotificationDebtVehicle = MobileUserSettingHelper.DisableFeeBAPNotifyForHiddenVehicles;
-            OnPropertyChanged(nameof(IsHideNotificationDebtVehicle));
+            IsHideNotificationDebtVehicle = MobileUserSettingHelper.DisableFeeBAPNotifyForHiddenVehicles;
+            isLoaded = true;
             SearchVehicleHide();
         }
 
@@ -78,8 +79,12 @@ namespace SylaLor.Core.Features
             }
         }
 
+        /// <summary>
+        /// The user's choice (not the stored value shown at start) is saved.
+        /// </summary>
         partial void OnIsHideNotificationDebtVehicleChanged(bool value)
         {
+            if (!isLoaded) return;
             var setting = new Configuration { Name = "DisableFeeBAPNotifyForHiddenVehicles", Value = value.ToString() };
             RunOnBackground(async () => await _userService.SetUserSettings(new UserSettingsRequest
             {
