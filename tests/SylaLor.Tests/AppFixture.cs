@@ -19,6 +19,11 @@ public sealed class AppFixture : IAsyncLifetime
 {
     private WebApplication server;
 
+    /// <summary>
+    /// The app's requests the server is answering now (the hubs' open connections left out).
+    /// </summary>
+    private int requestsInFlight;
+
     public string Url { get; private set; }
     public Application App { get; private set; }
     public Store Store => server.Services.GetRequiredService<Store>();
@@ -33,6 +38,19 @@ public sealed class AppFixture : IAsyncLifetime
         var port = ServerAddress.FreePort();
         Url = $"http://127.0.0.1:{port}";
         server = TrackingServer.Create(port);
+        server.Use(async (context, next) =>
+        {
+            var counted = !context.Request.Path.Value.Contains("Hub", StringComparison.Ordinal);
+            if (counted) Interlocked.Increment(ref requestsInFlight);
+            try
+            {
+                await next();
+            }
+            finally
+            {
+                if (counted) Interlocked.Decrement(ref requestsInFlight);
+            }
+        });
         await server.StartAsync();
         Environment.SetEnvironmentVariable("SYLALOR_API_URL", Url);
         App = AppHost.Start();
@@ -99,9 +117,9 @@ public sealed class AppFixture : IAsyncLifetime
 
     /// <summary>
     /// Waits for the main tabs and for their start-up: the vehicles and the menu load, then the
-    /// pages and popups those checks open (settled once nothing more opens for a second). They
-    /// are listed in StartUpPages and, unless closeStartUp is false, closed, so a test starts on
-    /// the tabs.
+    /// checks' requests and the pages and popups they open (settled once the server has had no
+    /// request and nothing more has opened for a second). They are listed in StartUpPages and,
+    /// unless closeStartUp is false, closed, so a test starts on the tabs.
     /// </summary>
     public MainPage WaitForMainTabs(bool closeStartUp = true)
     {
@@ -110,9 +128,10 @@ public sealed class AppFixture : IAsyncLifetime
         var navigation = App.Windows[0].Page.Navigation;
         var count = -1;
         var still = Stopwatch.StartNew();
-        while (still.Elapsed < TimeSpan.FromSeconds(1))
+        var watch = Stopwatch.StartNew();
+        while (still.Elapsed < TimeSpan.FromSeconds(1) && watch.Elapsed < TimeSpan.FromSeconds(10))
         {
-            if (navigation.ModalStack.Count != count)
+            if (navigation.ModalStack.Count != count || Volatile.Read(ref requestsInFlight) > 0)
             {
                 count = navigation.ModalStack.Count;
                 still.Restart();
