@@ -1,15 +1,18 @@
 using System.Collections.Concurrent;
 using System.Reflection;
+using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Media;
 
 namespace SylaLor.Host;
 
 /// <summary>
 /// What Android supplies to a MAUI app, in the plainest form for a machine without a screen: a
 /// dispatcher (the calling thread is the UI thread) and the device services the app reads
-/// (preferences, secure storage, network, device, app and display facts, app folders, the photo
-/// gallery). MAUI plugs a platform's services in through internal setters; this calls them by
-/// reflection, as the platform part does.
+/// (preferences, secure storage, network, device, app and display facts, app folders) or asks for
+/// (the dialler, opening links, the photo gallery). MAUI plugs a
+/// platform's services in through internal setters; this calls them by reflection, as the platform
+/// part does.
 /// </summary>
 public static class HostPlatform
 {
@@ -24,6 +27,8 @@ public static class HostPlatform
         Set(typeof(AppInfo), "SetCurrent", new HostAppInfo());
         Set(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
         Set(typeof(FileSystem), "SetCurrent", new HostFileSystem());
+        Set(typeof(PhoneDialer), "SetDefault", new HostPhoneDialer());
+        Set(typeof(Launcher), "SetDefault", new HostLauncher());
         Set(typeof(MediaPicker), "SetDefault", new HostMediaPicker());
     }
 
@@ -172,6 +177,57 @@ internal class HostDeviceDisplay : IDeviceDisplay
 }
 
 /// <summary>
+/// The app's folders, under the machine's temporary folder.
+/// </summary>
+internal class HostFileSystem : IFileSystem
+{
+    private static readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sylalor-host", Environment.ProcessId.ToString())).FullName;
+
+    public string CacheDirectory { get; } = Directory.CreateDirectory(Path.Combine(Root, "cache")).FullName;
+    public string AppDataDirectory { get; } = Directory.CreateDirectory(Path.Combine(Root, "data")).FullName;
+
+    public Task<Stream> OpenAppPackageFileAsync(string filename) => Task.FromResult<Stream>(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filename)));
+
+    public Task<bool> AppPackageFileExistsAsync(string filename) => Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
+}
+
+/// <summary>
+/// The phone's dialler: records the numbers the app asked to call.
+/// </summary>
+public class HostPhoneDialer : IPhoneDialer
+{
+    public static ConcurrentQueue<string> Dialled { get; } = new();
+
+    public bool IsSupported => true;
+
+    public void Open(string number) => Dialled.Enqueue(number);
+}
+
+/// <summary>
+/// Opening links and files in other apps: records what the app asked to open.
+/// </summary>
+public class HostLauncher : ILauncher
+{
+    public static ConcurrentQueue<string> Opened { get; } = new();
+
+    public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
+
+    public Task<bool> OpenAsync(Uri uri)
+    {
+        Opened.Enqueue(uri.OriginalString);
+        return Task.FromResult(true);
+    }
+
+    public Task<bool> OpenAsync(OpenFileRequest request)
+    {
+        Opened.Enqueue(request.File.FullPath);
+        return Task.FromResult(true);
+    }
+
+    public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+}
+
+/// <summary>
 /// The phone's gallery is the app's Pictures album (where the app saves photos): a pick takes the
 /// newest picture there, and an empty album answers as a cancelled pick. There is no camera.
 /// </summary>
@@ -198,19 +254,4 @@ internal class HostMediaPicker : IMediaPicker
     public Task<List<FileResult>> PickVideosAsync(MediaPickerOptions options = null) => Task.FromResult(new List<FileResult>());
 
     public Task<FileResult> CaptureVideoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
-}
-
-/// <summary>
-/// The app's folders, under the machine's temporary folder.
-/// </summary>
-internal class HostFileSystem : IFileSystem
-{
-    private static readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sylalor-host", Environment.ProcessId.ToString())).FullName;
-
-    public string CacheDirectory { get; } = Directory.CreateDirectory(Path.Combine(Root, "cache")).FullName;
-    public string AppDataDirectory { get; } = Directory.CreateDirectory(Path.Combine(Root, "data")).FullName;
-
-    public Task<Stream> OpenAppPackageFileAsync(string filename) => Task.FromResult<Stream>(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filename)));
-
-    public Task<bool> AppPackageFileExistsAsync(string filename) => Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
 }

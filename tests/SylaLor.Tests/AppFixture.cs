@@ -4,7 +4,9 @@ using CommunityToolkit.Maui.Alerts;
 using Microsoft.AspNetCore.Builder;
 using PelleNix.Core.Helpers;
 using PelleNix.Core.Interfaces;
+using Mopups.Services;
 using SylaLor.Core.Features;
+using SylaLor.Entities.Constant;
 using SylaLor.Host;
 using SylaLor.Server;
 
@@ -18,15 +20,38 @@ public sealed class AppFixture : IAsyncLifetime
 {
     private WebApplication server;
 
+    /// <summary>
+    /// The app's requests the server is answering now (the hubs' open connections left out).
+    /// </summary>
+    private int requestsInFlight;
+
     public string Url { get; private set; }
     public Application App { get; private set; }
     public Store Store => server.Services.GetRequiredService<Store>();
+
+    /// <summary>
+    /// The tracking server's services (its hubs, to push to the app).
+    /// </summary>
+    public IServiceProvider ServerServices => server.Services;
 
     public async Task InitializeAsync()
     {
         var port = ServerAddress.FreePort();
         Url = $"http://127.0.0.1:{port}";
         server = TrackingServer.Create(port);
+        server.Use(async (context, next) =>
+        {
+            var counted = !context.Request.Path.Value.Contains("Hub", StringComparison.Ordinal);
+            if (counted) Interlocked.Increment(ref requestsInFlight);
+            try
+            {
+                await next();
+            }
+            finally
+            {
+                if (counted) Interlocked.Decrement(ref requestsInFlight);
+            }
+        });
         await server.StartAsync();
         Environment.SetEnvironmentVariable("SYLALOR_API_URL", Url);
         App = AppHost.Start();
@@ -50,24 +75,86 @@ public sealed class AppFixture : IAsyncLifetime
     public T Resolve<T>() => ServiceHelpers.GetService<T>();
 
     /// <summary>
-    /// Back on the sign-in page, as after logging out.
+    /// Back on the sign-in page, as after logging out: nothing left open over it, no session.
     /// </summary>
     public LoginViewModel StartAtLogin()
     {
+        CloseAll();
         Resolve<INavigationService>().NavigateToMainPageAsync(nameof(LoginPage));
+        SessionStorage.User = null;
+        SessionStorage.ListVehicleOnline = [];
+        SessionStorage.ListAppMenu = [];
         return WaitForPage<LoginPage>().ViewModel;
     }
 
     /// <summary>
-    /// Signs in from the sign-in page as a user does and waits for the main tabs.
+    /// Signs in from the sign-in page as a user does and waits for the main tabs and their
+    /// start-up (see WaitForMainTabs).
     /// </summary>
-    public MainPage SignIn(string userName = "admin", string password = "Admin@123")
+    public MainPage SignIn(string userName = "admin", string password = "Admin@123", bool closeStartUp = true)
     {
         var login = StartAtLogin();
         login.Login.UserName = userName;
         login.Login.Password = password;
         login.SignInCommand.Execute(null);
-        return WaitForPage<MainPage>();
+        return WaitForMainTabs(closeStartUp);
+    }
+
+    /// <summary>
+    /// Waits until the app has signed out: the sign-in page is shown and the session is cleared.
+    /// </summary>
+    public LoginViewModel WaitForSignedOut()
+    {
+        var login = WaitForPage<LoginPage>().ViewModel;
+        WaitFor(() => SessionStorage.User == null && SessionStorage.ListAppMenu?.Count == 0, "the session to end");
+        return login;
+    }
+
+    /// <summary>
+    /// The pages and popups the main tabs opened by themselves at the last start-up (update
+    /// prompt, notices, reminders), top last.
+    /// </summary>
+    public List<Page> StartUpPages { get; private set; } = [];
+
+    /// <summary>
+    /// Waits for the main tabs and for their start-up: the vehicles and the menu load, then the
+    /// checks' requests and the pages and popups they open (settled once the server has had no
+    /// request and nothing more has opened for a second). They are listed in StartUpPages and,
+    /// unless closeStartUp is false, closed, so a test starts on the tabs.
+    /// </summary>
+    public MainPage WaitForMainTabs(bool closeStartUp = true)
+    {
+        WaitFor(() => App.Windows[0].Page is MainPage, nameof(MainPage));
+        WaitFor(() => SessionStorage.ListAppMenu?.Count > 0 && SessionStorage.ListVehicleOnline?.Count > 0, "the vehicles and the menu");
+        var navigation = App.Windows[0].Page.Navigation;
+        var count = -1;
+        var still = Stopwatch.StartNew();
+        var watch = Stopwatch.StartNew();
+        while (still.Elapsed < TimeSpan.FromSeconds(1) && watch.Elapsed < TimeSpan.FromSeconds(10))
+        {
+            if (navigation.ModalStack.Count != count || Volatile.Read(ref requestsInFlight) > 0)
+            {
+                count = navigation.ModalStack.Count;
+                still.Restart();
+            }
+            Thread.Sleep(20);
+        }
+        StartUpPages = navigation.ModalStack.Select(p => p is NavigationPage page ? page.CurrentPage : p).ToList();
+        if (closeStartUp) CloseAll();
+        return (MainPage)App.Windows[0].Page;
+    }
+
+    /// <summary>
+    /// Closes every popup and page shown over the window's page.
+    /// </summary>
+    public void CloseAll()
+    {
+        MopupService.Instance.PopAllAsync(false).GetAwaiter().GetResult();
+        var navigation = App.Windows[0].Page?.Navigation;
+        while (navigation?.ModalStack.Count > 0)
+        {
+            navigation.PopModalAsync(false).GetAwaiter().GetResult();
+        }
     }
 
     /// <summary>

@@ -306,6 +306,7 @@ public class ManagementJobTests(AppFixture app)
         edit.SaveAppVersionCommand.Execute(null);
         versions = app.WaitForPage<ListAppVersionPage>().ViewModel;
         AppFixture.WaitFor(() => versions.ListAppVersion.Any(v => v.VersionNumber == 42 && v.IsMustUpdate), "the version made a required update");
+        app.Store.AppVersions.RemoveAll(v => v.Id == added.Id);
     }
 
     /// <summary>

@@ -1,13 +1,16 @@
+using PelleNix.Core.ViewModels;
+using PelleNix.Core.Views;
 using PelleNix.Localization;
 using SylaLor.Core.Features;
 using SylaLor.Core.Helper;
+using SylaLor.Core.Interfaces;
 using SylaLor.Entities.Constant;
 
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J1-J3: signing in, the two-factor check and recovering a forgotten password, from the app's
-/// start against the tracking server's stand-in.
+/// J1-J3: signing in (and out again from the account tab), the two-factor check and recovering a
+/// forgotten password, from the app's start against the tracking server's stand-in.
 /// </summary>
 [Collection("App")]
 public class SignInJobTests(AppFixture app)
@@ -29,9 +32,14 @@ public class SignInJobTests(AppFixture app)
 
         login.Login.Password = "Admin@123";
         login.SignInCommand.Execute(null);
-        var main = app.WaitForPage<MainPage>();
+        var main = app.WaitForMainTabs();
         Assert.Equal("admin", SessionStorage.User.UserName);
         Assert.IsType<HomePage>(main.Children[0]);
+
+        app.Resolve<INavigateMenuService>().OnTapMenu("AccountPage", null).Wait();
+        ((AccountPage)main.CurrentPage).ViewModel.SignOutCommand.Execute(null);
+        ((ConfirmPageViewModel)app.WaitForPage<ConfirmPage>().BindingContext).AgreeCommand.Execute(null);
+        app.WaitForSignedOut();
     }
 
     [Fact]
@@ -54,7 +62,7 @@ public class SignInJobTests(AppFixture app)
 
         verify.VerifyCodeTwoFactor.VerifyCode = sent;
         verify.VerifyOTPCommand.Execute(null);
-        app.WaitForPage<MainPage>();
+        app.WaitForMainTabs();
         Assert.Equal("secure", SessionStorage.User.UserName);
     }
 
@@ -85,6 +93,6 @@ public class SignInJobTests(AppFixture app)
         login.Login.UserName = "saigon";
         login.Login.Password = "Saigon@2027x!";
         login.SignInCommand.Execute(null);
-        app.WaitForPage<MainPage>();
+        app.WaitForMainTabs();
     }
 }
