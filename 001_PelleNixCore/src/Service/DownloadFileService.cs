@@ -20,9 +20,9 @@ public class DownloadFileService : IDownloadFileService
         {
             await target.WriteAsync(buffer.AsMemory(0, read), token);
             received += read;
-            if (total > 0) progress?.Report((double)received / total.Value);
+            if (total > 0) progress?.Report(100d * received / total.Value);
         }
-        progress?.Report(1);
+        progress?.Report(100);
         return path;
     }
 }

@@ -4,7 +4,7 @@ public interface IDownloadFileService
 {
     /// <summary>
     /// Downloads the file at url into the app's cache under fileName, reporting progress from 0 to
-    /// 1, and returns the local path.
+    /// 100 (per cent), and returns the local path.
     /// </summary>
     Task<string> DownloadFileAsync(string url, string fileName, IProgress<double> progress, CancellationToken token);
 }

@@ -15,7 +15,8 @@ public class CheckBoxView : ContentView
         Check,
         CheckBox,
         Square,
-        Text
+        Text,
+        Image
     }
 
     public static readonly BindableProperty IsCheckedProperty = BindableProperty.Create(nameof(IsChecked), typeof(bool), typeof(CheckBoxView), false, BindingMode.TwoWay,

@@ -4,10 +4,6 @@ using PelleNix.Core.Extension;
 using PelleNix.Localization;
 using PelleNix.Service.Utilities;
 using PelleNix.Utilities.Logger;
-using PelleNix.Utilities.Platform.WhiteScreen;
-using PelleNix.Core.Unload;
-using PelleNix.Gesture;
-using PelleNix.Service.Dialog;
 using CommunityToolkit.Mvvm.ComponentModel;
 using SylaLor.Core.Helper;
 using SylaLor.Core.Interfaces;
@@ -18,7 +14,6 @@ using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service.IService;
 using Microsoft.Maui.ApplicationModel.Communication;
 using Syncfusion.Maui.ListView;
-using Orientation = PelleNix.Core.Unload.Orientation;
 using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.Input;
 using PelleNix.Core.Interfaces;
@@ -221,7 +216,7 @@ public partial class CameraTimeChartViewModel : GpsViewModelBase
                             {
                                 ChannelName = itemgroup.Key,
                                 TimeDevices = _mapper.MapListProperties<TimePart>(itemgroup.ToList()),
-                                TimeClouds = _mapper.MapListProperties<TimePart>(cloudresult.Where(x => x.Key == itemgroup.Key).ToList())
+                                TimeClouds = _mapper.MapListProperties<TimePart>(cloudresult.Where(x => x.Key == itemgroup.Key).SelectMany(x => x).ToList())
                             });
                         }
                         result.Add(new CameraTimeChartModel

@@ -2,12 +2,9 @@ using PelleNix.Core.Helpers;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Views;
 using SylaLor.Core.Features;
-using PelleNix.Entities.Videos;
 using PelleNix.Localization.Resources;
 using CommunityToolkit.Mvvm.Messaging;
-using SylaLor.Core.Features.Camera;
 using Microsoft.Maui.Graphics;
-using SylaLor.Core.Features.Camera.AddTagView;
 using Microsoft.Maui.Graphics.Platform;
 
 namespace SylaLor.Core.Features

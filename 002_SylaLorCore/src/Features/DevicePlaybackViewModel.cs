@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using SylaLor.Core.Constant;
-using SylaLor.Core.Features.PlaybackMultiChannel;
 using SylaLor.Core.Helper;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;
@@ -12,14 +11,11 @@ using SylaLor.Service.IService;
 using SylaLor.Service.Service;
 using Syncfusion.Maui.ListView;
 using System.Collections.ObjectModel;
-using PelleNix.Core.Constant;
 using PelleNix.Core.Extension;
 using PelleNix.Core.Interfaces;
 using PelleNix.Localization;
 using PelleNix.Service.Utilities;
-using PelleNix.Utilities.Extension;
 using PelleNix.Utilities.Logger;
-using SylaLor.Core.Features.VideoPlaybackMedia;
 using IMapper = PelleNix.Service.Utilities.IMapper;
 using PageName = SylaLor.Core.Constant.PageName;
 using SylaLor.Core.Interfaces;
@@ -40,6 +36,13 @@ public partial class DevicePlaybackViewModel : GpsViewModelBase
     [ObservableProperty] private ObservableCollection<RestreamVideoTimeInfoResponse> videoItemsSource;
 
     public override MenuKeyEnums MenuKey { get; set; }
+
+    public DevicePlaybackViewModel(PelleNix.Core.ViewModels.ViewModelBaseServices baseServices, ICameraService cameraService, IGpsSettingsService gpsSettings, IMapper mapper) : base(baseServices)
+    {
+        _cameraService = cameraService;
+        _gpsSettings = gpsSettings;
+        _mapper = mapper;
+    }
 
     public override void Initialize(NavigationParameters parameters)
     {
@@ -500,7 +503,7 @@ public partial class DevicePlaybackViewModel : GpsViewModelBase
                 {
                     SetVehicleListChannel();
                 }
-            }, preventConcurrent: false);
+            });
         }
         else
         {

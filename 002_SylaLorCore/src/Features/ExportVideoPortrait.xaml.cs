@@ -32,7 +32,7 @@ public partial class ExportVideoPortrait : ContentView
             }
             catch (Exception ex)
             {
-                Logger.WriteError(ex);
+                Logger.WriteError(nameof(Label_WifiPass_Tapped), ex);
             }
         }
     }
@@ -52,7 +52,7 @@ public partial class ExportVideoPortrait : ContentView
             }
             catch (Exception ex)
             {
-                Logger.WriteError(ex);
+                Logger.WriteError(nameof(Label_WifiSSID_Tapped), ex);
             }
         }
     }

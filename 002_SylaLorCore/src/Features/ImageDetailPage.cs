@@ -1,5 +1,4 @@
 using PelleNix.Core.Styles;
-using PelleNix.Core.Utilities.Extensions;
 using PelleNix.Core.Widgets;
 using PelleNix.Localization;
 using SylaLor.Core.Widgets;

@@ -1,6 +1,4 @@
-using SylaLor.Core.Features.ViewComponent.ListImageVehicleComponent;
 using PelleNix.Core;
-using PelleNix.Core.Base;
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
 
@@ -21,7 +19,7 @@ public class ListImageVehiclePage : ViewBase<ListImageVehicleViewModel>
         // The binding path is resolved against the BindingContext inherited from the page, so the
         // tap reaches HelpImageCommand on the view model; nameof keeps the path in step with a
         // rename.
-        helpTapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(_viewModel.HelpImageCommand)));
+        helpTapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(ViewModel.HelpImageCommand)));
         var helpButton = new ImageIcon() { IconSize = Dimens.ImageIconMd, Source = "ic_infocircle", IconColor = AppColors.WhiteColor };
         // The icon is not a button, so taps are handled only through this recognizer.
         helpButton.GestureRecognizers.Add(helpTapGestureRecognizer);

@@ -22,7 +22,7 @@ namespace SylaLor.Core.Features
             vm.SelectedCameraChannelCategory = cameraChannelCategory;
             // An empty ChannelCategoryID means a new category, and any other ID means an edit of
             // an existing one. The title below follows from this.
-            vm.IsUpdate = vm.SelectedCameraChannelCategory.ChannelCategoryID != Guid.Empty;
+            vm.IsUpdate = vm.SelectedCameraChannelCategory.ChannelCategoryID != 0;
 
             PopupTitle = vm.IsUpdate ? LocalizationResourceManager.Current[key: "CAMERA_CHANNEL_TITLE_EDIT_CHANNEL_CAMERA"] : LocalizationResourceManager.Current[key: "CAMERA_CHANNEL_TITLE_ADD_CHANNEL_CAMERA"];
         }

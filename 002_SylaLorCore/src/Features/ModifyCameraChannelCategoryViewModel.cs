@@ -57,7 +57,7 @@ namespace SylaLor.Core.Features
                         };
 
                         // Add new channel
-                        if (SelectedCameraChannelCategory.ChannelCategoryID == Guid.Empty)
+                        if (SelectedCameraChannelCategory.ChannelCategoryID == 0)
                         {
                             var request = new AddCameraChannelCategoryRequest
                             {

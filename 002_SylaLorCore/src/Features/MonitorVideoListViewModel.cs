@@ -6,16 +6,12 @@ using System.Linq;
 using PelleNix.Core.ViewModels;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Extension;
-using PelleNix.Entities.CommunicationEntity;
 using PelleNix.Localization;
-using PelleNix.Utilities.Helper;
-using Plugin.Maui.Biometric;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using SylaLor.Entities;
 using SylaLor.Service.IService;
 using PelleNix.Core.Helpers;
-using PelleNix.Entities.Mobile;
 using System.Threading.Tasks;
 using PelleNix.Utilities.Logger;
 using SylaLor.Service.Service;
@@ -35,7 +31,6 @@ using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.Controls;
 using Mopups.Pages;
 using Mopups.Services;
-using PelleNix.Core.BaseModel.PageModel;
 namespace SylaLor.Core.Features
 {
     public partial class MonitorVideoListViewModel : GpsViewModelBase, IRecipient<ReceiveSendCarEvent>
@@ -514,7 +509,7 @@ namespace SylaLor.Core.Features
 
         private async void ViewImages(VehicleOnline vehicleInfo)
         {
-            if (CheckPermision(MenuKeyEnums.M_VEHICLE_IMAGES))
+            if (CheckPermision((int)MenuKeyEnums.M_VEHICLE_IMAGES))
             {
                 NavigationParameters param = new NavigationParameters();
                 param.Add("Vehicle", new Vehicle()

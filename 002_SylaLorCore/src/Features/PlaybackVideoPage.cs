@@ -4,13 +4,15 @@ using PelleNix.Localization;
 namespace SylaLor.Core.Features
 {
     /// <summary>
-    /// The video playback tabs: video recorded on the device, and video uploaded to the cloud. Each
-    /// tab gets the parameters the page was opened with (the vehicle, if any).
+    /// The video playback tabs: the chart of the periods recorded, video recorded on the device, and
+    /// video uploaded to the cloud. Each tab gets the parameters the page was opened with (the
+    /// vehicle, if any).
     /// </summary>
     public class PlaybackVideoPage : TabbedPage
     {
         private static readonly (string Page, string Title)[] Tabs =
         [
+            ("CameraTimeChartPage", "PLAYBACKVIDEO_TITLE_CHART"),
             ("DevicePlaybackPage", "PLAYBACKVIDEO_TITLE_DEVICE"),
             ("VideoCloudPage", "PLAYBACKVIDEO_TITLE_CLOUD"),
         ];

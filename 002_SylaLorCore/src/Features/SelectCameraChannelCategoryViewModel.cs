@@ -130,7 +130,7 @@ namespace SylaLor.Core.Features
                 ListCameraChannelCategoryOrigin = response.data;
                 ListCameraChannelCategory = ListCameraChannelCategoryOrigin.ToObservableCollection();
             },
-            showIndicator: true);
+            isShowLoading: true);
         }
 
         [RelayCommand]

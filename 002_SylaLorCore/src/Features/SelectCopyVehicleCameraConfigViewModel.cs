@@ -111,7 +111,7 @@ namespace SylaLor.Core.Features
                         {
                             // The modal is closed before the success toast is shown, so the
                             // message appears over the previous screen.
-                            await this._navigationService.GoBackAsync(animated: true, isModal: true);
+                            await this._navigationService.GoBackAsync(modal: true, animated: true);
 
                             _displayMessage.ShowMessageSuccess(LocalizationResourceManager.Current["CAMERA_CHANNEL_MESSAGE_COPY_SUCCESS"], 5);
                         }

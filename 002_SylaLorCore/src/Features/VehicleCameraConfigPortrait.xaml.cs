@@ -12,6 +12,12 @@ namespace SylaLor.Core.Features;
 
 public partial class VehicleCameraConfigPortrait : ContentView
 {
+    public VehicleCameraConfigPortrait()
+    {
+        InitializeComponent();
+        listview.ItemTemplate = new DataTemplate(LoadDataTemplate);
+    }
+
     /// <summary>
     /// Builds one row of the channel list for a DataTemplate. Each call creates a fresh view tree,
     /// so no view is shared between rows. The row's BindingContext is the channel item.

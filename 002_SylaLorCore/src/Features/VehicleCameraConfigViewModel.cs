@@ -1,5 +1,4 @@
 using PelleNix.Core.Interfaces;
-using PelleNix.Core.Utilities.Messages;
 using PelleNix.Core.ViewModels;
 using PelleNix.Localization;
 using CommunityToolkit.Maui.Core.Extensions;
@@ -15,7 +14,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using static PelleNix.Core.App;
 using PelleNix.Service.Utilities;
-using static PelleNix.Core.Models.EnumMobileType;
 
 namespace SylaLor.Core.Features
 {
@@ -144,7 +142,7 @@ namespace SylaLor.Core.Features
                     CompanyID = CurrentUserGoto.CompanyID,
                     XNCode = CurrentUserGoto.XNCode,
                     LanguageID = LanguageID,
-                    AppID = AppType
+                    AppID = PelleNix.Core.App.AppType
                 };
                 return await _changeCameraChannelService.GetListVehicleCameraConfig(body);
             },

@@ -1,5 +1,4 @@
 using PelleNix.Core.Helpers;
-using SylaLor.Core.Features.HideVehicle.Views;
 
 namespace SylaLor.Core.Features;
 

@@ -1,6 +1,5 @@
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
-using SylaLor.Core.Features.Camera.PlaybackVideo.ViewModels.Listing;
 using SylaLor.Core.Styles;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -10,11 +9,6 @@ namespace SylaLor.Core.Features;
 
 public partial class VideoCloudPortrait : ContentView
 {
-	public VideoCloudPortrait()
-	{
-		InitializeComponent();
-	}
-
 	/// <summary>
 	/// Builds the row template in code; each realised row calls CreateVideoCloudItemView, so every
 	/// row gets its own controls and tap recognisers.

@@ -1,20 +1,14 @@
-using PelleNix.Core.Constants;
 using PelleNix.Core.Helpers;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
-using PelleNix.Entities.ResponseEntity;
 using PelleNix.Localization;
 using PelleNix.Service;
-using PelleNix.Utilities.Extentions;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using FFImageLoading.Extensions;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service;
 using Syncfusion.Maui.DataGrid;
 using Syncfusion.XlsIO;
-using Syncfusion.XlsIO.Implementation;
-using static PelleNix.Core.Constants.Constants;
 
 namespace SylaLor.Core.Features
 {

@@ -21,7 +21,7 @@ public partial class MediaView : Frame
     /// </summary>
     public static readonly BindableProperty IsErrorProperty = BindableProperty.Create(nameof(IsError), typeof(bool), typeof(MediaView), defaultValue: false, BindingMode.OneWay);
     public static readonly BindableProperty ErrorMessengerProperty = BindableProperty.Create(nameof(ErrorMessenger), typeof(string), typeof(MediaView), defaultValue: string.Empty, BindingMode.OneWay);
-    public static readonly BindableProperty ReloadCommandProperty = BindableProperty.Create(nameof(ReloadCommand), typeof(Command), typeof(MenuItemCardView), defaultValue: null, BindingMode.TwoWay);
+    public static readonly BindableProperty ReloadCommandProperty = BindableProperty.Create(nameof(ReloadCommand), typeof(System.Windows.Input.ICommand), typeof(MenuItemCardView), defaultValue: null, BindingMode.TwoWay);
 
     public MediaPlayer MediaPlayer
     {
@@ -53,9 +53,9 @@ public partial class MediaView : Frame
         set => SetValue(ErrorMessengerProperty, value);
     }
 
-    public Command ReloadCommand
+    public System.Windows.Input.ICommand ReloadCommand
     {
-        get => (Command)GetValue(ReloadCommandProperty);
+        get => (System.Windows.Input.ICommand)GetValue(ReloadCommandProperty);
         set => SetValue(ReloadCommandProperty, value);
     }
 

@@ -1,0 +1,9 @@
+namespace SylaLor.Core.Features;
+
+public partial class MonitorVideoAddPortrait : ContentView
+{
+    public MonitorVideoAddPortrait()
+    {
+        InitializeComponent();
+    }
+}

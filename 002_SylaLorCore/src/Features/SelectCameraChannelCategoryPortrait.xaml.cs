@@ -1,0 +1,9 @@
+namespace SylaLor.Core.Features;
+
+public partial class SelectCameraChannelCategoryPortrait : ContentView
+{
+    public SelectCameraChannelCategoryPortrait()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,26 @@
+using PelleNix.Core.Styles;
+using PelleNix.Core.Widgets;
+
+namespace SylaLor.Core.Features
+{
+    /// <summary>
+    /// Plays back every channel of a vehicle's recorded video together. Closing the page ends the
+    /// playback.
+    /// </summary>
+    public class VideoPlaybackMediaMutipleChannelPage : ViewBase<VideoPlaybackMediaMutipleChannelViewModel>
+    {
+        public VideoPlaybackMediaMutipleChannelPage()
+        {
+            ContentDisplayMode = ContentDisplayMode.NavigationBar;
+            SetBinding(PageTitleProperty, LocalizationResourceManager.Current.GetBindingValue("PLAYBACKVIDEO_TITLE_DEVICE"));
+            var closeIcon = new ImageIcon { IconSize = Dimens.ImageIconMd, Source = "ic_close", IconColor = AppColors.PrimaryColor, HorizontalOptions = LayoutOptions.End };
+            closeIcon.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => ViewModel.ClosePage(null)) });
+            PageToolBar = closeIcon;
+        }
+
+        protected override void SetupPortraitLayout()
+        {
+            PageContent = new VideoPlaybackMediaMutipleChannelPortrait();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SylaLor.Core.Features;
+
+public partial class VideoPlaybackMediaPortrait : ContentView
+{
+    public VideoPlaybackMediaPortrait()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,9 @@
+namespace SylaLor.Core.Features;
+
+public partial class ViewVideoUploadedPortrait : ContentView
+{
+    public ViewVideoUploadedPortrait()
+    {
+        InitializeComponent();
+    }
+}
