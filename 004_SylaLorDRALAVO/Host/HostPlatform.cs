@@ -24,6 +24,10 @@ public static class HostPlatform
         Set(typeof(AppInfo), "SetCurrent", new HostAppInfo());
         Set(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
         Set(typeof(FileSystem), "SetCurrent", new HostFileSystem());
+        Set(typeof(Launcher), "SetDefault", new HostLauncher());
+        Set(typeof(Clipboard), "SetDefault", new HostClipboard());
+        Set(typeof(PhoneDialer), "SetDefault", new HostPhoneDialer());
+        DependencyService.Register<Microsoft.Maui.Controls.Internals.IFontNamedSizeService, HostFontNamedSizeService>();
     }
 
     private static void Set(Type type, string setter, params object[] values) =>
@@ -184,3 +188,76 @@ internal class HostFileSystem : IFileSystem
 
     public Task<bool> AppPackageFileExistsAsync(string filename) => Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
 }
+
+/// <summary>
+/// No other app can open here: the addresses the app opens are recorded.
+/// </summary>
+public class HostLauncher : ILauncher
+{
+    public List<Uri> Opened { get; } = [];
+
+    public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
+
+    public Task<bool> OpenAsync(Uri uri)
+    {
+        Opened.Add(uri);
+        return Task.FromResult(true);
+    }
+
+    public Task<bool> OpenAsync(OpenFileRequest request) => Task.FromResult(false);
+
+    public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+}
+
+/// <summary>
+/// A clipboard kept in memory for the run.
+/// </summary>
+internal class HostClipboard : IClipboard
+{
+    private string text;
+
+    public bool HasText => !string.IsNullOrEmpty(text);
+
+    public event EventHandler<EventArgs> ClipboardContentChanged;
+
+    public Task SetTextAsync(string value)
+    {
+        text = value;
+        ClipboardContentChanged?.Invoke(this, EventArgs.Empty);
+        return Task.CompletedTask;
+    }
+
+    public Task<string> GetTextAsync() => Task.FromResult(text);
+}
+
+/// <summary>
+/// A machine without a phone line: the numbers dialled are recorded.
+/// </summary>
+internal class HostPhoneDialer : IPhoneDialer
+{
+    public List<string> Dialled { get; } = [];
+
+    public bool IsSupported => true;
+
+    public void Open(string number) => Dialled.Add(number);
+}
+
+/// <summary>
+/// The text sizes a phone gives the named font sizes (XAML's FontSize="Small" ...).
+/// </summary>
+#pragma warning disable CS0612, CS0618 // NamedSize is obsolete, but the app's XAML still names sizes.
+internal class HostFontNamedSizeService : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
+{
+    public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+    {
+        NamedSize.Micro => 10,
+        NamedSize.Small or NamedSize.Default or NamedSize.Header => 14,
+        NamedSize.Medium => 17,
+        NamedSize.Large => 22,
+        NamedSize.Body or NamedSize.Subtitle => 16,
+        NamedSize.Title => 24,
+        NamedSize.Caption => 12,
+        _ => 14
+    };
+}
+#pragma warning restore CS0612, CS0618

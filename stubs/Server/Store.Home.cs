@@ -14,7 +14,7 @@ public partial class Store
     /// Permission ids of menu entries and group buttons that no app enum names; users holding every
     /// permission get them too.
     /// </summary>
-    private static readonly int[] MenuPermissions = [600, 604, 605, 1002, 2024, 2025, 2026, 2027];
+    private static readonly int[] MenuPermissions = [600, 604, 605, 1002, 2024, 2025, 2026, 2027, 1373, 1415, 1416, 1417, 1418, 1420];
 
     private void SeedHome()
     {
@@ -57,6 +57,7 @@ public partial class Store
             new(32, 2022, "CameraManagingPage", "Xem video trực tuyến", "Live video", "ic_video", 1346),
             new(33, 2022, "CameraTimeChart", "Xem lại video", "Video playback", "ic_camera_chart", 1347),
             new(34, 2022, "ExportVideoPage", "Xuất video qua Wi-Fi", "Export video over Wi-Fi", "ic_wifi", 3034),
+            new(35, 2022, "VehicleCameraConfigPage", "Cấu hình kênh camera", "Camera channel settings", "ic_setting", 1415),
 
             new(40, 2023, "ActivitySummariesReportPage", "Tổng hợp hoạt động", "Activity summary", "ic_timeline", 96),
             new(41, 2023, "ActivityDetailsReportPage", "Chi tiết hoạt động", "Activity details", "ic_listnumber", 91),

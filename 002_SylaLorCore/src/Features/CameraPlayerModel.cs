@@ -52,7 +52,13 @@ namespace SylaLor.Core.Features
             VehiclePlate = request.VehicleName;
             if (response.PlaybackRequests is { Count: > 0 })
             {
-                PlayerPlaybackEvent?.Invoke(new DoubleStremingPlaybackCamera { VehiclePlate = VehiclePlate, PlaybackRequests = response.PlaybackRequests }, EventArgs.Empty);
+                // Reported once the stream is bound to the player, after this call returns.
+                var playback = new DoubleStremingPlaybackCamera { VehiclePlate = VehiclePlate, PlaybackRequests = response.PlaybackRequests };
+                _platformService.DispatcherTimmer(TimeSpan.FromMilliseconds(100), () =>
+                {
+                    PlayerPlaybackEvent?.Invoke(playback, EventArgs.Empty);
+                    return false;
+                });
             }
             if (statusCode != 200 || string.IsNullOrEmpty(response.Url))
             {

@@ -258,7 +258,7 @@ public partial class CameraTimeChartViewModel : GpsViewModelBase
             var vehiclecam = SessionStorage.ListMelleVioPackage.FirstOrDefault(x => x.VehiclePlate == item.VehiclePlate);
             if (vehiclecam is not null)
             {
-                var curVehicle = SessionStorage.ListVehicleOnline.FirstOrDefault(v => v.VehiclePlate == vehiclecam.VehiclePlate);
+                var curVehicle = SessionStorage.ListVehicleOnline.FirstOrDefault(v => v.VehiclePlate.Replace("_C", string.Empty) == vehiclecam.VehiclePlate.Replace("_C", string.Empty));
                 var resultCameraLookupVehicle = new CameraLookUpVehicleModel()
                 {
                     VehiclePlate = vehiclecam.VehiclePlate,

@@ -90,7 +90,7 @@ namespace SylaLor.Core.Features
             LibVLCSharp.Shared.Core.Initialize();
             Title = LocalizationResourceManager.Current["MONITOR_VIDEO_TITLE_WATCH_MULTIPLE_CAMERA"];
             
-            WeakReferenceMessenger.Default.Register<ReceiveSendCarEvent>(this);
+            if (!WeakReferenceMessenger.Default.IsRegistered<ReceiveSendCarEvent>(this)) WeakReferenceMessenger.Default.Register<ReceiveSendCarEvent>(this);
             AutoRequestPing = true;
             // The timer starts even when no vehicle is passed in. Its ticks do nothing until
             // players exist.
@@ -155,9 +155,10 @@ namespace SylaLor.Core.Features
             // Unregistering first keeps vehicle updates from reaching the players while they are
             // torn down.
             WeakReferenceMessenger.Default.Unregister<ReceiveSendCarEvent>(this);
+            StopSession();
             ClearAllMediaPlayer();
             DisposeTimer();
-            StopSession();
+            base.OnDestroy();
         }
         [RelayCommand]
         void SelectVehicleCamera()

@@ -67,7 +67,7 @@ namespace SylaLor.Core.Features
                 // list are offered, and a plate listed twice in either list yields duplicate rows.
                 // Selection state starts false on these fresh copies.
                 var join = from vehicleOnline in SessionStorage.ListVehicleOnline
-                           join vehiclePackage in listVehiclePackage on vehicleOnline.VehiclePlate equals vehiclePackage.VehiclePlate
+                           join vehiclePackage in listVehiclePackage on vehicleOnline.VehiclePlate.Replace("_C", string.Empty) equals vehiclePackage.VehiclePlate.Replace("_C", string.Empty)
                            select new VehicleOnline()
                            {
                                VehicleId = vehicleOnline.VehicleId,

@@ -122,8 +122,9 @@ public static class CameraRoutes
             }
         });
 
-        // Per vehicle of the comma-separated plates: the recorded periods of each channel on the day
-        // and the periods already in the cloud. Plates are answered as sent.
+        // Per vehicle of the comma-separated plates (or private codes): the recorded periods of each
+        // channel on the day and the periods already in the cloud. Plates are answered as sent, a
+        // private code with its vehicle's plate.
         app.MapPost("/api/v1/camera/videochart", (CameraRestreamRequest request, HttpContext context) =>
         {
             var user = Api.User(context, store);
@@ -132,12 +133,18 @@ public static class CameraRoutes
             foreach (var name in (request.VehicleNames ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
             {
                 var vehicle = Find(store, user, name);
+                var plate = name;
+                if (vehicle is null && Find(store, user, store.Vehicles.FirstOrDefault(v => v.PrivateCode == name)?.Plate) is { } coded)
+                {
+                    vehicle = coded;
+                    plate = coded.Plate;
+                }
                 if (vehicle is null) continue;
                 var device = store.Camera(vehicle.Id);
                 var recordings = store.Recordings(vehicle.Id, day, day.AddDays(1));
                 data.Add(new RestreamChartData
                 {
-                    VehiclePlate = name,
+                    VehiclePlate = plate,
                     DeviceTimes = Enumerable.Range(1, vehicle.CameraChannels)
                         .SelectMany(channel => recordings.Select(r => Period(store, device, channel, r.Start, r.End, request.LanguageID))).ToList(),
                     CloudTimes = Uploads(store).Where(u => u.VehicleId == vehicle.Id && u.Status == VideoUploadStatus.UploadSuccess && u.Start < day.AddDays(1) && u.End > day)
