@@ -3,7 +3,9 @@ using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
 using PelleNix.Localization;
 using SylaLor.Core.Features;
+using SylaLor.Core.Helper;
 using SylaLor.Entities.Constant;
+using SylaLor.Entities.Enums;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Server;
@@ -93,11 +95,236 @@ public class CameraJobTests(AppFixture app)
         AppFixture.WaitFor(() => LiveSessions(101) == 0, "the live sessions to end");
     }
 
+    [Fact]
+    public void AddingChannelsWatchesTheChosenChannelsOfSeveralVehiclesOnlyOfTheirPackage()
+    {
+        var page = Open<MonitorVideoListPage>("CameraManagingPage");
+        var monitor = (MonitorVideoListViewModel)page.BindingContext;
+        monitor.PushMonitorVideoAddPageCommand.Execute(null);
+        var add = app.WaitForPage<MonitorVideoAddPage>().ViewModel;
+        AppFixture.WaitFor(() => add.ListVehicleChannel.Count == 4, "the camera vehicles and their channels");
+
+        var xe03 = add.ListVehicleChannel.Single(v => v.PrivateCode == "XE03");
+        add.SelectChannelCommand.Execute(xe03.VehicleChannels[1]);
+        Assert.Equal(LocalizationResourceManager.Current["CAMERA_MESSAGE_SUBSCRIPTION_NOT_SUPPORT_CHANNEL2", MobileSettingHelper.HotlineGps], AppFixture.Message);
+        Assert.Equal(CameraChannelStatus.IsStopped, xe03.VehicleChannels[1].ChannelStatus);
+
+        var xe01 = add.ListVehicleChannel.Single(v => v.PrivateCode == "XE01");
+        var xe02 = add.ListVehicleChannel.Single(v => v.PrivateCode == "XE02");
+        add.SelectChannelCommand.Execute(xe01.VehicleChannels[1]);
+        add.SelectChannelCommand.Execute(xe02.VehicleChannels[0]);
+        add.SelectChannelCommand.Execute(xe02.VehicleChannels[1]);
+        add.WatchChannelCommand.Execute(null);
+
+        AppFixture.WaitFor(() => monitor.ItemsSource.Count == 3 && monitor.SelectedVehicles is not null, "the three chosen channels");
+        Assert.Equal([("29C-12345", 2), ("29C-12456", 1), ("29C-12456", 2)], monitor.ItemsSource.Select(x => (x.VehiclePlate, x.Channel)));
+        Assert.Equal("XE01, XE02", monitor.SelectedVehicles);
+        AppFixture.WaitFor(() => LiveSessions(101) == 1 && LiveSessions(102) == 2, "the live sessions of the channels");
+
+        monitor.ClosePage(null);
+        AppFixture.WaitFor(() => LiveSessions(101) + LiveSessions(102) == 0, "the live sessions to end");
+    }
+
+    [Fact]
+    public void PlaybackChartsTheRecordedPeriodsAndPlaysAVehiclesDeviceVideo()
+    {
+        var tabs = Open<PlaybackVideoPage>("CameraTimeChart");
+        var chart = ((CameraTimeChartPage)tabs.Children[0]).ViewModel;
+        var yesterday = DateTime.Today.AddDays(-1);
+        AppFixture.WaitFor(() => SessionStorage.ListMelleVioPackage.Count == 4, "the camera packages");
+        chart.SelectedDate = yesterday;
+        chart.GetAllChartDataCommand.Execute(null);
+        AppFixture.WaitFor(() => chart.ChartItemsSource.Count == 4 && chart.ChartItemsSource.Any(x => x.VehiclePlate == "29C-12345_C" && x.Channels.Any(c => c.TimeClouds.Any(t => t.StartTime == yesterday.AddHours(6).AddMinutes(10)))),
+            "yesterday's chart of the four camera vehicles");
+        var xe01 = chart.ChartItemsSource.Single(x => x.VehiclePlate == "29C-12345_C");
+        Assert.Equal(["Camera trong cabin", "Camera phía trước"], xe01.Channels.Select(c => c.ChannelName));
+        var front = xe01.Channels[1];
+        Assert.Equal(4, front.TimeDevices.Count);
+        var cloud = Assert.Single(front.TimeClouds);
+        Assert.Equal(yesterday.AddHours(6).AddMinutes(25), cloud.EndTime);
+
+        chart.GotoResreamTabCommand.Execute(new ItemTappedEventArgs(xe01));
+        AppFixture.WaitFor(() => tabs.CurrentPage is DevicePlaybackPage, "the device video tab");
+        var device = ((DevicePlaybackPage)tabs.CurrentPage).ViewModel;
+        AppFixture.WaitFor(() => device.VideoItemsSource?.Count == 8, "XE01's recorded videos of yesterday");
+        Assert.Equal("XE01", device.Vehicle.PrivateCode);
+        Assert.Equal(front.TimeDevices.Select(t => t.StartTime).Order(), device.VideoItemsSource.Where(v => v.Channel == 1).Select(v => v.StartTime).Order());
+
+        device.VideoItemTapCommand.Execute(new ItemTappedEventArgs(device.VideoItemsSource[0]));
+        var media = app.WaitForPage<VideoPlaybackMediaPage>().ViewModel;
+        AppFixture.WaitFor(() => media.CameraPlayer.Player is not null, "the playback to start");
+        Assert.Equal(1, PlaybackSessions(101));
+        media.ClosePage(null);
+        AppFixture.WaitFor(() => PlaybackSessions(101) == 0, "the playback to end");
+
+        device.WatchMutipleChannelPlaybackCommand.Execute(null);
+        var all = app.WaitForPage<VideoPlaybackMediaMutipleChannelPage>().ViewModel;
+        AppFixture.WaitFor(() => all.CameraPlayers.Count == 2 && all.CameraPlayers.All(p => p.Player is not null), "both channels to play back");
+        Assert.Equal(["Camera phía trước", "Camera trong cabin"], all.CameraPlayers.Select(p => p.ChannelName));
+        all.ClosePage(null);
+        AppFixture.WaitFor(() => PlaybackSessions(101) == 0, "the playbacks to end");
+    }
+
+    [Fact]
+    public void PlaybackNeedsAVehicle()
+    {
+        var tabs = Open<PlaybackVideoPage>("CameraRestream");
+        tabs.CurrentPage = tabs.Children[1];
+        var device = ((DevicePlaybackPage)tabs.CurrentPage).ViewModel;
+        device.SearchDataCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["COMMON_MESSAGE_REQUIREDVEHICLE"], AppFixture.Message);
+        Assert.Empty(device.VideoItemsSource);
+    }
+
+    [Fact]
+    public void UploadingADeviceVideoQueuesItInTheCloudTabWhereItCanBeCancelled()
+    {
+        var device = DeviceTab(out var tabs, "XE02");
+        var video = device.VideoItemsSource.First(v => v.Channel == 1 && v.StartTime.Hour == 9);
+
+        device.UploadToCloudInListTappedCommand.Execute(video);
+        var upload = app.WaitForPage<UploadVideoPage>().ViewModel;
+        AppFixture.WaitFor(() => upload.DeviceTimes.Count == 1, "the period not yet in the cloud");
+        Assert.Empty(upload.CloudTimes);
+        upload.UploadToCloudCommand.Execute(upload.DeviceTimes[0]);
+
+        AppFixture.WaitFor(() => tabs.CurrentPage is VideoCloudPage, "the cloud tab");
+        var cloud = ((VideoCloudPage)tabs.CurrentPage).ViewModel;
+        cloud.DateStart = DateTime.Today.AddDays(-1);
+        cloud.SearchDataCommand.Execute(null);
+        AppFixture.WaitFor(() => cloud.ListVideoUpload.Any(u => u.VehicleName == video.VehiclePlate && u.StartTime == video.StartTime), "the queued upload");
+        var queued = cloud.ListVideoUpload.Single(u => u.VehicleName == video.VehiclePlate && u.StartTime == video.StartTime);
+        Assert.Equal(VideoUploadStatus.Uploading100, queued.Status);
+
+        cloud.CancelVideoQueueCommand.Execute(queued);
+        AppFixture.WaitFor(() => cloud.ListVideoUpload.All(u => u.UploadID != queued.UploadID), "the cancelled upload to go");
+        Assert.True(app.Store.CameraUploads.Single(u => u.Id == queued.UploadID).Cancelled);
+    }
+
+    [Fact]
+    public void UploadIsRefusedForAVehicleWithoutCloudService()
+    {
+        var device = DeviceTab(out _, "XE03");
+        device.UploadToCloudInListTappedCommand.Execute(device.VideoItemsSource[0]);
+        var upload = app.WaitForPage<UploadVideoPage>().ViewModel;
+        AppFixture.WaitFor(() => upload.DeviceTimes.Count == 1, "the period to upload");
+        upload.UploadToCloudCommand.Execute(upload.DeviceTimes[0]);
+        AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["CAMERA_MESSAGE_UPLOAD_FAIL"], "the refusal");
+        Assert.IsType<UploadVideoPage>(app.Shown);
+    }
+
+    [Fact]
+    public void CloudVideosArePlayedAndDownloadedByVehicleAndPeriod()
+    {
+        var tabs = Open<PlaybackVideoPage>("CameraTimeChart");
+        tabs.CurrentPage = tabs.Children[2];
+        var cloud = ((VideoCloudPage)tabs.CurrentPage).ViewModel;
+        cloud.DateStart = DateTime.Today;
+        cloud.DateEnd = DateTime.Today.AddDays(-1);
+        cloud.SearchDataCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["ROUTE_LABEL_STARTDATEMUSTSMALLERTHANENDDATE"], AppFixture.Message);
+
+        cloud.DateStart = DateTime.Today.AddDays(-1);
+        cloud.DateEnd = DateTime.Today.AddSeconds(-1);
+        cloud.SearchDataCommand.Execute(null);
+        AppFixture.WaitFor(() => cloud.VideoItemsSource.Count == 3, "yesterday's three videos in the cloud");
+        ChooseCameraVehicle(cloud.SelectVehicleCameraCommand, "XE02");
+        AppFixture.WaitFor(() => cloud.VideoItemsSource.Count == 1 && cloud.ChannelCamera.VehicleChannels.Count == 3, "XE02's video in the cloud");
+        var video = cloud.VideoItemsSource[0];
+        Assert.Equal((2, "Camera lùi"), (video.Channel, video.ChannelName));
+
+        cloud.VideoItemTapCommand.Execute(video);
+        var player = app.WaitForPage<ViewVideoUploadedPage>().ViewModel;
+        AppFixture.WaitFor(() => player.CameraPlayer?.Url == video.Link, "the video to play");
+        player.ClosePage(null);
+
+        cloud.DowloadVideoInListCommand.Execute(video);
+        Confirm();
+        AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["CAMERA_STATUS_DOWNLOADED"], "the download");
+        AppFixture.WaitFor(() => cloud.ProgressValue == 100, "the download's progress");
+        Assert.True(File.Exists(Path.Combine(FileSystem.AppDataDirectory, "Movies", $"{video.VehicleName}_2_{video.StartTime:yyyyMMddHHmmss}.mp4")));
+    }
+
+    [Fact]
+    public void ExportTurnsTheCamerasHotspotOnWithTheNameAndPasswordShown()
+    {
+        var export = Open<ExportVideoPage>("ExportVideoPage").ViewModel;
+        export.SetHostspotCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["COMMON_MESSAGE_REQUIREDVEHICLE"], AppFixture.Message);
+
+        ChooseCameraVehicle(export.SelectVehicleCameraCommand, "XE01");
+        Assert.Equal("CAM_XE01", export.WifiName);
+        Assert.Matches("^[0-9]{8}$", export.WifiPassword);
+        export.SetHostspotCommand.Execute(null);
+        AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["EXPORT_VIDEO_MESSAGE_WIFI_ON"], "the hotspot to turn on");
+        Assert.Equal(("CAM_XE01", export.WifiPassword), (app.Store.Camera(101).WifiName, app.Store.Camera(101).WifiPassword));
+
+        export.GotoLinkExportCommand.Execute(null);
+        AppFixture.WaitFor(() => ((SylaLor.Host.HostLauncher)Launcher.Default).Opened.LastOrDefault()?.ToString() == "http://192.168.43.1:8080/", "the camera's page to open");
+    }
+
+    [Fact]
+    public void ChannelSettingsTakeANewCategoryAndAreCopiedToAnotherVehicle()
+    {
+        Open<PlaybackVideoPage>("CameraTimeChart");
+        AppFixture.WaitFor(() => SessionStorage.ListMelleVioPackage.Count == 4, "the camera packages");
+        var config = Open<VehicleCameraConfigPage>("VehicleCameraConfigPage").ViewModel;
+        ChooseCameraVehicle(config.SelectSupportVehicleCommand, "XE02");
+        AppFixture.WaitFor(() => config.ListVehicleCameraConfig.ListConfig?.Count == 2, "XE02's channel settings");
+        Assert.Equal(["Camera phía trước", "Camera lùi"], config.ListVehicleCameraConfig.ListConfig.Select(c => c.ChannelCategoryName));
+
+        config.SelectCameraChannelCategoryCommand.Execute(config.ListVehicleCameraConfig.ListConfig[1]);
+        var categories = app.WaitForPage<SelectCameraChannelCategoryPage>().ViewModel;
+        AppFixture.WaitFor(() => categories.ListCameraChannelCategory.Count == 4, "the company's categories");
+        categories.AddCameraChannelCategoryCommand.Execute(null);
+        var modify = (ModifyCameraChannelCategoryViewModel)WaitForPopup<ModifyCameraChannelCategoryPopup>().BindingContext;
+        modify.SaveCameraChannelCategoryCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["CAMERA_CHANNEL_MESSAGE_ERROR_INPUT_CODE"], AppFixture.Message);
+        modify.SelectedCameraChannelCategory.Code = "CAM_HONG";
+        modify.SelectedCameraChannelCategory.Name = "Camera bên hông";
+        modify.SaveCameraChannelCategoryCommand.Execute(null);
+        AppFixture.WaitFor(() => categories.ListCameraChannelCategory.Count == 5, "the new category");
+        categories.SelectCameraChannelCategoryCommand.Execute(new ItemTappedEventArgs(categories.ListCameraChannelCategory.Single(c => c.Code == "CAM_HONG")));
+        AppFixture.WaitFor(() => config.ListVehicleCameraConfig.ListConfig[1].ChannelCategoryName == "Camera bên hông", "the chosen category");
+
+        config.SaveVehicleCameraConfigCommand.Execute(null);
+        AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["CAMERA_CHANNEL_MESSAGE_SAVE_CONFIG_SUCCESS"], "the settings to be saved");
+        var newCategory = app.Store.ChannelCategories.Single(c => c.Code == "CAM_HONG").Id;
+        Assert.Equal(newCategory, app.Store.Camera(102).Configs.Single(c => c.Channel == 2).CategoryId);
+
+        config.PushCopyVehicleCameraConfigPageCommand.Execute(null);
+        var copy = app.WaitForPage<SelectCopyVehicleCameraConfigPage>().ViewModel;
+        Assert.Equal(4, copy.ListVehicle.Count);
+        copy.ListVehicle.Single(v => v.PrivateCode == "XE04").IsSelected = true;
+        copy.SelectListVehicleCommand.Execute(null);
+        AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["CAMERA_CHANNEL_MESSAGE_COPY_SUCCESS"], "the copy");
+        Assert.Equal(newCategory, app.Store.Camera(104).Configs.Single(c => c.Channel == 2).CategoryId);
+    }
+
+    /// <summary>
+    /// The device video tab with yesterday's videos of the vehicle of the code.
+    /// </summary>
+    private DevicePlaybackViewModel DeviceTab(out PlaybackVideoPage tabs, string privateCode)
+    {
+        tabs = Open<PlaybackVideoPage>("CameraRestream");
+        tabs.CurrentPage = tabs.Children[1];
+        var device = ((DevicePlaybackPage)tabs.CurrentPage).ViewModel;
+        device.DateStart = DateTime.Today.AddDays(-1);
+        device.DateEnd = DateTime.Today.AddMinutes(-1);
+        ChooseCameraVehicle(device.SelectVehicleCameraCommand, privateCode);
+        AppFixture.WaitFor(() => device.ChannelCamera.VehicleChannels.Count == 3, privateCode + "'s channels");
+        device.SearchDataCommand.Execute(null);
+        AppFixture.WaitFor(() => device.VideoItemsSource?.Count == 8, privateCode + "'s recorded videos of yesterday");
+        return device;
+    }
+
     /// <summary>
     /// Signs in and opens the Home menu's item of the key, as a tap on it does.
     /// </summary>
     private T Open<T>(string menuKey) where T : Page
     {
+        // Each test starts with every camera idle.
+        lock (app.Store.CameraSessions) app.Store.CameraSessions.ForEach(s => s.Expires = DateTime.Now);
         var main = app.SignIn();
         // The vehicles the main shell loads after signing in.
         if (SessionStorage.ListVehicleOnline is not { Count: > 0 })
@@ -135,6 +362,11 @@ public class CameraJobTests(AppFixture app)
     private int LiveSessions(long vehicleId)
     {
         lock (app.Store.CameraSessions) return app.Store.CameraSessions.Count(s => s.Active && !s.IsPlayback && s.VehicleId == vehicleId);
+    }
+
+    private int PlaybackSessions(long vehicleId)
+    {
+        lock (app.Store.CameraSessions) return app.Store.CameraSessions.Count(s => s.Active && s.IsPlayback && s.VehicleId == vehicleId);
     }
 
     /// <summary>
