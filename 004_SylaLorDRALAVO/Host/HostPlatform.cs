@@ -7,9 +7,9 @@ namespace SylaLor.Host;
 /// <summary>
 /// What Android supplies to a MAUI app, in the plainest form for a machine without a screen: a
 /// dispatcher (the calling thread is the UI thread) and the device services the app reads
-/// (preferences, secure storage, network, device, app and display facts, app folders). MAUI plugs a
-/// platform's services in through internal setters; this calls them by reflection, as the platform
-/// part does.
+/// (preferences, secure storage, network, device, app and display facts, app folders, launcher,
+/// clipboard, phone dialer, named font sizes). MAUI plugs a platform's services in through internal
+/// setters; this calls them by reflection, as the platform part does.
 /// </summary>
 public static class HostPlatform
 {
@@ -27,7 +27,9 @@ public static class HostPlatform
         Set(typeof(Launcher), "SetDefault", new HostLauncher());
         Set(typeof(Clipboard), "SetDefault", new HostClipboard());
         Set(typeof(PhoneDialer), "SetDefault", new HostPhoneDialer());
+#pragma warning disable CS0612 // the named font sizes' service is obsolete, but the app's XAML still names sizes.
         DependencyService.Register<Microsoft.Maui.Controls.Internals.IFontNamedSizeService, HostFontNamedSizeService>();
+#pragma warning restore CS0612
     }
 
     private static void Set(Type type, string setter, params object[] values) =>

@@ -88,6 +88,7 @@ namespace SylaLor.Core.Features
 
         }
 
+        [RelayCommand]
         private void ClosePopup()
         {
             Proccess.TrySetResult(PlayBackVideoOptions.Skip);
