@@ -9,8 +9,8 @@ namespace SylaLor.Host;
 /// <summary>
 /// What Android supplies to a MAUI app, in the plainest form for a machine without a screen: a
 /// dispatcher (the calling thread is the UI thread) and the device services the app reads
-/// (preferences, secure storage, network, device, app and display facts, app folders) or asks for
-/// (the dialler, opening links, the photo gallery). MAUI plugs a
+/// (preferences, secure storage, network, device, app and display facts, app folders, the clipboard,
+/// named font sizes) or asks for (the dialler, opening links, the photo gallery). MAUI plugs a
 /// platform's services in through internal setters; this calls them by reflection, as the platform
 /// part does.
 /// </summary>
@@ -30,6 +30,10 @@ public static class HostPlatform
         Set(typeof(PhoneDialer), "SetDefault", new HostPhoneDialer());
         Set(typeof(Launcher), "SetDefault", new HostLauncher());
         Set(typeof(MediaPicker), "SetDefault", new HostMediaPicker());
+        Set(typeof(Clipboard), "SetDefault", new HostClipboard());
+#pragma warning disable CS0612 // the named font sizes' service is obsolete, but the app's XAML still names sizes.
+        DependencyService.Register<Microsoft.Maui.Controls.Internals.IFontNamedSizeService, HostFontNamedSizeService>();
+#pragma warning restore CS0612
     }
 
     private static void Set(Type type, string setter, params object[] values) =>
@@ -255,3 +259,44 @@ internal class HostMediaPicker : IMediaPicker
 
     public Task<FileResult> CaptureVideoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
 }
+
+/// <summary>
+/// A clipboard kept in memory for the run.
+/// </summary>
+internal class HostClipboard : IClipboard
+{
+    private string text;
+
+    public bool HasText => !string.IsNullOrEmpty(text);
+
+    public event EventHandler<EventArgs> ClipboardContentChanged;
+
+    public Task SetTextAsync(string value)
+    {
+        text = value;
+        ClipboardContentChanged?.Invoke(this, EventArgs.Empty);
+        return Task.CompletedTask;
+    }
+
+    public Task<string> GetTextAsync() => Task.FromResult(text);
+}
+
+/// <summary>
+/// The text sizes a phone gives the named font sizes (XAML's FontSize="Small" ...).
+/// </summary>
+#pragma warning disable CS0612, CS0618 // NamedSize is obsolete, but the app's XAML still names sizes.
+internal class HostFontNamedSizeService : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
+{
+    public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+    {
+        NamedSize.Micro => 10,
+        NamedSize.Small or NamedSize.Default or NamedSize.Header => 14,
+        NamedSize.Medium => 17,
+        NamedSize.Large => 22,
+        NamedSize.Body or NamedSize.Subtitle => 16,
+        NamedSize.Title => 24,
+        NamedSize.Caption => 12,
+        _ => 14
+    };
+}
+#pragma warning restore CS0612, CS0618

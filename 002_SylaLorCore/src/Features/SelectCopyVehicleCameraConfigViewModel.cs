@@ -67,7 +67,7 @@ namespace SylaLor.Core.Features
                 // list are offered, and a plate listed twice in either list yields duplicate rows.
                 // Selection state starts false on these fresh copies.
                 var join = from vehicleOnline in SessionStorage.ListVehicleOnline
-                           join vehiclePackage in listVehiclePackage on vehicleOnline.VehiclePlate equals vehiclePackage.VehiclePlate
+                           join vehiclePackage in listVehiclePackage on vehicleOnline.VehiclePlate.Replace("_C", string.Empty) equals vehiclePackage.VehiclePlate.Replace("_C", string.Empty)
                            select new VehicleOnline()
                            {
                                VehicleId = vehicleOnline.VehicleId,
@@ -111,7 +111,7 @@ namespace SylaLor.Core.Features
                         {
                             // The modal is closed before the success toast is shown, so the
                             // message appears over the previous screen.
-                            await this._navigationService.GoBackAsync(animated: true, isModal: true);
+                            await this._navigationService.GoBackAsync(modal: true, animated: true);
 
                             _displayMessage.ShowMessageSuccess(LocalizationResourceManager.Current["CAMERA_CHANNEL_MESSAGE_COPY_SUCCESS"], 5);
                         }
