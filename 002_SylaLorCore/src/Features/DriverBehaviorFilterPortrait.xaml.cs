@@ -1,17 +1,10 @@
 using SylaLor.Core.Constants;
 using PelleNix.Core.Models;
-using PelleNix.Utilities.UniFormat;
 using PelleNix.Utilities.Logger;
 using Microsoft.Maui.Controls.Xaml;
-using CommunityToolkit.Maui.Core.ViewModels;
 using PelleNix.Core.Widgets;
-using PelleNix.Core.Widgets.Chart;
 using SylaLor.Entities.Enums;
-using CommunityToolkit.Maui.Core.Primitives;
-using PelleNix.Core.Widgets.Loading;
-using PelleNix.Core.Widgets.PopupViews;
 using Microsoft.Maui;
-using PelleNix.Core.Services;
 using PelleNix.Localization;
 
 namespace SylaLor.Core.Features;
@@ -160,7 +153,7 @@ public partial class DriverBehaviorFilterPortrait : ContentView
         }
         catch (Exception ex)
         {
-            Logger.WriteError(ex);
+            Logger.WriteError(nameof(OnBindingContextChanged), ex);
 
         }
 
@@ -248,7 +241,7 @@ public partial class DriverBehaviorFilterPortrait : ContentView
         }
         catch (Exception ex)
         {
-            Logger.WriteError(ex);
+            Logger.WriteError(nameof(ViewModel_OnCommandEvent), ex);
         }
     }
     /// <summary>

@@ -19,7 +19,6 @@ using SylaLor.Core.Widgets;
 
 namespace SylaLor.Core.Features;
 
-#if ANDROID
 public partial class KpiDriverGeneralPointMeTab : ContentView
 {
     private static readonly Color SwitchBackgroundColor = Color.FromArgb("#CED6E0");
@@ -488,4 +487,3 @@ public partial class KpiDriverGeneralPointMeTab : ContentView
         return card;
     }
 }
-#endif

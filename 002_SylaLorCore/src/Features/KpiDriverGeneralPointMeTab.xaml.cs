@@ -1,5 +1,3 @@
-using SylaLor.Core.Features.KpiDriver.PageModel;
-using SylaLor.Core.Features.KpiDriver.Utilities.Maui;
 
 namespace SylaLor.Core.Features;
 

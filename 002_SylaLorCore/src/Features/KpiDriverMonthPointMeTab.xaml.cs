@@ -208,7 +208,7 @@ public partial class KpiDriverMonthPointMeTab : ContentView
         };
         BindableLayout.SetItemsSource(dayPointsLayout, null);
         dayPointsLayout.SetBinding(BindableLayout.ItemsSourceProperty, "PointMe.Datas");
-        BindableLayout.SetItemTemplate(dayPointsLayout, new DataTemplate(new apo { root = this }.LoadDataTemplate));
+        BindableLayout.SetItemTemplate(dayPointsLayout, new DataTemplate(new PointMeRowTemplate(this).LoadDataTemplate));
 
         var tableGrid = new Grid
         {

@@ -4,7 +4,6 @@ using PelleNix.Core;
 using static PelleNix.Core.Styles.Dimens;
 using PelleNix.Core.MarkupExtensions;
 using Microsoft.Maui.Controls.Shapes;
-using PelleNix.Core.Features.DailyCheckList.UI.Widgets;
 using PelleNix.Core.Widgets;
 using SylaLor.Core.Widgets;
 using System.Runtime;

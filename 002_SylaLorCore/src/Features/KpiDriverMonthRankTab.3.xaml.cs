@@ -1,16 +1,12 @@
 using CommunityToolkit.Mvvm.Input;
-using SylaLor.Core.Features.Base;
-using SylaLor.Service.KpiDriver;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.ListView.Helpers;
 using Mopups.Services;
 using IView = Microsoft.Maui.IView;
 using VisualElement = Microsoft.Maui.Controls.VisualElement;
-using SylaLor.Core.Features.KpiDriver.ViewModels.KpiDriverMonthPortraitViewModels;
 
 namespace SylaLor.Core.Features;
 [XamlCompilation(XamlCompilationOptions.Compile)]

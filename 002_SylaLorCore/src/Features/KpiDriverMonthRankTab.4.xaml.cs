@@ -6,7 +6,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace SylaLor.Core.Features;
 
-[XamlFilePath("Features\\KpiDriver\\Views\\PortraitLayouts\\KpiDriverMonth\\KpiDriverMonthRankTab.xaml")]
 public partial class KpiDriverMonthRankTab : ContentView
 {
     private Grid CreateRankItemView()

@@ -1,6 +1,5 @@
 using PelleNix.Localization;
 using CommunityToolkit.Maui.Core;
-using CommunityToolkit.Maui.Views;
 using Microsoft.Maui.Controls;
 
 namespace SylaLor.Core.Features;

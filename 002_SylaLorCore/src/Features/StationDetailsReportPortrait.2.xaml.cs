@@ -179,8 +179,4 @@ public partial class StationDetailsReportPortrait : ContentView
     {
         return new Binding("SettingColumns", converter: GpsConverters.ReportShowHideColumnConverter, converterParameter: columnKey);
     }
-
-    void DataPager_OnDemandLoading(System.Object sender, Syncfusion.Maui.DataGrid.DataPager.OnDemandLoadingEventArgs e)
-    {
-    }
 }

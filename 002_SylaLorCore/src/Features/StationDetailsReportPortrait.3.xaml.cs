@@ -7,11 +7,6 @@ namespace SylaLor.Core.Features;
 
 public partial class StationDetailsReportPortrait : ContentView
 {
-    public StationDetailsReportPortrait()
-    {
-        InitializeComponent();
-    }
-
     private void DateTimeAxis_Loaded(object sender, ChartAxisLoadedEventArgs e)
     {
         var axis = sender as DateTimeAxis;

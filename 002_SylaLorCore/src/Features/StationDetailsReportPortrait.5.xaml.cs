@@ -1,17 +1,11 @@
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
 using PelleNix.Localization;
-using SylaLor.Core.Features.Report.StationDetails.ViewModels;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace SylaLor.Core.Features;
 public partial class StationDetailsReportPortrait : ContentView
 {
-    public StationDetailsReportPortrait()
-    {
-        this.InitializeComponent();
-    }
-
     private DataTemplate CreateRouteButtonTemplate()
     {
         return new DataTemplate(() =>

@@ -7,11 +7,6 @@ namespace SylaLor.Core.Features;
 
 public partial class StationDetailsReportPortrait : ContentView
 {
-	public StationDetailsReportPortrait()
-	{
-		InitializeComponent();
-	}
-
 	private View CreateViewVideoLabel()
 	{
 		var viewVideoLabel = new CustomLabel

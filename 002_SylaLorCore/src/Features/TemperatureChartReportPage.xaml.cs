@@ -94,7 +94,7 @@ public partial class TemperatureChartReportPage: ViewBase<TemperatureChartViewMo
 		{
 			Padding = Dimens.PaddingMd,
 			BackgroundColor = InfoBackgroundColor,
-			CornerRadius = Dimens.ButtonCornerRadiusXxs,
+			CornerRadius = (float)Dimens.ButtonCornerRadiusXxs,
 			HasShadow = false
 		};
 		infoFrame.SetBinding(VisualElement.IsVisibleProperty, "IsShowInfo");

@@ -1,7 +1,6 @@
 using PelleNix.Localization;
 using Syncfusion.Maui.DataGrid;
 using Syncfusion.Maui.DataSource.Extensions;
-using Syncfusion.Maui.Inputs;
 
 namespace SylaLor.Core.Features;
 

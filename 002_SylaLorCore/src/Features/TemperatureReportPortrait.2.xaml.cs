@@ -6,11 +6,6 @@ namespace SylaLor.Core.Features;
 
 public partial class TemperatureReportPortrait : ContentView
 {
-    public TemperatureReportPortrait()
-    {
-        InitializeComponent();
-    }
-
     private static DataTemplate CreateStartAddressTemplate()
     {
         // The factory builds a separate label for each row that uses this template.

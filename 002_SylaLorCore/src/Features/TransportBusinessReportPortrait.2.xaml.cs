@@ -19,11 +19,6 @@ public partial class TransportBusinessReportPortrait : ContentView
     private SfDataPager dataPager;
     private SfDataGrid dataGrid;
 
-    public TransportBusinessReportPortrait()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// The grid and pager show only when ListDatas has rows; otherwise the empty view fills row 1.
     /// </summary>

@@ -158,7 +158,7 @@ public partial class TransportBusinessReportViewModel : ReportGpsViewModelBase
         },
         exception =>
         {
-            Logger.WriteError(exception);
+            Logger.WriteError(nameof(SearchDataReport), exception);
 
             // This notifies listeners of the property as well, in addition to the collection
             // change raised by Clear.

@@ -10,5 +10,10 @@ namespace SylaLor.Entities.ResponseEntity
         public double SafeScore { get; set; }
         public double EcoScore { get; set; }
         public string SummaryRankName { get; set; }
+
+        /// <summary>
+        /// The day of the month, where the month chart plots the day.
+        /// </summary>
+        public int Day => Date.Day;
     }
 }
