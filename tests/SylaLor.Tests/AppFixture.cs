@@ -126,6 +126,14 @@ public sealed class AppFixture : IAsyncLifetime
     {
         WaitFor(() => App.Windows[0].Page is MainPage, nameof(MainPage));
         WaitFor(() => SessionStorage.ListAppMenu?.Count > 0 && SessionStorage.ListVehicleOnline?.Count > 0, "the vehicles and the menu");
+        return (MainPage)SettleStartUp(closeStartUp);
+    }
+
+    /// <summary>
+    /// Waits until the start-up of the window's page has settled (see WaitForMainTabs).
+    /// </summary>
+    public Page SettleStartUp(bool closeStartUp = true)
+    {
         var navigation = App.Windows[0].Page.Navigation;
         var count = -1;
         var still = Stopwatch.StartNew();
@@ -141,7 +149,7 @@ public sealed class AppFixture : IAsyncLifetime
         }
         StartUpPages = navigation.ModalStack.Select(p => p is NavigationPage page ? page.CurrentPage : p).ToList();
         if (closeStartUp) CloseAll();
-        return (MainPage)App.Windows[0].Page;
+        return App.Windows[0].Page;
     }
 
     /// <summary>

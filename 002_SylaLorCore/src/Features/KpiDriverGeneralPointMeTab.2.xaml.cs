@@ -19,7 +19,6 @@ using SylaLor.Core.Widgets;
 
 namespace SylaLor.Core.Features;
 
-#if ANDROID
 public partial class KpiDriverGeneralPointMeTab : ContentView
 {
     private static readonly Color SwitchBackgroundColor = Color.FromArgb("#CED6E0");
@@ -271,6 +270,9 @@ public partial class KpiDriverGeneralPointMeTab : ContentView
             }
         };
         Grid.SetColumn(violetInfoMaxValue, 0);
+        Microsoft.Maui.Controls.Internals.INameScope nameScope = new Microsoft.Maui.Controls.Internals.NameScope();
+        Microsoft.Maui.Controls.Internals.NameScope.SetNameScope(this, nameScope);
+        nameScope.RegisterName(nameof(violetInfoMaxValue), violetInfoMaxValue);
 
         var maxValueLabel = new CustomLabel
         {
@@ -488,4 +490,3 @@ public partial class KpiDriverGeneralPointMeTab : ContentView
         return card;
     }
 }
-#endif

@@ -1,5 +1,4 @@
 using PelleNix.Core;
-using PelleNix.Core.Helper;
 using PelleNix.Core.ViewModels;
 using SylaLor.Core.Helper;
 using SylaLor.Core.Interfaces;
@@ -7,7 +6,6 @@ using SylaLor.Entities;
 using SylaLor.Entities.Constant;
 using SylaLor.Service.IService;
 using Mopups.Services;
-using Syncfusion.Maui.Data;
 using System;
 using System.Linq;
 using Localization = PelleNix.Localization;
