@@ -3,7 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using PelleNix.Core.Widgets;
 using SylaLor.Core.Features.TestHarness.States;
-using SylaLor.Service.Services;
+using SylaLor.Service.Models;
 using Syncfusion.Maui.DataGrid;
 
 namespace SylaLor.Core.Features.TestHarness;

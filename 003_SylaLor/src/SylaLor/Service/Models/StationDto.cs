@@ -1,0 +1,7 @@
+namespace SylaLor.Service.Models
+{
+    public class StationDto
+    {
+        public string StationNo { get; set; }
+    }
+}
