@@ -14,7 +14,7 @@ public partial class Store
     /// Permission ids of menu entries and group buttons that no app enum names; users holding every
     /// permission get them too.
     /// </summary>
-    private static readonly int[] MenuPermissions = [600, 604, 605, 1002, 2024, 2025, 2026, 2027];
+    private static readonly int[] MenuPermissions = [600, 604, 605, 1002, 2024, 2025, 2026, 2027, 10016, 10017, 10018];
 
     private void SeedHome()
     {

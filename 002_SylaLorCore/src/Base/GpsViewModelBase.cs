@@ -210,6 +210,12 @@ namespace SylaLor.Core
         /// <inheritdoc cref="RunOnBackground{T}(Func{Task{T}}, Action{T}, Action{Exception}, Action, CancellationTokenSource, bool)"/>
         protected void RunOnBackground<T>(Func<Task<T>> func, Action<T> onSuccess, bool isShowLoading) => RunOnBackground(func, onSuccess, null, null, null, isShowLoading);
 
+        /// <summary>
+        /// Runs work that hands back nothing (it sets the screen's properties itself) with the
+        /// loading indicator shown; a failure is shown as an error.
+        /// </summary>
+        protected void RunOnBackground(Func<Task> func) => RunOnBackground(async () => { await func(); return true; }, null, null, null, null, true);
+
         private void ShowError(Exception ex)
         {
             Logger.WriteError(GetType().Name, ex);

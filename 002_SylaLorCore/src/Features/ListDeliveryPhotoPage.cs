@@ -1,6 +1,5 @@
 using PelleNix.Localization;
 using SylaLor.Core.Helper;
-using SylaLor.Core.Resources;
 
 namespace SylaLor.Core.Features;
 

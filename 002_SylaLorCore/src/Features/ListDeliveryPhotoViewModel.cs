@@ -6,7 +6,6 @@ using PelleNix.Core.ViewModels;
 using PelleNix.Localization;
 using PelleNix.Service.Utilities;
 using PelleNix.Utilities.Extensions;
-using PelleNix.Utilities.Models;
 using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
@@ -29,7 +28,7 @@ using System.Threading.Tasks;
 
 namespace SylaLor.Core.Features
 {
-    public class ListDeliveryPhotoViewModel : GpsViewModelBase
+    public partial class ListDeliveryPhotoViewModel : GpsViewModelBase
     {
         private readonly IDeliveryPhotoService _deliveryPhotoService;
         private readonly IMapper _mapper;

@@ -7,15 +7,23 @@ namespace SylaLor.Core.Helper
     {
         /// <summary>
         /// Whether the app may read the location while in use; asks the user when it may not yet.
+        /// A platform without location permissions gives none.
         /// </summary>
         public static async Task<bool> CheckLocationPermissions()
         {
-            var status = await Permissions.CheckStatusAsync<Permissions.LocationWhenInUse>();
-            if (status != PermissionStatus.Granted)
+            try
             {
-                status = await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
+                var status = await Permissions.CheckStatusAsync<Permissions.LocationWhenInUse>();
+                if (status != PermissionStatus.Granted)
+                {
+                    status = await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
+                }
+                return status == PermissionStatus.Granted;
             }
-            return status == PermissionStatus.Granted;
+            catch (NotImplementedException)
+            {
+                return false;
+            }
         }
     }
 }

@@ -18,10 +18,11 @@ public static class DeliveryPhotoRoutes
 
     public static void Map(WebApplication app, Store store)
     {
+        // The screen picks whole days: the range runs from the first day's start to the last day's end.
         app.MapPost("/api/v1/deliveryreport/gethistory", (DeliveryHistoryRequest request, HttpContext context) =>
         {
             if (!AlertRoutes.Sees(Api.User(context, store), request.CompanyID)) return Api.Fail(403, new List<DeliveryHistoryResponse>());
-            return Api.Ok(store.Deliveries.Where(d => d.CompanyId == request.CompanyID && d.Date >= request.FromDate && d.Date <= request.ToDate).OrderByDescending(d => d.Date)
+            return Api.Ok(store.Deliveries.Where(d => d.CompanyId == request.CompanyID && d.Date.Date >= request.FromDate.Date && d.Date.Date <= request.ToDate.Date).OrderByDescending(d => d.Date)
                 .Select(d => new DeliveryHistoryResponse
                 {
                     PK_DeliveryHistoryID = d.Id, FK_VehicleID = d.VehicleId, FK_CompanyID = d.CompanyId, FK_LandmarkID = d.LandmarkId, Address = Address(store, d),
