@@ -1,6 +1,4 @@
-using PelleNix.Core.Enums;
 using PelleNix.Localization;
-using PelleNix.Service.IService;
 using SylaLor.Service.IService;
 using SylaLor.Entities.ResponseEntity;
 using CommunityToolkit.Mvvm.ComponentModel;
@@ -31,9 +29,9 @@ namespace SylaLor.Core.Features
       _geocodeService = geocodeService;
     }
 
-    public override void OnNavigatedTo(NavigationParameters? parameters)
+    public override void Initialize(NavigationParameters parameters)
     {
-      base.OnNavigatedTo(parameters);
+      base.Initialize(parameters);
       if (parameters?.TryGetValue("VehicleRouteList", out List<VehicleRoute> list) == true)
       {
         GetListVehicleRoute(list);

@@ -1,13 +1,11 @@
-using PelleNix.Core.Extensions;
 using PelleNix.Core.Helpers;
 using PelleNix.Core.Styles;
 using PelleNix.Localization;
-using SylaLor.Core.Extensions;
 using SylaLor.Core.Styles;
-using SylaLor.Core.Validation;
 using SylaLor.Core.Widgets;
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
+using Application = Microsoft.Maui.Controls.Application;
 
 namespace SylaLor.Core.Features;
 

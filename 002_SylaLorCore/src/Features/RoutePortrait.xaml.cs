@@ -23,7 +23,7 @@ public partial class RoutePortrait : ContentView
         map.UiSettings.RotateGesturesEnabled = false;
         // Starts on screen, matching infoWindowIsShown being true.
         boxInfo.TranslationX = 0;
-        CheckSettingTimeRoute(false);
+        CheckSettingTimeRoute(isFromReport);
         iconInfo.IconBackgroundColor = infoWindowIsShown ? AppColors.PrimaryColor : AppColors.WhiteColor;
         iconInfo.IconColor = infoWindowIsShown ? AppColors.WhiteColor : AppColors.PrimaryColor;
     }

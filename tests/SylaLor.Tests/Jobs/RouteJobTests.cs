@@ -4,10 +4,12 @@ using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
 using PelleNix.Localization;
 using SylaLor.Core;
+using SylaLor.Core.Constant;
 using SylaLor.Core.Features;
 using SylaLor.Core.Helper;
 using SylaLor.Core.Interfaces;
 using SylaLor.Core.Widgets;
+using SylaLor.Entities.Enums;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
 using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
@@ -82,6 +84,67 @@ public class RouteJobTests(AppFixture app)
         AppFixture.WaitFor(() => list.ListDeliveryPhoto.Count == deliveries.Count, "the list without the deleted delivery");
         Assert.DoesNotContain(app.Store.Deliveries, d => d.Id == added.PK_DeliveryHistoryID);
     }
+
+    [Fact]
+    public void AVehiclesRouteIsReplayedWithItsStopsAndListedPointByPoint()
+    {
+        var main = app.SignIn();
+        app.Resolve<INavigateMenuService>().OnTapMenu("RoutePage", null).Wait();
+        var page = (RoutePage)main.Children.Single(c => c is RoutePage);
+        AppFixture.WaitFor(() => main.CurrentPage == page && HasAppeared(page), "the route tab");
+        var route = page.ViewModel;
+        route.ShowListRouteHistoryCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["COMMON_MESSAGE_NODATAJOINDAY"], AppFixture.Message);
+        route.TimeSelectedCommand.Execute(4);
+        route.FromDate = DateTime.Now;
+        route.ToDate = DateTime.Now.AddHours(-2);
+        route.DateSelectedCommand.Execute(route.ToDate);
+        Assert.Equal(LocalizationResourceManager.Current["ROUTE_LABEL_STARTDATEMUSTSMALLERTHANENDDATE"], AppFixture.Message);
+
+        route.TimeSelectedCommand.Execute(3);
+        route.SelectVehicleRouterCommand.Execute(null);
+        var lookup = app.WaitForPage<VehicleLookUpPage>().ViewModel;
+        var car = app.Store.VehiclesOf(1).First(v => app.Store.Route(v.Id, route.FromDate, route.ToDate).Count(p => p.Speed == 0) > 1);
+        lookup.SearchVehicleCommand.Execute(new TextChangedEventArgs("", car.PrivateCode));
+        AppFixture.WaitFor(() => lookup.ListVehicle.Count == 1, "the vehicle searched");
+        lookup.TapListVehicleCommand.Execute(new ItemTappedEventArgs(lookup.ListVehicle[0]));
+        var points = app.Store.Route(car.Id, route.FromDate, route.ToDate);
+        AppFixture.WaitFor(() => route.ListRoute.Count == points.Count && !route.IsBusy, "the vehicle's route");
+        Assert.Equal(car.PrivateCode, route.VehicleSelect.PrivateCode);
+        Assert.Equal(points.Count, route.Polylines.Single().Positions.Count);
+        Assert.Equal(Math.Round(points[^1].Km - points[0].Km, 2), route.DateKm, 2);
+        Assert.Equal(points[0].Lat, route.CurrentRoute.Lat, 5);
+        var stops = points.Where((p, i) => p.Speed == 0 && (i == 0 || points[i - 1].Speed != 0)).Count();
+        Assert.True(stops <= route.Pins.Count - 3 && route.Pins.Count > 3);
+
+        route.ChangeSpeedCommand.Execute(null);
+        Assert.Equal(2, route.PlaySpeed);
+        route.WatchVehicleCommand.Execute(null);
+        route.PlayStopCommand.Execute(null);
+        AppFixture.WaitFor(() => route.PlayCurrent >= 4, "the playback to move on");
+        route.PlayStopCommand.Execute(null);
+        Assert.False(route.IsPlaying);
+        Assert.Same(route.ListRoute[(int)route.PlayCurrent], route.CurrentRoute);
+        Assert.True(route.IsWatching);
+
+        route.ShowListRouteHistoryCommand.Execute(null);
+        var list = app.WaitForPage<RouteListPage>().ViewModel;
+        AppFixture.WaitFor(() => list.ListVehicleRoute?.Count == points.Count, "the route's points");
+        Assert.Contains(list.ListVehicleRoute, p => p.StateText == LocalizationResourceManager.Current["ONLINE_LABEL_STATUSCARSTOPING"]);
+
+        // A report's trip opens the playback on the trip's range, as the transport report does.
+        app.CloseAll();
+        var (from, to) = (points[0].Time, points[points.Count / 2].Time);
+        var navigation = app.Resolve<INavigationService>();
+        navigation.Navigation = main.Navigation;
+        navigation.NavigateAsync(PageName.RouteReport, new NavigationParameters { { "ReportDate", Tuple.Create(from, to) }, { "Vehicle", route.VehicleSelect } }, true).Wait();
+        var trip = app.WaitForPage<RouteReportPage>().ViewModel;
+        AppFixture.WaitFor(() => trip.ListRoute.Count == app.Store.Route(car.Id, from, to).Count && !trip.IsBusy, "the trip's route");
+        Assert.Equal((int)TimeRouteType.OtherTime, trip.CurrentTimeSelectType);
+    }
+
+    private static bool HasAppeared(Page page) =>
+        (bool)typeof(Page).GetProperty("HasAppeared", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(page)!;
 
     private T Open<T>(string menuKey) where T : Page
     {
