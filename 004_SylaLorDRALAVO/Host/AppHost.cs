@@ -1,4 +1,5 @@
 using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Handlers;
 using SylaLor.DRALAVO;
 
 namespace SylaLor.Host;
@@ -15,6 +16,9 @@ public static class AppHost
         var mauiApp = MauiProgram.CreateMauiApp();
         var application = mauiApp.Services.GetRequiredService<IApplication>();
         IPlatformApplication.Current = new HostApplication(mauiApp.Services, application);
+        var handler = new HostApplicationHandler();
+        handler.SetMauiContext(new MauiContext(mauiApp.Services));
+        ((Application)application).Handler = handler;
         application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
         return (Application)application;
     }
@@ -26,6 +30,16 @@ public static class AppHost
     {
         var root = app.Windows[0].Page;
         return root?.Navigation.ModalStack.LastOrDefault() ?? root;
+    }
+
+    /// <summary>
+    /// The platform's application handler: it carries the app's MAUI context, where views without
+    /// handlers of their own (all of them here) find the animation manager that runs their
+    /// animations.
+    /// </summary>
+    private class HostApplicationHandler() : ElementHandler<IApplication, object>(new PropertyMapper<IApplication>())
+    {
+        protected override object CreatePlatformElement() => new();
     }
 
     private class HostApplication(IServiceProvider services, IApplication application) : IPlatformApplication

@@ -15,7 +15,7 @@ using PelleNix.Localization;
 using SylaLor.Entities.Enums;
 using SylaLor.Core.Interfaces;
 using Microsoft.Maui.Controls;
-using SylaLor.Core.Utilities;
+using PelleNix.Core.Widgets;
 using System.Collections.ObjectModel;
 namespace SylaLor.Core.Features
 {
@@ -237,7 +237,7 @@ namespace SylaLor.Core.Features
                     // route detail list.
                     CalculateDirectionDetailTollOnChanged(directionRoute);
                     GetDirectionRouteDetail(directionRoute);
-                }, isCheckPackage: true);
+                });
             });
         }
         #endregion

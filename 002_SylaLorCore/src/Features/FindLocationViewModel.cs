@@ -10,7 +10,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using PelleNix.Core.Interfaces;
 using Microsoft.Maui.Controls;
-using SylaLor.Core.ViewModels;
 using System.Threading;
 using PelleNix.Core.Extension;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using PelleNix.Resources;
 using PelleNix.Core;
 using PelleNix.Core.ViewModels;
 using SylaLor.Entities.ResponseEntity;

@@ -1,4 +1,3 @@
-using SylaLor.Core.ViewModels;
 using PelleNix.Localization;
 
 namespace SylaLor.Core.Features

@@ -6,7 +6,6 @@ using SylaLor.Entities.RealmEntity;
 using SylaLor.Entities.RealmService;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
-using SylaLor.Resources;
 using SylaLor.Service.IService;
 using Microsoft.Maui.Devices.Sensors;
 using Microsoft.Maui.Dispatching;
@@ -123,7 +122,7 @@ namespace SylaLor.Core.Features
                 var parameters = new PelleNix.Core.Interfaces.NavigationParameters();
                 parameters.Add("ComboboxType", ComboboxType);
                 // The sub-page gets ComboboxType so it can hand it back to the root itself.
-                await _navigationService.NavigateAsync("SelectOnMapLocationPage", parameters);
+                await _navigationService.NavigateAsync("SelectOnMapLocationPage", parameters, false);
             });
         }
         [RelayCommand]
@@ -133,7 +132,7 @@ namespace SylaLor.Core.Features
             {
                 var parameters = new PelleNix.Core.Interfaces.NavigationParameters();
                 parameters.Add("ComboboxType", ComboboxType);
-                await _navigationService.NavigateAsync("SelectVehicleLocationPage", parameters);
+                await _navigationService.NavigateAsync("SelectVehicleLocationPage", parameters, false);
             });
         }
         [RelayCommand]
@@ -143,7 +142,7 @@ namespace SylaLor.Core.Features
             {
                 var parameters = new PelleNix.Core.Interfaces.NavigationParameters();
                 parameters.Add("ComboboxType", ComboboxType);
-                await _navigationService.NavigateAsync("FindLocationPage", parameters);
+                await _navigationService.NavigateAsync("FindLocationPage", parameters, false);
             });
         }
 
@@ -154,7 +153,7 @@ namespace SylaLor.Core.Features
             {
                 var parameters = new PelleNix.Core.Interfaces.NavigationParameters();
                 parameters.Add("ComboboxType", ComboboxType);
-                await _navigationService.NavigateAsync("SelectLandmarkLocationPage", parameters);
+                await _navigationService.NavigateAsync("SelectLandmarkLocationPage", parameters, false);
             });
         }
 

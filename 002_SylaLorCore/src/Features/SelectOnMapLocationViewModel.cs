@@ -3,12 +3,8 @@ using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using PelleNix.GoogleMaps;
 using PelleNix.GoogleMaps.Behaviors;
-using PelleNix.Utilities.Interfaces;
-using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using SylaLor.Core.Extensions;
-using SylaLor.Core.Features.Popup;
 using SylaLor.Core.Helper;
 using SylaLor.Core.Interfaces;
 using SylaLor.Entities.ResponseEntity;
@@ -17,7 +13,6 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices.Sensors;
 using Microsoft.Maui.Graphics;
-using ILoadingIndicatorService = PelleNix.Utilities.Interfaces.ILoadingIndicatorService;
 
 namespace SylaLor.Core.Features
 {

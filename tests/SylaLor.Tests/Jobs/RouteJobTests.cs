@@ -9,6 +9,7 @@ using SylaLor.Core.Features;
 using SylaLor.Core.Helper;
 using SylaLor.Core.Interfaces;
 using SylaLor.Core.Widgets;
+using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
@@ -141,6 +142,111 @@ public class RouteJobTests(AppFixture app)
         var trip = app.WaitForPage<RouteReportPage>().ViewModel;
         AppFixture.WaitFor(() => trip.ListRoute.Count == app.Store.Route(car.Id, from, to).Count && !trip.IsBusy, "the trip's route");
         Assert.Equal((int)TimeRouteType.OtherTime, trip.CurrentTimeSelectType);
+    }
+
+    [Fact]
+    public void DirectionsBetweenTwoPointsAreFoundBookmarkedAndWorkedOutForAVehicleType()
+    {
+        var direction = Open<DirectionPage>("DirectionPage").ViewModel;
+        var points = direction.FindByPointViewModel;
+        points.GetDirectionRouteByPointCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["DIRECTION_MESSAGE_SELECTPOINTS"], AppFixture.Message);
+
+        points.SelectStartLocationCommand.Execute(null);
+        app.WaitForPage<SelectLocationPage>().ViewModel.SelectLandmarkLocationCommand.Execute(null);
+        var landmarks = app.WaitForPage<SelectLandmarkLocationPage>().ViewModel;
+        AppFixture.WaitFor(() => landmarks.ListLandmarkLocation.Count > 1, "the company's landmarks");
+        var landmark = landmarks.ListLandmarkLocation[0];
+        landmarks.SelectLandmarkLocationCommand.Execute(new ItemTappedEventArgs(landmark));
+        app.WaitForPage<DirectionPage>();
+        AppFixture.WaitFor(() => points.SelectedStartLocation.Address == landmark.Name, "the starting point");
+
+        points.SelectEndLocationCommand.Execute(null);
+        app.WaitForPage<SelectLocationPage>().ViewModel.SelectVehicleLocationCommand.Execute(null);
+        var vehicles = app.WaitForPage<SelectVehicleLocationPage>().ViewModel;
+        AppFixture.WaitFor(() => vehicles.ListVehicleLocation.Count > 1, "the vehicles");
+        var car = vehicles.ListVehicleLocation[1];
+        vehicles.SelectVehicleLocationCommand.Execute(new ItemTappedEventArgs(car));
+        app.WaitForPage<DirectionPage>();
+        AppFixture.WaitFor(() => !string.IsNullOrEmpty(points.SelectedEndLocation.Address), "the destination's address");
+        Assert.Equal(car.Lat, points.SelectedEndLocation.Lat);
+
+        points.ChangeBookmarkStartLocationStatusCommand.Execute(null);
+        AppFixture.WaitFor(() => points.IsBookmarkStartLocation, "the bookmarked starting point");
+        Assert.Contains(app.Store.Bookmarks, b => b.UserId == SessionStorage.User.UserId && b.AddressName == landmark.Name);
+
+        points.GetDirectionRouteByPointCommand.Execute(null);
+        AppFixture.WaitFor(() => points.IsShowBoxDetail, "the directions");
+        var found = points.DirectionDetail;
+        Assert.True(found.TotalDistance > 0 && found.TotalFee == found.TotalFuelFee + found.TotalTollFee);
+        Assert.Equal(found.Segments.Count, points.Polylines.Single().Positions.Count);
+
+        points.PushDirectionDetailCommand.Execute(null);
+        var detail = app.WaitForPage<DirectionDetailForPointPage>().ViewModel;
+        Assert.Equal(found.Segments.Count - 1, detail.ListDirectionRouteDetail.Count);
+        detail.SelectVehicleTypeCommand.Execute(null);
+        var types = app.WaitForPage<SelectVehicleTypePage>().ViewModel;
+        AppFixture.WaitFor(() => types.ListVehicleType.Count == app.Store.VehicleTypes.Count && types.ListVehicleType.Count > 1, "the vehicle types");
+        var type = types.ListVehicleType[^1];
+        types.SelectVehicleTypeCommand.Execute(new ItemTappedEventArgs(type));
+        app.WaitForPage<DirectionDetailForPointPage>();
+        AppFixture.WaitFor(() => detail.DirectionDetail != found && !detail.IsBusy, "the directions for the vehicle type");
+        Assert.Equal(type.Name, detail.SelectedVehicleType.Name);
+        Assert.Equal(Math.Round(app.Store.VehicleTypes.Single(t => t.Id == type.Id).FuelPerKm * detail.DirectionDetail.TotalDistance, 1), Math.Round(detail.DirectionDetail.TotalFuel, 1));
+        detail.GoBackCommand.Execute(null);
+        app.WaitForPage<DirectionPage>();
+        AppFixture.WaitFor(() => points.DirectionDetail == detail.DirectionDetail, "the worked out directions on the points tab");
+        Assert.Equal(type.Id, points.SelectedVehicleType.Id);
+    }
+
+    [Fact]
+    public void DirectionsAlongAVehiclesRouteAreFoundWithTheirCostsAndVehicleType()
+    {
+        var direction = Open<DirectionPage>("DirectionPage").ViewModel;
+        var byRoute = direction.FindByRouteViewModel;
+        byRoute.GetDirectionRouteByRouteCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["COMMON_MESSAGE_SELECTVEHICLE"], AppFixture.Message);
+
+        byRoute.SelectVehicleLookupCommand.Execute(null);
+        var lookup = app.WaitForPage<VehicleLookUpPage>().ViewModel;
+        var car = app.Store.VehiclesOf(1).First(v => app.Store.Route(v.Id, DateTime.Now.AddDays(-1), DateTime.Now).Count > 10);
+        lookup.TapListVehicleCommand.Execute(new ItemTappedEventArgs(lookup.ListVehicle.Single(v => v.VehicleId == car.Id)));
+        app.WaitForPage<DirectionPage>();
+        Assert.Equal(car.PrivateCode, byRoute.SelectedVehicle.PrivateCode);
+        byRoute.SelectedStartDate = DateTime.Now;
+        byRoute.SelectedEndDate = DateTime.Now.AddHours(-3);
+        direction.DateSelectedCommand.Execute(byRoute.SelectedEndDate);
+        Assert.Equal(LocalizationResourceManager.Current["COMMON_REPORT_MESSAGE_STARTTIMEGREATERENDTIME"], AppFixture.Message);
+
+        byRoute.SelectedStartDate = DateTime.Now.AddDays(-1);
+        byRoute.SelectedEndDate = DateTime.Now;
+        byRoute.GetDirectionRouteByRouteCommand.Execute(null);
+        AppFixture.WaitFor(() => byRoute.IsShowBoxDetail, "the directions along the route");
+        var found = byRoute.DirectionDetail;
+        var route = app.Store.Route(car.Id, byRoute.SelectedStartDate, byRoute.SelectedEndDate);
+        Assert.Equal(Math.Round(route[^1].Km - route[0].Km, 1), Math.Round(found.TotalDistance, 1));
+        Assert.True(byRoute.Polylines.Single().Positions.Count > 2);
+
+        byRoute.PushDirectionDetailCommand.Execute(null);
+        var detail = app.WaitForPage<DirectionDetailForRoutePage>().ViewModel;
+        AppFixture.WaitFor(() => detail.ListDirectionRouteDetail.Count == found.Segments.Count - 1 && detail.ListExpensesType.Count > 1, "the route's legs and expense types");
+        var price = detail.DefaulFuelPrice;
+        detail.DefaulFuelPrice = price * 2;
+        Assert.True(price > 0);
+        Assert.Equal(detail.DirectionDetail.TotalFuel * price * 2, detail.DirectionDetail.TotalFuelFee, 2);
+        detail.SelectVehicleTypeCommand.Execute(null);
+        var types = app.WaitForPage<SelectVehicleTypePage>().ViewModel;
+        AppFixture.WaitFor(() => types.ListVehicleType.Count > 1, "the vehicle types");
+        types.SearchCommand.Execute(new TextChangedEventArgs("", types.ListVehicleType[1].Name));
+        AppFixture.WaitFor(() => types.ListVehicleType.Count == 1, "the vehicle type searched");
+        types.SelectVehicleTypeCommand.Execute(new ItemTappedEventArgs(types.ListVehicleType[0]));
+        app.WaitForPage<DirectionDetailForRoutePage>();
+        Assert.Equal(types.ListVehicleType[0].Name, detail.SelectedVehicleType.Name);
+        detail.GoBackCommand.Execute(null);
+        app.WaitForPage<DirectionPage>();
+        AppFixture.WaitFor(() => byRoute.DirectionDetail.TotalFuelFee == detail.DirectionDetail.TotalFuelFee, "the costs on the route tab");
+        var shown = byRoute.DirectionDetail;
+        Assert.Equal(shown.TotalFuelFee + shown.TotalTollFee + shown.TotalExpensesFee, shown.TotalFee, 2);
     }
 
     private static bool HasAppeared(Page page) =>
