@@ -2,6 +2,8 @@ using Mopups.Services;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
+using PelleNix.GoogleMaps;
+using Map = PelleNix.GoogleMaps.Map;
 using PelleNix.Localization;
 using SylaLor.Core;
 using SylaLor.Core.Constant;
@@ -75,10 +77,17 @@ public class RouteJobTests(AppFixture app)
         list.EditDeliveryPhotoCommand.Execute(added);
         var edit = app.WaitForPage<ModifyDeliveryPhotoPage>().ViewModel;
         Assert.Equal(car.PrivateCode, edit.SelectedVehicle.PrivateCode);
+        edit.SelectDeliveryOnMapCommand.Execute(null);
+        var onMap = app.WaitForPage<SelectDeliveryOnMapPage>();
+        onMap.PageContent.GetVisualTreeDescendants().OfType<Map>().Single().MoveCamera(CameraUpdateFactory.NewPositionZoom(new Position(21.0245, 105.8412), 15));
+        onMap.ViewModel.SelectDeliveryOnMapCommand.Execute(null);
+        app.WaitForPage<ModifyDeliveryPhotoPage>();
+        AppFixture.WaitFor(() => Math.Abs(edit.SelectedLocation.Lat - 21.0245) < 0.001 && !string.IsNullOrEmpty(edit.SelectedLocation.Address), "the point on the map");
         edit.Note = "Giao 6 kiện hàng tại kho";
         edit.SaveDeliveryPhotoCommand.Execute(null);
         list = app.WaitForPage<ListDeliveryPhotoPage>().ViewModel;
         AppFixture.WaitFor(() => list.ListDeliveryPhoto.Any(d => d.PK_DeliveryHistoryID == added.PK_DeliveryHistoryID && d.Note == "Giao 6 kiện hàng tại kho"), "the changed note");
+        Assert.Equal(21.0245, list.ListDeliveryPhoto.Single(d => d.PK_DeliveryHistoryID == added.PK_DeliveryHistoryID).Latitude, 3);
 
         list.DeleteDeliveryPhotoCommand.Execute(list.ListDeliveryPhoto.Single(d => d.PK_DeliveryHistoryID == added.PK_DeliveryHistoryID));
         Accept();
@@ -197,6 +206,31 @@ public class RouteJobTests(AppFixture app)
         app.WaitForPage<DirectionPage>();
         AppFixture.WaitFor(() => points.DirectionDetail == detail.DirectionDetail, "the worked out directions on the points tab");
         Assert.Equal(type.Id, points.SelectedVehicleType.Id);
+
+        points.SwapLocationCommand.Execute(null);
+        Assert.Equal(landmark.Name, points.SelectedEndLocation.Address);
+        Assert.True(points.IsBookmarkEndLocation && !points.IsBookmarkStartLocation);
+        points.SelectStartLocationCommand.Execute(null);
+        app.WaitForPage<SelectLocationPage>().ViewModel.FindLocationCommand.Execute(null);
+        var search = app.WaitForPage<FindLocationPage>().ViewModel;
+        search.FindLocationCommand.Execute(new TextChangedEventArgs("", "Hà Nội"));
+        AppFixture.WaitFor(() => search.ListLocation?.Count > 1, "the places found");
+        var place = search.ListLocation[1];
+        search.SelectLocationCommand.Execute(new ItemTappedEventArgs(place));
+        app.WaitForPage<DirectionPage>();
+        AppFixture.WaitFor(() => points.SelectedStartLocation.Address == place.RoadName, "the place found as the starting point");
+
+        points.SelectEndLocationCommand.Execute(null);
+        app.WaitForPage<SelectLocationPage>().ViewModel.SelectOnMapLocationCommand.Execute(null);
+        var onMap = app.WaitForPage<SelectOnMapLocationPage>();
+        onMap.PageContent.GetVisualTreeDescendants().OfType<Map>().Single().MoveCamera(CameraUpdateFactory.NewPositionZoom(new Position(21.0245, 105.8412), 15));
+        onMap.ViewModel.SelectOnMapLocationCommand.Execute(null);
+        app.WaitForPage<DirectionPage>();
+        AppFixture.WaitFor(() => !string.IsNullOrEmpty(points.SelectedEndLocation.Address), "the address of the point on the map");
+        Assert.Equal(21.0245, points.SelectedEndLocation.Lat, 3);
+        points.GetDirectionRouteByPointCommand.Execute(null);
+        AppFixture.WaitFor(() => points.IsShowBoxDetail && points.DirectionDetail != detail.DirectionDetail, "the directions between the new points");
+        Assert.Equal(place.Lat, points.DirectionDetail.Segments[0].Lat, 3);
     }
 
     [Fact]
