@@ -147,6 +147,12 @@ public class SensorAndTripReportJobTests(AppFixture app)
             Assert.Equal(trips.Count, ShownRows(page).Count);
             Assert.Equal($"{Math.Round(trips.Sum(t => t.TotalKmGps), 2)} km", report.SummaryColumns.Single(c => c.ShowHideColumnKey == "TRANSPORTBUSSINESS_LABEL_TOTALKMGPS").SumValue);
 
+            // A trip's route replays the vehicle's route over the trip.
+            report.PushToViewRouteCommand.Execute(trips[0].OrderNumber);
+            var trip = app.WaitForPage<RouteReportPage>().ViewModel;
+            AppFixture.WaitFor(() => !trip.IsBusy && trip.ListRoute.Count == app.Store.Route(102, trips[0].StartTime, trips[0].EndTime).Count, "the trip's route");
+            app.CloseAll();
+
             var to = report.ListLocations.Single(l => l.Value == stations[2].Name);
             report.DisplayFilter([new ReportFilterParameter { Key = "SelectedLocationEnd", ValueFilter = to }]);
             report.SearchDataCommand.Execute(null);
