@@ -83,7 +83,7 @@ public static class Dimens
     public const double EntryHeight = 44;
     public const float EntryCornerRadius = 8;
     public const double EditorHeight = 100;
-    public const double EditorCornerRadius = 8;
+    public const float EditorCornerRadius = 8;
     public const double DateTimeCornerRadiusSm = 8;
     public const double CalendarHeight = 320;
     public const double SpinerTimeHeight = 150;

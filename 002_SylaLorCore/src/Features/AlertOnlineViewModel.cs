@@ -70,7 +70,8 @@ public partial class AlertOnlineViewModel : GpsViewModelBase
         SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/AlertDetailPage", new NavigationParameters
         {
             { "AlertKey", alert.Id.ToString() },
-            { "Alert", alert }
+            { "Alert", alert },
+            { "IsFromMainPage", false }
         }));
     }
 

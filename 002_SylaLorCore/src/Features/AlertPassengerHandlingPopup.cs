@@ -2,12 +2,9 @@ using PelleNix.Core.Helpers;
 using PelleNix.Core.Views;
 using CommunityToolkit.Maui.Behaviors;
 using PelleNix.Core.Widgets;
-using PelleNix.Core.Behaviours;
-using PelleNix.Core.Widgets.Base;
 using PelleNix.Core.Converters;
 using Microsoft.Maui.Controls.Shapes;
 using SylaLor.Entities.ResponseEntity;
-using static PelleNix.Core.Views.ModalPopup;
 using PelleNix.Core.Styles;
 using PelleNix.Localization;
 
