@@ -52,8 +52,8 @@ public partial class AlertDetailViewModel : GpsViewModelBase
                 _displayMessage.ShowMessageError(LocalizationResourceManager.Current["ALERT_MESSAGE_NOTFOUND"]);
                 return;
             }
+            IsShowProcess = result.data.Status != 2;
             Alert = result.data;
-            IsShowProcess = Alert.Status != 2;
         });
     }
 

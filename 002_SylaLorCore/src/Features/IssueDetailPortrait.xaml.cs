@@ -1,8 +1,6 @@
 using PelleNix.Core.Interfaces;
-using PelleNix.Core.Utilities;
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
-using SylaLor.Core.Features.SupportIssue.Services;
 using SylaLor.Core.Styles;
 using Microsoft.Maui.Layouts;
 using AppStyles = PelleNix.Core.Styles.Styles;
@@ -212,7 +210,7 @@ public partial class IssueDetailPortrait : ContentView
         // The image area has a fixed HeightRequest, so it is hidden when ListImage has no data.
         // Otherwise an empty list would still reserve that height.
         images.SetBinding(VisualElement.IsVisibleProperty, new Binding("ListImage", converter: AppConverters.HasDataConverter));
-        BindableLayout.SetItemTemplate(images, new DataTemplate(CreateIssueImageItem));
+        BindableLayout.SetItemTemplate(images, CreateIssueImageTemplate());
         details.Children.Add(images);
 
         var description = new CustomLabel

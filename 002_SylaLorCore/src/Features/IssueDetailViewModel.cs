@@ -10,7 +10,6 @@ using SylaLor.Entities.ResponseEntity;
 using SylaLor.Service.IService;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.DataGrid;
-using PelleNix.Core.Extentions;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Styles;
 using PelleNix.Core.ViewModels;
@@ -145,7 +144,7 @@ namespace SylaLor.Core.Features
             SafeExecute( async () =>
             {
                 await _navigationService.NavigateAsync(new NavigationPage(new IssueFeedbackListPage(
-                    new NavigationParameters { { "Feedback ", this.IssueDetail } })), useModalNavigation: true, animated: true);
+                    new NavigationParameters { { "Feedback ", this.IssueDetail } })), modal: true, animated: true);
             });
         }
 
@@ -176,7 +175,7 @@ namespace SylaLor.Core.Features
                                 new NavigationParameters
                                 {
                                     { "IsReloadIssue" , true }
-                                }, useModalNavigation: true);
+                                }, true);
                             _displayMessage.ShowMessageSuccess(LocalizationResourceManager.Current["SUPPORT_MESSAGE_SEND_DELETE_ISSUSE_SUCCESSED"]);
                         }
                         else
@@ -206,6 +205,7 @@ namespace SylaLor.Core.Features
                 },
                 (response) =>
                 {
+                    if (response?.data == null) return;
                     // getdetailissue
                     var issueDetail = _mapper.MapProperties<IssueDetailModel>(
                             response.data);
@@ -331,7 +331,7 @@ namespace SylaLor.Core.Features
                 GetIssueDetail();
             });
         }
-        protected override void ClosePage(object arg)
+        public override void ClosePage(object arg)
         {
             base.ClosePage(arg);
             // This is sent after the base close, carrying whether any reload happened while the

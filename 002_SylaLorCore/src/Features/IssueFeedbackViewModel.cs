@@ -3,7 +3,6 @@ using PelleNix.Core.ViewModels;
 using PelleNix.Localization;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using SylaLor.Core.Interface;
 using SylaLor.Entities.Enums;
 using SylaLor.Service.IService;
 using System;

@@ -1,6 +1,5 @@
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Models;
-using PelleNix.DI;
 using PelleNix.Service.Utilities;
 using PelleNix.Localization;
 using CommunityToolkit.Mvvm.ComponentModel;
@@ -194,7 +193,7 @@ namespace SylaLor.Core.Features
         /// </summary>
         private void GetListSupportCategory()
         {
-            _ = RunOnBackground(
+            RunOnBackground(
                 async () => await _supportCategoryService.GetListSupportCategory(LanguageID),
                 response =>
                 {
@@ -256,7 +255,7 @@ namespace SylaLor.Core.Features
                     {"Vehicle",SelectedVehicle },
                     {"SupportCategory",SelectedSupportCategory },
                 };
-            await _navigationService.GoBackAsync(parameters: parameter, useModalNavigation: true, animated: true);
+            await _navigationService.GoBackAsync(parameters: parameter, modal: true, animated: true);
         });
 
         /// <summary>

@@ -136,7 +136,7 @@ namespace SylaLor.Core.Features
         private void SelectIssue(ItemTappedEventArgs args)
         {
             if (args?.DataItem is not IssueFilterModel issue) return;
-            SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/IssueDetailPage", new NavigationParameters { { "Issue", issue } }));
+            SafeExecute(async () => await _navigationService.NavigateAsync("IssueDetailPage", new NavigationParameters { { "Issue", issue } }, false));
         }
 
         [RelayCommand]

@@ -53,7 +53,7 @@ public class AlertJobTests(AppFixture app)
             app.Store.Alerts.Single(a => a.Id == alert.Id).Status = 0;
             list.TapAlertCommand.Execute(new ItemTappedEventArgs(alert));
             detail = app.WaitForPage<AlertDetailPage>().ViewModel;
-            AppFixture.WaitFor(() => detail.Alert?.Id == alert.Id, "the new alert");
+            AppFixture.WaitFor(() => detail.Alert?.Id == alert.Id && detail.IsShowProcess, "the new alert");
             Assert.Equal((alert.PrivateCode, alert.Content, true), (detail.Alert.PrivateCode, detail.Alert.Content, detail.IsShowProcess));
             Assert.Equal(1, app.Store.Alerts.Single(a => a.Id == alert.Id).Status);
 
@@ -66,7 +66,7 @@ public class AlertJobTests(AppFixture app)
             handling.SaveCommand.Execute(null);
             AppFixture.WaitFor(() => detail.Alert.Status == 2 && !detail.IsShowProcess, "the handled alert");
             Assert.IsType<AlertDetailPage>(app.Shown);
-            Assert.Equal(LocalizationResourceManager.Current["ALERT_MESSAGE_PROCESS_SUCCESS"], AppFixture.Message);
+            AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["ALERT_MESSAGE_PROCESS_SUCCESS"], "the processed message");
             Assert.Equal(("Đã gọi lái xe", "admin"), (detail.Alert.ProccessContent, detail.Alert.ProccessUser));
         }
         finally
@@ -94,7 +94,7 @@ public class AlertJobTests(AppFixture app)
             var alert = list.ListAlert[0];
             list.TapAlertCommand.Execute(new ItemTappedEventArgs(alert));
             var detail = app.WaitForPage<AlertPassengerDetailPage>().ViewModel;
-            AppFixture.WaitFor(() => detail.Alert?.Id == alert.Id, "the passenger alert");
+            AppFixture.WaitFor(() => detail.Alert?.Id == alert.Id && detail.IsShowProcess, "the passenger alert");
             Assert.Equal((alert.Content, true), (detail.Alert.Content, detail.IsShowProcess));
 
             detail.ProcessCommand.Execute(null);

@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using SylaLor.Core;
 using SylaLor.Core.Features;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.RequestEntity;

@@ -1,0 +1,91 @@
+using PelleNix.Core.ViewModels;
+using PelleNix.Core.Views;
+using PelleNix.Entities;
+using PelleNix.Localization;
+using SylaLor.Core.Features;
+using SylaLor.Entities.Constant;
+using SylaLor.Entities.Enums;
+using SylaLor.Server;
+using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
+
+namespace SylaLor.Tests.Jobs;
+
+/// <summary>
+/// J21: following support requests (the filter, a request's detail, cancelling a new one).
+/// </summary>
+[Collection("App")]
+public class SupportJobTests(AppFixture app)
+{
+    private SupportIssueViewModel OpenSupport()
+    {
+        var home = ((HomePage)app.SignIn().Children[0]).ViewModel;
+        AppFixture.WaitFor(() => home.ListAppMenu.Count > 0, "the Home menu");
+        PelleNix.Core.App.AppType = AppTypeEnum.GPS;
+        try
+        {
+            home.TapItemMenuCommand.Execute(home.ListAppMenu.Single(m => m.MenuKey == "SupportClientPage"));
+            return app.WaitForPage<SupportIssuePage>().ViewModel;
+        }
+        finally
+        {
+            PelleNix.Core.App.AppType = (int)MobileAppType.JalsaVexDRALAVO;
+        }
+    }
+
+    [Fact]
+    public void RequestsAreFilteredAndOpenedWithTheirHistory()
+    {
+        var support = OpenSupport();
+        AppFixture.WaitFor(() => support.ListIssue.Count == 4, "the last 30 days' requests");
+
+        support.FilterIssueCommand.Execute(null);
+        var filter = app.WaitForPage<IssueFilterPage>().ViewModel;
+        AppFixture.WaitFor(() => filter.ListSupportCategory.Count > 4, "the categories");
+        Assert.Equal(string.Empty, filter.ListSupportCategory[0].Key);
+        filter.SelectedSupportCategory = filter.ListSupportCategory.Single(c => (string)c.Key == "DEVICEERROR");
+        filter.SelectedFromDate = DateTime.Today.AddDays(-40);
+        filter.ApplyFilterCommand.Execute(null);
+        Assert.Equal(LocalizationResourceManager.Current["COMMON_REPORT_MESSAGE_DATELIMIT", 31], AppFixture.Message);
+        filter.SelectedFromDate = DateTime.Today.AddDays(-20);
+        filter.ApplyFilterCommand.Execute(null);
+        app.WaitForPage<SupportIssuePage>();
+        AppFixture.WaitFor(() => support.ListIssue.Count == 2 && support.ListIssue.All(i => i.SupportCategoryCode == "DEVICEERROR"), "the device fault requests");
+
+        // The admin's own resolved request waits for a rating.
+        var resolved = support.ListIssue.Single(i => i.Id == app.Store.Issues.Single(x => x.UserId == app.Store.FindUser("admin").Id && x.CategoryCode == "DEVICEERROR").Id);
+        support.SelectIssueCommand.Execute(new ItemTappedEventArgs(resolved));
+        var detail = app.WaitForPage<IssueDetailPage>().ViewModel;
+        AppFixture.WaitFor(() => detail.IssueDetail.Details?.Count == 3 && detail.IsShowFeedbackButton, "the request's history");
+        Assert.Equal(resolved.IssueCode, detail.IssueDetail.IssueCode);
+        Assert.Equal((false, false), (detail.IsShowCancelRequestButton, detail.IsShowDueDate));
+        app.CloseAll();
+    }
+
+    [Fact]
+    public void NewRequestIsCancelledFromItsDetail()
+    {
+        var issue = app.Store.Issues.Single(i => i.CategoryCode == "STOPVEHICLE" && i.Status == IssueStatusType.Issued);
+        try
+        {
+            var support = OpenSupport();
+            AppFixture.WaitFor(() => support.ListIssue.Count == 4, "the requests");
+            support.SelectIssueCommand.Execute(new ItemTappedEventArgs(support.ListIssue.Single(i => i.Id == issue.Id)));
+            var detail = app.WaitForPage<IssueDetailPage>().ViewModel;
+            AppFixture.WaitFor(() => detail.IssueDetail.Details?.Count == 1 && detail.IsShowCancelRequestButton, "the new request");
+
+            detail.DeleteIssueCommand.Execute(null);
+            ((ConfirmPageViewModel)app.WaitForPage<ConfirmPage>().BindingContext).AgreeCommand.Execute(null);
+            app.WaitForPage<SupportIssuePage>();
+            AppFixture.WaitFor(() => support.ListIssue.Count == 3, "the list without the cancelled request");
+            Assert.DoesNotContain(app.Store.Issues, i => i.Id == issue.Id);
+            AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["SUPPORT_MESSAGE_SEND_DELETE_ISSUSE_SUCCESSED"], "the cancelled message");
+            Thread.Sleep(500);
+            Assert.Equal(LocalizationResourceManager.Current["SUPPORT_MESSAGE_SEND_DELETE_ISSUSE_SUCCESSED"], AppFixture.Message);
+        }
+        finally
+        {
+            app.CloseAll();
+            if (!app.Store.Issues.Contains(issue)) app.Store.Issues.Insert(0, issue);
+        }
+    }
+}
