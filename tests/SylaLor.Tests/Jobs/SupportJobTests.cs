@@ -1,3 +1,4 @@
+using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
 using PelleNix.Entities;
@@ -11,7 +12,8 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J21: following support requests (the filter, a request's detail, cancelling a new one).
+/// J21: following support requests (the filter, a request's detail, cancelling a new one); J22:
+/// rating a resolved request from its detail.
 /// </summary>
 [Collection("App")]
 public class SupportJobTests(AppFixture app)
@@ -86,6 +88,58 @@ public class SupportJobTests(AppFixture app)
         {
             app.CloseAll();
             if (!app.Store.Issues.Contains(issue)) app.Store.Issues.Insert(0, issue);
+        }
+    }
+
+    [Fact]
+    public void ResolvedRequestIsRatedFromItsDetail()
+    {
+        var admin = app.Store.FindUser("admin");
+        var issue = app.Store.Issues.Single(i => i.UserId == admin.Id && i.CategoryCode == "DEVICEERROR");
+        try
+        {
+            var support = OpenSupport();
+            AppFixture.WaitFor(() => support.ListIssue.Any(i => i.Id == issue.Id), "the requests");
+            support.SelectIssueCommand.Execute(new ItemTappedEventArgs(support.ListIssue.Single(i => i.Id == issue.Id)));
+            var detail = app.WaitForPage<IssueDetailPage>().ViewModel;
+            AppFixture.WaitFor(() => detail.IsShowFeedbackButton, "the rating link");
+            Assert.False(detail.IsShowFeedbackText);
+
+            detail.PushIssueFeedbackPageCommand.Execute(null);
+            var rating = app.WaitForPage<IssueFeedbackListPage>().ViewModel;
+            var row = Assert.Single(rating.IssueFeedBackModels);
+            Assert.Equal(issue.Id, row.FK_IssueID);
+            (row.RatingPoint, row.Feedback) = (5, "Kỹ thuật đến đúng hẹn");
+            rating.SendUserReviewCommand.Execute(null);
+            ((ConfirmPageViewModel)app.WaitForPage<ConfirmPage>().BindingContext).AgreeCommand.Execute(null);
+
+            app.WaitForPage<IssueDetailPage>();
+            AppFixture.WaitFor(() => detail.IsShowFeedbackText && detail.IssueDetail.ReviewDetail?.RatingPoint == 5, "the rating on the detail");
+            Assert.Equal((5, "Kỹ thuật đến đúng hẹn"), ((int)issue.Review.Rating, issue.Review.Feedback));
+
+            // The single rating page checks the stars and the comment before sending.
+            issue.Review = null;
+            detail._navigationService.NavigateAsync("NavigationPage/IssueFeedbackPage", new NavigationParameters
+            {
+                { "Issue", new IssueFilterModel { Id = issue.Id } },
+                { "IssueDetail", detail.IssueDetail }
+            }).Wait();
+            var rate = app.WaitForPage<IssueFeedbackPage>().ViewModel;
+            rate.RatingPoint = 0;
+            rate.SendFeedbackCommand.Execute(null);
+            Assert.Equal(LocalizationResourceManager.Current["SUPPORT_MESSAGE_ERROR_INPUT_REVIEW_RATE"], AppFixture.Message);
+            (rate.RatingPoint, rate.Feedback) = (3, "");
+            rate.SendFeedbackCommand.Execute(null);
+            Assert.Equal(LocalizationResourceManager.Current["SUPPORT_MESSAGE_ERROR_INPUT_DESCRIBE"], AppFixture.Message);
+            rate.Feedback = "Xử lý chậm";
+            rate.SendFeedbackCommand.Execute(null);
+            AppFixture.WaitFor(() => issue.Review?.Rating == 3, "the sent rating");
+            app.WaitForPage<IssueDetailPage>();
+        }
+        finally
+        {
+            app.CloseAll();
+            issue.Review = null;
         }
     }
 }
