@@ -1,3 +1,5 @@
+using CommunityToolkit.Mvvm.Messaging;
+using PelleNix.Core.Events;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
@@ -6,6 +8,7 @@ using PelleNix.Localization;
 using SylaLor.Core.Features;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;
+using SylaLor.Entities.ResponseEntity;
 using SylaLor.Server;
 using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 
@@ -13,7 +16,7 @@ namespace SylaLor.Tests.Jobs;
 
 /// <summary>
 /// J21: following support requests (the filter, a request's detail, cancelling a new one); J22:
-/// rating a resolved request from its detail.
+/// rating a resolved request from its detail; J23: sending a new request (4G upgrade, driver cards).
 /// </summary>
 [Collection("App")]
 public class SupportJobTests(AppFixture app)
@@ -140,6 +143,56 @@ public class SupportJobTests(AppFixture app)
         {
             app.CloseAll();
             issue.Review = null;
+        }
+    }
+
+    [Fact]
+    public void NewRequestsAreSentWithTheirAnswersVehicleAndCards()
+    {
+        var count = app.Store.Issues.Count;
+        try
+        {
+            var support = OpenSupport();
+            AppFixture.WaitFor(() => support.ListSupportCategory.Count > 4 && support.ListIssue.Count == 4, "the categories");
+            support.SelectSupportCategoryCommand.Execute(new ItemTappedEventArgs(support.ListSupportCategory.Single(c => c.Code == "UPGRADE4G")));
+            var request = app.WaitForPage<SupportRequestPage>().ViewModel;
+            AppFixture.WaitFor(() => request.ListSupportDetail.Count == 1, "the category's question");
+            var question = request.ListSupportDetail[0];
+            Assert.Equal(new[] { "Buổi sáng", "Buổi chiều", "Cuối tuần" }, question.OptionsDes.Select(o => o.ReasonName));
+
+            request.SendSupportRequestCommand.Execute(null);
+            Assert.Equal(LocalizationResourceManager.Current["SUPPORT_MESSAGE_ERROR_INPUT_DESCRIBE"], AppFixture.Message);
+            question.OptionsDes[1].IsSelected = true;
+            request.Description = "Lắp sau 14 giờ";
+            // No vehicle chosen: the server refuses a 4G upgrade without one.
+            request.SendSupportRequestCommand.Execute(null);
+            AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["SUPPORT_MESSAGE_SEND_FAILED"], "the refusal");
+
+            var vehicle = SessionStorage.ListVehicleOnline.Single(v => v.VehicleId == 102);
+            WeakReferenceMessenger.Default.Send(new NavigationParameterEvent(new NavigationParameters { { "Vehicle", new Vehicle { VehicleId = vehicle.VehicleId, PrivateCode = vehicle.PrivateCode } } }));
+            Assert.Equal(102, request.SelectedVehicle.VehicleId);
+            request.SendSupportRequestCommand.Execute(null);
+            app.WaitForPage<SupportIssuePage>();
+            AppFixture.WaitFor(() => support.ListIssue.Count == 5, "the new request in the list");
+            var sent = app.Store.Issues.Last();
+            Assert.Equal(("UPGRADE4G", 102L, "Lắp sau 14 giờ"), (sent.CategoryCode, sent.VehicleId, sent.Description));
+            Assert.Contains("Buổi chiều", sent.ContentRequest);
+            AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["SUPPORT_MESSAGE_SEND_SUCCESS", sent.IssueCode], "the sent message");
+
+            support.SelectSupportCategoryCommand.Execute(new ItemTappedEventArgs(support.ListSupportCategory.Single(c => c.Code == "BUYCARD")));
+            request = app.WaitForPage<SupportRequestPage>().ViewModel;
+            Assert.IsType<SupportRequestBuyCardPortrait>(((SupportRequestPage)app.Shown).PageContent);
+            request.SendSupportRequestCommand.Execute(null);
+            Assert.Equal(LocalizationResourceManager.Current["SUPPORT_MESSAGE_ERROR_INPUT_CARD"], AppFixture.Message);
+            (request.CardCount, request.Address) = (2, "12 Láng Hạ, Hà Nội");
+            request.SendSupportRequestCommand.Execute(null);
+            AppFixture.WaitFor(() => support.ListIssue.Count == 6, "the card request in the list");
+            Assert.Contains("Mua 2 thẻ lái xe", app.Store.Issues.Last().ContentRequest);
+        }
+        finally
+        {
+            app.CloseAll();
+            app.Store.Issues.RemoveRange(count, app.Store.Issues.Count - count);
         }
     }
 }
