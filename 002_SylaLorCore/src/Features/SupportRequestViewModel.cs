@@ -1,4 +1,5 @@
 using System.Text.Json;
+using Mopups.Services;
 
 namespace SylaLor.Core.Features;
 
@@ -11,6 +12,8 @@ namespace SylaLor.Core.Features;
 public partial class SupportRequestViewModel : SupportIssueImageViewModel
 {
     private readonly ISupportIssueService _supportIssueService;
+    private readonly IDriverService _driverService;
+    private BasePopup driverPopup;
 
     [ObservableProperty]
     private SupportCategoryModel selectedSupportCategory = new();
@@ -33,10 +36,28 @@ public partial class SupportRequestViewModel : SupportIssueImageViewModel
     [ObservableProperty]
     private string phoneNumber;
 
-    public SupportRequestViewModel(ViewModelBaseServices baseServices, ISupportIssueService supportIssueService) : base(baseServices)
+    /// <summary>
+    /// The company's drivers a card can be made for (Key: driver id, Value: name).
+    /// </summary>
+    [ObservableProperty]
+    private List<ComboboxModel> listDrivers = [];
+
+    [ObservableProperty]
+    private List<ComboboxModel> listSelectedDriver = [];
+
+    [ObservableProperty]
+    private int driverSelectedCount;
+
+    [ObservableProperty]
+    private string listSelectedDriverInfo;
+
+    public SupportRequestViewModel(ViewModelBaseServices baseServices, ISupportIssueService supportIssueService, IDriverService driverService) : base(baseServices)
     {
         _supportIssueService = supportIssueService;
+        _driverService = driverService;
     }
+
+    partial void OnListSelectedDriverChanged(List<ComboboxModel> value) => DriverSelectedCount = value?.Count ?? 0;
 
     public override MenuKeyEnums MenuKey { get; set; } = MenuKeyEnums.M_SUPPORT_ISSUE_DETAIL;
 
@@ -51,6 +72,13 @@ public partial class SupportRequestViewModel : SupportIssueImageViewModel
         FullName = UserInfo?.FullName;
         PhoneNumber = UserInfo?.PhoneNumber;
         GetListSupportDetail();
+        if (IsBuyCard)
+        {
+            RunOnBackground(async () => await _driverService.GetListDriver(CurrentUserGoto.CompanyID), result =>
+            {
+                ListDrivers = (result?.data ?? []).Select(d => new ComboboxModel { Key = d.Id, Value = d.DisplayName }).ToList();
+            }, false);
+        }
     }
 
     /// <summary>
@@ -98,6 +126,35 @@ public partial class SupportRequestViewModel : SupportIssueImageViewModel
         SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/VehicleLookUpPage", new NavigationParameters { { "Vehicle", SelectedVehicle } }));
 
     [RelayCommand]
+    private void ViewDriver() => SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/ListDriverPage"));
+
+    /// <summary>
+    /// Opens the driver choice, as many drivers as cards.
+    /// </summary>
+    [RelayCommand]
+    private void SelectSupportDriver()
+    {
+        if (CardCount <= 0)
+        {
+            _displayMessage.ShowMessageError(LocalizationResourceManager.Current["SUPPORT_MESSAGE_ERROR_INPUT_CARD"]);
+            return;
+        }
+        driverPopup = new BasePopup { BindingContext = this, PopupTitle = LocalizationResourceManager.Current["SUPPORT_PLACEHOLDER_CARD_DRIVER"], ActionsPlaceHolder = new SupportSelectDriverPortrait() };
+        SafeExecute(async () => await MopupService.Instance.PushAsync(driverPopup));
+    }
+
+    [RelayCommand]
+    private void ValidateMaxDriverSelected() =>
+        _displayMessage.ShowMessageError(LocalizationResourceManager.Current["SUPPORT_MESSAGE_MAX_DRIVER", CardCount]);
+
+    [RelayCommand]
+    private void Confirm()
+    {
+        ListSelectedDriverInfo = string.Join(", ", (ListSelectedDriver ?? []).Select(d => d.Value));
+        if (driverPopup != null) SafeExecute(async () => await MopupService.Instance.RemovePageAsync(driverPopup));
+    }
+
+    [RelayCommand]
     private void ClosePage() => SafeExecute(async () => await _navigationService.GoBackAsync());
 
     [RelayCommand]
@@ -122,7 +179,7 @@ public partial class SupportRequestViewModel : SupportIssueImageViewModel
             ContentRequest = content,
             Description = Description,
             CardCount = CardCount,
-            DriverIDs = [],
+            DriverIDs = (ListSelectedDriver ?? []).Select(d => Convert.ToInt32(d.Key)).ToList(),
             Address = Address,
             FullName = FullName,
             PhoneNumber = PhoneNumber,

@@ -185,9 +185,18 @@ public class SupportJobTests(AppFixture app)
             request.SendSupportRequestCommand.Execute(null);
             Assert.Equal(LocalizationResourceManager.Current["SUPPORT_MESSAGE_ERROR_INPUT_CARD"], AppFixture.Message);
             (request.CardCount, request.Address) = (2, "12 Láng Hạ, Hà Nội");
+            AppFixture.WaitFor(() => request.ListDrivers.Count > 2, "the drivers");
+            request.SelectSupportDriverCommand.Execute(null);
+            app.WaitForPage<BasePopup>();
+            request.ListSelectedDriver = request.ListDrivers.Take(2).ToList();
+            Assert.Equal(2, request.DriverSelectedCount);
+            request.ConfirmCommand.Execute(null);
+            app.WaitForPage<SupportRequestPage>();
+            var names = string.Join(", ", request.ListDrivers.Take(2).Select(d => d.Value));
+            Assert.Equal(names, request.ListSelectedDriverInfo);
             request.SendSupportRequestCommand.Execute(null);
             AppFixture.WaitFor(() => support.ListIssue.Count == 6, "the card request in the list");
-            Assert.Contains("Mua 2 thẻ lái xe", app.Store.Issues.Last().ContentRequest);
+            Assert.Contains($"Mua 2 thẻ lái xe cho {names}", app.Store.Issues.Last().ContentRequest);
         }
         finally
         {
