@@ -1,14 +1,18 @@
+using CommunityToolkit.Mvvm.Messaging;
 using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
 using PelleNix.Localization;
+using SylaLor.Core.Events;
 using SylaLor.Core.Features;
+using SylaLor.Core.Interfaces;
+using SylaLor.Entities.Enums;
 using SylaLor.Server;
 using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// Vehicle alerts (J17: detail and handling) and passenger alerts (J62: list, detail, handling).
+/// Vehicle alerts (J17: detail and handling, from the list or a tapped notice) and passenger alerts (J62: list, detail, handling).
 /// </summary>
 [Collection("App")]
 public class AlertJobTests(AppFixture app)
@@ -68,6 +72,30 @@ public class AlertJobTests(AppFixture app)
             Assert.IsType<AlertDetailPage>(app.Shown);
             AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["ALERT_MESSAGE_PROCESS_SUCCESS"], "the processed message");
             Assert.Equal(("Đã gọi lái xe", "admin"), (detail.Alert.ProccessContent, detail.Alert.ProccessUser));
+        }
+        finally
+        {
+            app.CloseAll();
+            restore();
+        }
+    }
+
+    [Fact]
+    public void TappedAlertNoticeOpensTheAlert()
+    {
+        var restore = Keep();
+        try
+        {
+            app.SignIn();
+            var alert = app.Store.Alerts.Where(a => a.CompanyId == 1 && !a.IsPassenger).OrderByDescending(a => a.StartTime).First();
+            alert.Status = 0;
+            var settings = app.Resolve<IGpsSettingsService>();
+            settings.ReceivedNotificationType = ((int)NotificationTypeEnum.Alert).ToString();
+            settings.ReceivedNotificationValue = alert.Id.ToString();
+            WeakReferenceMessenger.Default.Send(new FireBaseCloudMessageEvent(true));
+            var detail = app.WaitForPage<AlertDetailPage>().ViewModel;
+            AppFixture.WaitFor(() => detail.Alert?.Id == alert.Id, "the tapped alert");
+            Assert.Equal((alert.Content, true, 1), (detail.Alert.Content, detail.IsShowProcess, alert.Status));
         }
         finally
         {
