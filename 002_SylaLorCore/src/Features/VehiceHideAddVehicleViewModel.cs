@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using PelleNix.Core.Constants;
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.ViewModels;
 using PelleNix.Localization;
@@ -9,9 +8,7 @@ using PelleNix.Service.Utilities;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.RequestEntity;
 using SylaLor.Entities.ResponseEntity;
-using SylaLor.Service.Service.Interface;
 using PelleNix.Utilities.Logger;
-using SylaLor.Service.TpSetTing;
 using System.Collections.Concurrent;
 using System;
 using System.Linq;
@@ -46,7 +43,6 @@ public partial class VehiceHideAddVehicleViewModel : GpsViewModelBase
     public override void OnNavigatedTo(NavigationParameters parameters)
     {
         base.OnNavigatedTo(parameters);
-        Title = LocalizationResourceManager.Current["HIDEVEHICLE_TITLE_SELECT_VEHICLE"];
     }
    
     protected override void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs args)
@@ -59,7 +55,7 @@ public partial class VehiceHideAddVehicleViewModel : GpsViewModelBase
 
     private async void InitVehicleData()
     {
-        await RunOnBackground(
+        RunOnBackground(
             () =>
             {
                 return GetListVehicle();
@@ -132,7 +128,7 @@ public partial class VehiceHideAddVehicleViewModel : GpsViewModelBase
             await _navigationService.NavigateAsync("VehicleHideAddPage", new NavigationParameters
             {
                 { "ListVehicleSelected", vehicleSelect }
-            }, animated: false, useModalNavigation: true);
+            }, animated: false, modal: true);
         });
     }
 }

@@ -1,0 +1,75 @@
+using PelleNix.Localization;
+using SylaLor.Core.Features;
+using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
+
+namespace SylaLor.Tests.Jobs;
+
+/// <summary>
+/// The vehicle screens: hiding vehicles (J59).
+/// </summary>
+[Collection("App")]
+public class VehicleJobTests(AppFixture app)
+{
+    private HomeViewModel Home(MainPage main)
+    {
+        var home = ((HomePage)main.Children[0]).ViewModel;
+        AppFixture.WaitFor(() => home.ListAppMenu.Count > 0, "the Home menu");
+        return home;
+    }
+
+    [Fact]
+    public void HidingVehiclesAddsThemWithAReasonFiltersThemAndShowsTheirHistory()
+    {
+        try
+        {
+            var home = Home(app.SignIn());
+            home.TapItemMenuCommand.Execute(home.ListAppMenu.Single(m => m.MenuKey == "VehicleHideListPage"));
+            var hidden = app.WaitForPage<VehicleHideListPage>().ViewModel;
+            Assert.Equal(new[] { "XE08" }, hidden.ListVehicleHide.Select(v => v.PrivateCode));
+
+            hidden.AddVehicleHideCommand.Execute(null);
+            var picker = app.WaitForPage<VehiceHideAddVehiclePage>().ViewModel;
+            AppFixture.WaitFor(() => picker.ListVehicle.Count > 2, "the vehicles to hide");
+            foreach (var vehicle in picker.ListVehicle.Where(v => v.PrivateCode is "XE01" or "XE04")) vehicle.IsSelected = true;
+            picker.GotoSelectReasonHideCommand.Execute(null);
+            var form = app.WaitForPage<VehicleHideAddPage>().ViewModel;
+            Assert.Equal("XE01, XE04", form.ListVehicleNameSelected);
+            form.SaveCommand.Execute(null);
+            Assert.Equal(LocalizationResourceManager.Current["HIDEVEHICLE_MESSAGE_REQUIRED_REASON"], AppFixture.Message);
+
+            AppFixture.WaitFor(() => form.ListstatusType.Count > 1, "the reasons");
+            form.SelectedReason = form.ListstatusType.Single(r => (int)r.Key == 2);
+            form.HideRBIndex = 1;
+            form.HideTCDBIndex = 1;
+            form.Description = "Bảo dưỡng";
+            form.SaveCommand.Execute(null);
+            AppFixture.WaitFor(() => hidden.ListVehicleHide.Count == 3, "the vehicles hidden");
+            app.WaitForPage<VehicleHideListPage>();
+            Assert.Equal(6, app.Store.FlagsOf(101));
+            Assert.Equal(6, app.Store.FlagsOf(104));
+
+            hidden.GotoFilterPageCommand.Execute(null);
+            var filter = app.WaitForPage<VehicleHideFilterPage>().ViewModel;
+            filter.SelectVehicleGroupFilterCommand.Execute(null);
+            var groups = app.WaitForPage<VehicleGroupLookUpPage>().ViewModel;
+            AppFixture.WaitFor(() => groups.ListGroups.Count > 1, "the groups");
+            groups.TapListGroupCommand.Execute(new ItemTappedEventArgs(groups.ListGroups.Single(g => g.Name == "Xe khách")));
+            groups.ConfirmCommand.Execute(null);
+            AppFixture.WaitFor(() => filter.SelectedVehicleGroupName == "Xe khách", "the group chosen");
+            filter.SelectedStatusFilterType = filter.ListStatusFilterType.Single(s => (int)s.Key == 2);
+            filter.ConfirmFilterCommand.Execute(null);
+            AppFixture.WaitFor(() => hidden.ListVehicleHide.Select(v => v.PrivateCode).SequenceEqual(["XE04"]), "the filtered list");
+
+            hidden.GotoHideHistoryCommand.Execute(hidden.ListVehicleHide[0]);
+            var history = app.WaitForPage<VehicleHideHistoryPage>().ViewModel;
+            AppFixture.WaitFor(() => history.ListVehicleHideHistory.Count == 1, "the history");
+            Assert.Equal("admin", history.ListVehicleHideHistory[0].UserName);
+            Assert.Equal("Bảo dưỡng", history.ListVehicleHideHistory[0].Note);
+            Assert.Contains(LocalizationResourceManager.Current["HIDEVEHICLE_MSG_HIDEALLFEATURE"], history.ListVehicleHideHistory[0].HideTypeName);
+        }
+        finally
+        {
+            foreach (var id in new[] { 101, 104 }) app.Store.SetFlags(app.Store.Vehicles.Single(v => v.Id == id), 0, "admin", 0, "", DateTime.Now);
+        }
+    }
+}
