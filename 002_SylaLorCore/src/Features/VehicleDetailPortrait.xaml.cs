@@ -1,12 +1,8 @@
 using PelleNix.Core.MarkupExtensions;
-using PelleNix.Core.Widgets.Map;
-using PelleNix;
 using SylaLor.Core.Styles;
 
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
-using SylaLor.Core.Features.History;
-using SylaLor.Core.Widgets.Geofence;
 using SylaLor.Core.Widgets;
 
 #if IOS
@@ -16,8 +12,6 @@ using Microsoft.Maui.Controls.Xaml;
 #endif
 
 using PelleNix.Localization;
-using PelleNix.Core.Api;
-using SylaLor.Services.Requests;
 
 #if ANDROID
 using AndroidX.ConstraintLayout.Helper.Widget;

@@ -1,11 +1,14 @@
 using PelleNix.Localization;
 using SylaLor.Core.Features;
+using SylaLor.Core.Interfaces;
+using SylaLor.Entities.Constant;
+using SylaLor.Entities.ResponseEntity;
 using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// The vehicle screens: hiding vehicles (J59).
+/// The vehicle screens: a vehicle's detail (J13) and hiding vehicles (J59).
 /// </summary>
 [Collection("App")]
 public class VehicleJobTests(AppFixture app)
@@ -71,5 +74,24 @@ public class VehicleJobTests(AppFixture app)
         {
             foreach (var id in new[] { 101, 104 }) app.Store.SetFlags(app.Store.Vehicles.Single(v => v.Id == id), 0, "admin", 0, "", DateTime.Now);
         }
+    }
+
+    [Fact]
+    public void VehicleDetailShowsItsStatusDeviceAndCameraPackage()
+    {
+        app.SignIn();
+        var vehicle = SessionStorage.ListVehicleOnline.Single(v => v.PrivateCode == "XE02");
+        app.Resolve<INavigateMenuService>().OnTapMenu("VehicleDetailPage", new Vehicle { VehicleId = vehicle.VehicleId, VehiclePlate = vehicle.VehiclePlate, PrivateCode = vehicle.PrivateCode });
+        var detail = app.WaitForPage<VehicleDetailPage>().ViewModel;
+        Assert.Equal(vehicle.VehiclePlate, detail.VehicleOnline.VehiclePlate);
+        AppFixture.WaitFor(() => detail.VehicleDetailStatus != null && detail.VehicleDetailDevice != null, "the detail");
+        Assert.Equal(17, detail.VehicleDetailStatus.VehicleHtn.VIN.Length);
+        Assert.NotNull(detail.VehicleDetailStatus.CamDeviceInfo);
+        Assert.False(detail.IsHiddenBatteryStatus);
+        Assert.True(detail.IsShowJalraVan);
+        Assert.Equal(vehicle.VehiclePlate + "_C", detail.VehicleDetailCamera.VehiclePlate);
+
+        detail.SelectedMenuCommand.Execute(detail.MenuItems.Single(m => m.Url == "RoutePage"));
+        AppFixture.WaitFor(() => app.Shown is MainPage, "the detail closed for the route tab");
     }
 }
