@@ -186,6 +186,13 @@ public static class Styles
 		Opacity = Dimens.Opacity
 	};
 
+	/// <summary>
+	/// The brush and offset of a shadow set piece by piece in XAML, as Shadow1 has them.
+	/// </summary>
+	public static Brush ShadowColor => new SolidColorBrush(AppColors.BlackColor);
+
+	public static Point ShadowOffset => Dimens.Offset;
+
 	public static Shadow Shadow2 => new ()
 	{
 		Offset = Dimens.Offset,

@@ -106,6 +106,89 @@ public partial class IconButton : ContentView
         get => (double)GetValue(IconCornerRadiusProperty);
         set => SetValue(IconCornerRadiusProperty, value);
     }
+    /// <summary>
+    /// Text shown beside the icon; with one the button widens to fit it.
+    /// </summary>
+    public static readonly BindableProperty LabelTextProperty = BindableProperty.Create(nameof(LabelText), typeof(string), typeof(IconButton), propertyChanged: OnLabelTextChanged);
+    public string LabelText
+    {
+        get => (string)GetValue(LabelTextProperty);
+        set => SetValue(LabelTextProperty, value);
+    }
+
+    public static readonly BindableProperty LabelTextColorProperty = BindableProperty.Create(nameof(LabelTextColor), typeof(Color), typeof(IconButton), AppColors.TextPrimaryColor);
+    public Color LabelTextColor
+    {
+        get => (Color)GetValue(LabelTextColorProperty);
+        set => SetValue(LabelTextColorProperty, value);
+    }
+
+    public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(IconButton), Dimens.FontSizeSm);
+    public double FontSize
+    {
+        get => (double)GetValue(FontSizeProperty);
+        set => SetValue(FontSizeProperty, value);
+    }
+
+    /// <summary>
+    /// Shows a red dot on the button's top right corner.
+    /// </summary>
+    public static readonly BindableProperty IconIndicatorProperty = BindableProperty.Create(nameof(IconIndicator), typeof(bool), typeof(IconButton), false);
+    public bool IconIndicator
+    {
+        get => (bool)GetValue(IconIndicatorProperty);
+        set => SetValue(IconIndicatorProperty, value);
+    }
+
+    /// <summary>
+    /// The space inside the button's frame, side by side.
+    /// </summary>
+    public static readonly BindableProperty PaddingLeftProperty = BindableProperty.Create(nameof(PaddingLeft), typeof(double), typeof(IconButton), 0d, propertyChanged: OnPaddingChanged);
+    public double PaddingLeft
+    {
+        get => (double)GetValue(PaddingLeftProperty);
+        set => SetValue(PaddingLeftProperty, value);
+    }
+
+    public static readonly BindableProperty PaddingTopProperty = BindableProperty.Create(nameof(PaddingTop), typeof(double), typeof(IconButton), 0d, propertyChanged: OnPaddingChanged);
+    public double PaddingTop
+    {
+        get => (double)GetValue(PaddingTopProperty);
+        set => SetValue(PaddingTopProperty, value);
+    }
+
+    public static readonly BindableProperty PaddingRightProperty = BindableProperty.Create(nameof(PaddingRight), typeof(double), typeof(IconButton), 0d, propertyChanged: OnPaddingChanged);
+    public double PaddingRight
+    {
+        get => (double)GetValue(PaddingRightProperty);
+        set => SetValue(PaddingRightProperty, value);
+    }
+
+    public static readonly BindableProperty PaddingBottomProperty = BindableProperty.Create(nameof(PaddingBottom), typeof(double), typeof(IconButton), 0d, propertyChanged: OnPaddingChanged);
+    public double PaddingBottom
+    {
+        get => (double)GetValue(PaddingBottomProperty);
+        set => SetValue(PaddingBottomProperty, value);
+    }
+
+    static void OnLabelTextChanged(BindableObject bindable, object oldValue, object newValue)
+    {
+        var button = (IconButton)bindable;
+        var hasText = !string.IsNullOrEmpty(newValue as string);
+        button.label.IsVisible = hasText;
+        if (hasText)
+        {
+            button.WidthRequest = -1;
+            button.frameIcon.WidthRequest = -1;
+        }
+    }
+
+    static void OnPaddingChanged(BindableObject bindable, object oldValue, object newValue)
+    {
+        var button = (IconButton)bindable;
+        button.frameIcon.Padding = new Thickness(button.PaddingLeft, button.PaddingTop, button.PaddingRight, button.PaddingBottom);
+    }
+
     public event EventHandler<EventArgs> Tapped;
     void OnIconButtonTapped(object sender, TappedEventArgs args)
     { 

@@ -53,7 +53,12 @@ namespace SylaLor.Core
         private void TapItemMenu(MenuItemRespone item)
         {
             if (item is null || item.IsDisable) return;
-            SafeExecute(async () => await ServiceHelpers.GetService<INavigateMenuService>().OnTapMenu(item.MenuKey, CarInfo));
+            SafeExecute(async () =>
+            {
+                // A vehicle's menu popup closes first, or it would stay over the page it opens.
+                if (_pageService is Mopups.Pages.PopupPage) await MopupService.Instance.PopAsync();
+                await ServiceHelpers.GetService<INavigateMenuService>().OnTapMenu(item.MenuKey, CarInfo);
+            });
         }
 
         [RelayCommand]

@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.Messaging.Messages;
+using SylaLor.Core.Features;
 using SylaLor.Entities.ResponseEntity;
 
 namespace SylaLor.Core.Events;
@@ -12,3 +13,8 @@ public class OnCompanyChangeEvent(int value) : ValueChangedMessage<int>(value);
 /// A vehicle of the online list after a live update from the vehicle hub.
 /// </summary>
 public class ReceiveSendCarEvent(VehicleOnline value) : ValueChangedMessage<VehicleOnline>(value);
+
+/// <summary>
+/// A vehicle whose favourite mark was just toggled.
+/// </summary>
+public class OnFavoritesVehicleEvent(VehicleOnlineModel value) : ValueChangedMessage<VehicleOnlineModel>(value);

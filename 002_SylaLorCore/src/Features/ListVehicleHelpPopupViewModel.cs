@@ -1,3 +1,5 @@
+using PelleNix.Entities.Models;
+
 namespace SylaLor.Core.Features
 {
     public partial class ListVehicleHelpPopupViewModel : BaseModel

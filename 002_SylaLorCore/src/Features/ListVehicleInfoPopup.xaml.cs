@@ -1,4 +1,3 @@
-using PelleNix.Core.Constant;
 using PelleNix.Core.Helpers;
 using PelleNix.Core.Interfaces;
 using PelleNix.Entities;
@@ -37,7 +36,7 @@ public partial class ListVehicleInfoPopup : PopupPage
         InitializeComponent();
         ViewModelParameters = parameters;
         On<iOS>().SetUseSafeArea(false);
-        NavigationPage.SetHasNavigationBar(this, false);
+        Microsoft.Maui.Controls.NavigationPage.SetHasNavigationBar(this, false);
         // The grid shows two rows of menu cards; the 10 is trimmed from twice the card height.
         listmenu.HeightRequest = GpsDimens.MenuItemCardCarouselHeight * 2 - 10;
     }

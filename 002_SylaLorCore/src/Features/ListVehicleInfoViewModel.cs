@@ -7,6 +7,8 @@ namespace SylaLor.Core.Features
         #region [ Property ]
         [ObservableProperty]
         VehicleOnlineModel _carActive;
+
+        public event EventHandler<bool> Dismissed;
         #endregion [ Property ]
         public ListVehicleInfoViewModel(ViewModelBaseServices baseServices, IGeocodeService geocodeService, IMapper mapper) : base(baseServices) 
         {

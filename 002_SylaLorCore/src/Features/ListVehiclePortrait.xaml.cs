@@ -1,4 +1,3 @@
-using PelleNix.Core.Constants;
 using PelleNix.Core.Widgets;
 using CommunityToolkit.Mvvm.Messaging;
 using Syncfusion.Maui.ListView;

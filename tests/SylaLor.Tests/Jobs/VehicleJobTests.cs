@@ -8,7 +8,8 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// The vehicle screens: a vehicle's detail (J13) and hiding vehicles (J59).
+/// The vehicle screens: the vehicle list (J10), a vehicle's detail (J13) and hiding vehicles
+/// (J59).
 /// </summary>
 [Collection("App")]
 public class VehicleJobTests(AppFixture app)
@@ -76,12 +77,61 @@ public class VehicleJobTests(AppFixture app)
         }
     }
 
-    [Fact]
-    public void VehicleDetailShowsItsStatusDeviceAndCameraPackage()
+    private ListVehicleViewModel VehicleList(MainPage main)
     {
-        app.SignIn();
-        var vehicle = SessionStorage.ListVehicleOnline.Single(v => v.PrivateCode == "XE02");
-        app.Resolve<INavigateMenuService>().OnTapMenu("VehicleDetailPage", new Vehicle { VehicleId = vehicle.VehicleId, VehiclePlate = vehicle.VehiclePlate, PrivateCode = vehicle.PrivateCode });
+        main.CurrentPage = main.Children.OfType<ListVehiclePage>().Single();
+        var list = ((ListVehiclePage)main.CurrentPage).ViewModel;
+        AppFixture.WaitFor(() => list.ListVehicles.Count > 1, "the vehicle list");
+        return list;
+    }
+
+    [Fact]
+    public void VehicleListShowsStatusesAndIsSearchedFilteredAndSorted()
+    {
+        var list = VehicleList(app.SignIn());
+        Assert.Equal(8, list.ListVehicles.Count);
+        Assert.Equal(list.ListVehicles.Select(v => v.PrivateCode).Order(), list.ListVehicles.Select(v => v.PrivateCode));
+        Assert.Equal(8, list.ListStatus.Sum(s => s.CountStatus));
+        Assert.Equal("29C-12345", list.ListVehicles[0].VehiclePlate);
+        Assert.Equal("Xe tải", list.ListVehicles[0].VehicleGroupName);
+
+        list.ChangeSortCommand.Execute(null);
+        Assert.Equal("XE08", list.ListVehicles[0].PrivateCode);
+
+        list.SearchVehicleCommand.Execute(new TextChangedEventArgs("", "xe0"));
+        Assert.Equal(8, list.ListVehicles.Count);
+        list.SearchVehicleCommand.Execute(new TextChangedEventArgs("", "12456"));
+        Assert.Equal(new[] { "XE02" }, list.ListVehicles.Select(v => v.PrivateCode));
+        list.SearchVehicleCommand.Execute(new TextChangedEventArgs("", "99999"));
+        Assert.Empty(list.ListVehicles);
+        list.SearchVehicleCommand.Execute(new TextChangedEventArgs("", ""));
+
+        var status = list.ListStatus.First(s => s.CountStatus > 0);
+        list.SelectStatusVehicleCommand.Execute(new ItemTappedEventArgs(status));
+        Assert.Equal(status.CountStatus, list.ListVehicles.Count);
+        Assert.All(list.ListVehicles, v => Assert.Equal(status.Type, v.Status));
+        list.SelectStatusVehicleCommand.Execute(new ItemTappedEventArgs(status));
+
+        list.SelectVehicleGroupLookupCommand.Execute(null);
+        var groups = app.WaitForPage<VehicleGroupLookUpPage>().ViewModel;
+        AppFixture.WaitFor(() => groups.ListGroups.Count > 1, "the groups");
+        groups.SearchGroupCommand.Execute(new TextChangedEventArgs("", "khách"));
+        groups.TapListGroupCommand.Execute(new ItemTappedEventArgs(groups.ListGroups.Single()));
+        groups.ConfirmCommand.Execute(null);
+        AppFixture.WaitFor(() => list.IsShowListVehicleGroup, "the group chosen");
+        Assert.Equal(new[] { "XE08", "XE06", "XE04", "XE02" }, list.ListVehicles.Select(v => v.PrivateCode));
+    }
+
+    [Fact]
+    public void VehicleDetailOpensFromTheListsVehicleMenuWithItsStatusDeviceAndCameraPackage()
+    {
+        var list = VehicleList(app.SignIn());
+        var vehicle = list.ListVehicles.Single(v => v.PrivateCode == "XE02");
+        list.TapListVehicleCommand.Execute(new ItemTappedEventArgs(vehicle));
+        var menu = (ListVehicleInfoViewModel)app.WaitForPage<ListVehicleInfoPopup>().BindingContext;
+        Assert.Equal("XE02", menu.CarActive.PrivateCode);
+        menu.TapItemMenuCommand.Execute(menu.ListMenu.Single(m => m.MenuKey == "VehicleDetailPage"));
+
         var detail = app.WaitForPage<VehicleDetailPage>().ViewModel;
         Assert.Equal(vehicle.VehiclePlate, detail.VehicleOnline.VehiclePlate);
         AppFixture.WaitFor(() => detail.VehicleDetailStatus != null && detail.VehicleDetailDevice != null, "the detail");
