@@ -346,7 +346,7 @@ namespace SylaLor.Core.Features
                         { "UserAssignedList", ListUserAssigned },
                         { "VehicleGroupList", ListVehicleGroupResult }
                     };
-                await _navigationService.NavigateAsync("NavigationPage/ModifyVehicleGroupPage", navigationParameter, useModalNavigation: true, animated: true);
+                await _navigationService.NavigateAsync("NavigationPage/ModifyVehicleGroupPage", navigationParameter, modal: true, animated: true);
             });
         }
 
@@ -370,7 +370,7 @@ namespace SylaLor.Core.Features
                             { "UserAssignedList", ListUserAssigned },
                             { "VehicleGroupList", ListVehicleGroupResult }
                         };
-                        await _navigationService.NavigateAsync("NavigationPage/ModifyVehicleGroupPage", navigationParameter, useModalNavigation: true, animated: true);
+                        await _navigationService.NavigateAsync("NavigationPage/ModifyVehicleGroupPage", navigationParameter, modal: true, animated: true);
                     }
                 }
             });

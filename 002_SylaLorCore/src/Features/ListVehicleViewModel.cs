@@ -46,11 +46,6 @@ namespace SylaLor.Core.Features
         {
             _vehicleOnlineService = vehicleOnlineService;
             _mapper = mapper;
-        }
-
-        public override void Initialize(NavigationParameters parameters)
-        {
-            base.Initialize(parameters);
             ListStatus =
             [
                 new ListVehicleStatusModel { Type = 1, Title = LocalizationResourceManager.Current["LISTVEHICLE_LABEL_VEHICLENORMAL2"] },
@@ -59,6 +54,11 @@ namespace SylaLor.Core.Features
                 new ListVehicleStatusModel { Type = 4, Title = LocalizationResourceManager.Current["LISTVEHICLE_LABEL_VEHICLELOSTGPS2"] },
                 new ListVehicleStatusModel { Type = 5, Title = LocalizationResourceManager.Current["LISTVEHICLE_LABEL_VEHICLELOSTGSM2"] },
             ];
+        }
+
+        public override void Initialize(NavigationParameters parameters)
+        {
+            base.Initialize(parameters);
             RunOnBackground(async () => await _vehicleOnlineService.GetListVehicleGroup(CurrentUserGoto.UserID, CurrentUserGoto.CompanyID), result =>
             {
                 groups = result?.data ?? [];
@@ -69,7 +69,7 @@ namespace SylaLor.Core.Features
         /// <summary>
         /// The online vehicles were (re)loaded.
         /// </summary>
-        public void Receive(OnReloadVehicleOnline message) => LoadVehicles();
+        public void Receive(OnReloadVehicleOnline message) => TryExecute(LoadVehicles);
 
         /// <summary>
         /// Back from the group picker this list opened.
@@ -77,6 +77,7 @@ namespace SylaLor.Core.Features
         public override void OnNavigatedParameter(NavigationParameters parameters)
         {
             base.OnNavigatedParameter(parameters);
+            if (parameters != null && parameters.ContainsKey("IsReloadVehicle")) ReloadVehicleGroups();
             if (isPickingGroups && parameters != null && parameters.TryGetValue("VehicleGroupsSelected", out int[] selected))
             {
                 isPickingGroups = false;
@@ -84,6 +85,30 @@ namespace SylaLor.Core.Features
                 IsShowListVehicleGroup = VehicleGroups.Length > 0;
                 FilterVehicles();
             }
+        }
+
+        /// <summary>
+        /// Vehicles were moved between groups: their groups are fetched again.
+        /// </summary>
+        private void ReloadVehicleGroups()
+        {
+            RunOnBackground(async () => await _vehicleOnlineService.GetListVehicleOnline(new VehicleOnlineRequest
+            {
+                UserID = CurrentUserGoto.UserID,
+                CompanyID = CurrentUserGoto.CompanyID,
+                XnCode = CurrentUserGoto.XNCode,
+                UserType = (int)CurrentUserGoto.UserType,
+                CompanyType = CurrentUserGoto.CompanyType,
+                AppID = PelleNix.Core.App.AppType,
+            }), result =>
+            {
+                foreach (var vehicle in result?.data ?? [])
+                {
+                    var online = SessionStorage.ListVehicleOnline?.FirstOrDefault(v => v.VehicleId == vehicle.VehicleId);
+                    if (online != null) online.GroupIDs = vehicle.GroupIDs;
+                }
+                LoadVehicles();
+            }, false);
         }
 
         private void LoadVehicles()

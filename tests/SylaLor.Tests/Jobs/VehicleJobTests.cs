@@ -1,3 +1,5 @@
+using PelleNix.Core.ViewModels;
+using PelleNix.Core.Views;
 using PelleNix.Localization;
 using SylaLor.Core.Features;
 using SylaLor.Core.Interfaces;
@@ -8,8 +10,8 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// The vehicle screens: the vehicle list (J10), a vehicle's detail (J13) and hiding vehicles
-/// (J59).
+/// The vehicle screens: the vehicle list (J10), a vehicle's detail (J13), hiding vehicles (J59)
+/// and vehicle groups (J67).
 /// </summary>
 [Collection("App")]
 public class VehicleJobTests(AppFixture app)
@@ -81,7 +83,7 @@ public class VehicleJobTests(AppFixture app)
     {
         main.CurrentPage = main.Children.OfType<ListVehiclePage>().Single();
         var list = ((ListVehiclePage)main.CurrentPage).ViewModel;
-        AppFixture.WaitFor(() => list.ListVehicles.Count > 1, "the vehicle list");
+        AppFixture.WaitFor(() => list.ListVehicles.Count > 1 && list.ListVehicles.All(v => !string.IsNullOrEmpty(v.VehicleGroupName)), "the vehicle list");
         return list;
     }
 
@@ -143,5 +145,52 @@ public class VehicleJobTests(AppFixture app)
 
         detail.SelectedMenuCommand.Execute(detail.MenuItems.Single(m => m.Url == "RoutePage"));
         AppFixture.WaitFor(() => app.Shown is MainPage, "the detail closed for the route tab");
+    }
+
+    [Fact]
+    public void VehicleGroupsAreAddedAndAVehicleIsAssignedFromItsMenu()
+    {
+        var vehicle = app.Store.Vehicles.Single(v => v.Id == 101);
+        try
+        {
+            var list = VehicleList(app.SignIn());
+            list.TapListVehicleCommand.Execute(new ItemTappedEventArgs(list.ListVehicles.Single(v => v.PrivateCode == "XE01")));
+            var menu = (ListVehicleInfoViewModel)app.WaitForPage<ListVehicleInfoPopup>().BindingContext;
+            menu.TapItemMenuCommand.Execute(menu.ListAppMenu.Single(m => m.MenuKey == "ChangeVehicleGroupPage"));
+            var groups = app.WaitForPage<ChangeVehicleGroupPage>().ViewModel;
+            AppFixture.WaitFor(() => groups.ListVehicleGroup.Count == 3, "the company's groups");
+            Assert.Equal(1, groups.ListSelectedVehicleCount);
+            Assert.Equal(" ---- Xe tải lạnh", groups.ListVehicleGroup[2].Name);
+
+            groups.AddVehicleGroupCommand.Execute(null);
+            var form = app.WaitForPage<ModifyVehicleGroupPage>().ViewModel;
+            form.SaveCommand.Execute(null);
+            Assert.Equal(LocalizationResourceManager.Current["ASSIGNVEHICLEGROUP_PLACEHOLDER_VEHICLEGROUP"], AppFixture.Message);
+            form.SelectedName = "Xe ben";
+            form.SelectedParentVehicleGroup = form.ListVehicleGroup.Single(g => g.Value == "Xe khách");
+            form.SaveCommand.Execute(null);
+            AppFixture.WaitFor(() => groups.ListVehicleGroup.Count == 4, "the new group");
+            Assert.Equal(" ---- Xe ben", groups.ListVehicleGroup[1].Name);
+            Assert.Contains(app.Store.Groups, g => g.Name == "Xe ben" && app.Store.GroupParents[g.Id] == 2);
+
+            groups.SelectListVehicleGroupCommand.Execute(null);
+            Assert.Equal(LocalizationResourceManager.Current["ASSIGNVEHICLEGROUP_MESSAGE_SELECTE_VEHICLEGROUP"], AppFixture.Message);
+            groups.CheckListVehicleGroupCommand.Execute(new ItemTappedEventArgs(groups.ListVehicleGroup[0]));
+            groups.SelectListVehicleGroupCommand.Execute(null);
+            ((ConfirmPageViewModel)app.WaitForPage<ConfirmPage>().BindingContext).AgreeCommand.Execute(null);
+            AppFixture.WaitFor(() => list.ListVehicles.Single(v => v.PrivateCode == "XE01").VehicleGroupName == "Xe tải, Xe khách", "the vehicle in its new group");
+            Assert.Equal(new[] { 1, 2 }, vehicle.GroupIds);
+        }
+        finally
+        {
+            vehicle.GroupIds.Clear();
+            vehicle.GroupIds.Add(1);
+            foreach (var group in app.Store.Groups.Where(g => g.Name == "Xe ben").ToList())
+            {
+                app.Store.Groups.Remove(group);
+                app.Store.GroupParents.Remove(group.Id);
+                app.Store.GroupUsers.Remove(group.Id);
+            }
+        }
     }
 }
