@@ -198,7 +198,7 @@ namespace SylaLor.Core.Features
                                 }
                                 else if (task.IsFaulted)
                                 {
-                                    Logger.WriteError(MethodBase.GetCurrentMethod().Name, "Error");
+                                    Logger.WriteError(MethodBase.GetCurrentMethod().Name, task.Exception);
                                 }
                             });
                 });

@@ -1,15 +1,7 @@
-using PelleNix.Core.Base;
-using PelleNix.Core.Constant;
-using PelleNix.Core.Navigation;
 using PelleNix.Core.Styles;
 using PelleNix.Core.Widgets;
-using SylaLor.Core.Base;
-using SylaLor.Core.Bindables;
 using SylaLor.Core.Constants;
-using SylaLor.Core.Helpers;
-using SylaLor.Core.Shared;
 using SylaLor.Core.Styles;
-using SylaLor.Core.ViewCells;
 using SylaLor.Core.Widgets;
 using SylaLor.Entities;
 using Microsoft.Maui.Controls.Shapes;
@@ -18,7 +10,6 @@ using Mopups.Animations;
 using Mopups.Enums;
 using Mopups.Pages;
 using SylaLor.Entities.TranslateKeys;
-using Syncfusion.Maui.DataGrid;
 using AppStyles = PelleNix.Core.Styles.Styles;
 
 namespace SylaLor.Core.Features;

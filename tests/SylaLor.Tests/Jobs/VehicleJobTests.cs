@@ -1,7 +1,10 @@
+using System.Text.Json;
+using Microsoft.AspNetCore.SignalR;
 using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
 using PelleNix.Localization;
 using SylaLor.Core.Features;
+using SylaLor.Server;
 using SylaLor.Core.Interfaces;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.ResponseEntity;
@@ -10,8 +13,8 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// The vehicle screens: the vehicle list (J10), a vehicle's detail (J13), hiding vehicles (J59)
-/// and vehicle groups (J67).
+/// The vehicle screens: the vehicle list (J10), the live map (J11), a vehicle's detail (J13),
+/// hiding vehicles (J59) and vehicle groups (J67).
 /// </summary>
 [Collection("App")]
 public class VehicleJobTests(AppFixture app)
@@ -192,5 +195,33 @@ public class VehicleJobTests(AppFixture app)
                 app.Store.GroupUsers.Remove(group.Id);
             }
         }
+    }
+
+    [Fact]
+    public void LiveMapShowsTheVehiclesMovesThemAndOpensTheirPopup()
+    {
+        var main = app.SignIn();
+        main.CurrentPage = main.Children.OfType<OnlinePage>().Single();
+        var online = ((OnlinePage)main.CurrentPage).ViewModel;
+        AppFixture.WaitFor(() => online.Pins.Count > 1, "the vehicles on the map");
+        Assert.Equal(SessionStorage.ListVehicleOnline.Count(v => (v.Flags & 3) == 0), online.Pins.Count);
+        Assert.DoesNotContain(online.Pins, p => p.Label == "XE08");
+
+        var vehicle = SessionStorage.ListVehicleOnline.Single(v => v.PrivateCode == "XE03");
+        var moved = new VehicleOnlineMessage { VehicleId = vehicle.VehicleId, VehicleTime = DateTime.Now.AddMinutes(1), GPSTime = DateTime.Now.AddMinutes(1), Lat = 21.5f, Lng = 105.5f, Velocity = 66, State = 1 };
+        app.ServerServices.GetRequiredService<IHubContext<VehicleOnlineHub>>().Clients.Group(VehicleOnlineHub.VehicleGroup(vehicle.VehicleId.ToString()))
+            .SendAsync("ReceiveSendCar", JsonSerializer.Serialize(moved)).Wait();
+        var pin = online.Pins.Single(p => p.Label == "XE03");
+        AppFixture.WaitFor(() => pin.Position.Latitude == 21.5, "the vehicle's live position");
+
+        AppFixture.WaitFor(() => ((OnlinePage)main.CurrentPage).PageContent is OnlinePortrait, "the map");
+        var map = (PelleNix.GoogleMaps.Map)((OnlinePortrait)((OnlinePage)main.CurrentPage).PageContent).Content;
+        map.Dispatcher.Dispatch(() => map.SendPinClicked(pin));
+        var popup = (VehicleOnlineInfoViewModel)app.WaitForPage<VehicleOnlineInfoPopup>().BindingContext;
+        Assert.Equal("XE03", popup.CarActive.PrivateCode);
+        Assert.Equal(66, popup.CarActive.Velocity);
+        AppFixture.WaitFor(() => !string.IsNullOrEmpty(popup.CurrentAddress) && popup.CurrentAddress != LocalizationResourceManager.Current["ONLINE_LABEL_DETERMINING"], "the vehicle's address");
+        popup.TapItemMenuCommand.Execute(popup.ListMenu.Single(m => m.MenuKey == "VehicleDetailPage"));
+        Assert.Equal(vehicle.VehiclePlate, app.WaitForPage<VehicleDetailPage>().ViewModel.VehicleOnline.VehiclePlate);
     }
 }
