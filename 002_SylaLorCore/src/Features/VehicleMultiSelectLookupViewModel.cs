@@ -135,7 +135,7 @@ namespace SylaLor.Core.Features
                                     (x => x.MessageId != 65 && x.MessageId != 254
                                      && x.MessageId != 128 && x.MessageId != 3
                                      && x.MessageId != 2
-                                     && (_isShowAllHideVehicle || x.Flags.IsHiddenOnlinePage())).ToList();
+                                     && (_isShowAllHideVehicle || !x.Flags.IsHiddenOnlinePage())).ToList();
 
                             break;
                         case VehicleLookUpType.Event:

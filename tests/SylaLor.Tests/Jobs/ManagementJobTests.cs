@@ -110,6 +110,34 @@ public class ManagementJobTests(AppFixture app)
     }
 
     [Fact]
+    public void PapersAreShownForTheVehiclesTickedInTheMultiVehiclePicker()
+    {
+        var byVehicle = Open<PaperListPage>("ListPapersPage").ViewModel.ByVehicleListViewModel;
+        var everyPaper = app.Store.Papers.Where(p => p.CompanyId == 1).Select(p => (p.VehicleId, p.Type)).Distinct().ToList();
+        AppFixture.WaitFor(() => byVehicle.ListPaper.Count == everyPaper.Count, "every current paper of the company");
+
+        byVehicle.SelectMutilpleVehicleLookupCommand.Execute(null);
+        var picker = app.WaitForPage<VehicleMultiSelectLookupPage>().ViewModel;
+        AppFixture.WaitFor(() => picker.ListVehicle.Any(v => v.VehicleId == 102), "the vehicles to pick");
+        var picked = picker.ListVehicle.Where(v => v.VehicleId is 102 or 103).ToList();
+        picked.ForEach(v => v.IsSelected = true);
+        picker.TapFinishCommand.Execute(null);
+        app.WaitForPage<PaperListPage>();
+        var expected = everyPaper.Count(p => p.VehicleId is 102 or 103);
+        AppFixture.WaitFor(() => byVehicle.ListPaper.Count == expected && byVehicle.ListPaper.All(p => p.FK_VehicleID is 102 or 103), "the papers of the two vehicles");
+        Assert.Equal(string.Join(", ", picked.Select(v => v.PrivateCode)), byVehicle.SearchedText);
+
+        // Opened again, the picker ticks the vehicles picked; ticking every one shows every paper.
+        byVehicle.SelectMutilpleVehicleLookupCommand.Execute(null);
+        picker = app.WaitForPage<VehicleMultiSelectLookupPage>().ViewModel;
+        AppFixture.WaitFor(() => picker.ListVehicle.Count(v => v.IsSelected) == 2, "the vehicles picked before");
+        picker.ListVehicle.ToList().ForEach(v => v.IsSelected = true);
+        picker.TapFinishCommand.Execute(null);
+        app.WaitForPage<PaperListPage>();
+        AppFixture.WaitFor(() => byVehicle.ListPaper.Count == everyPaper.Count && byVehicle.SearchedText == string.Empty, "every paper again");
+    }
+
+    [Fact]
     public void ContractsAreListedSearchedAndOneIsShownInDetail()
     {
         var contracts = Open<ContractPage>("ContractPage").ViewModel;
