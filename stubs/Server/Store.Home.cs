@@ -53,6 +53,7 @@ public partial class Store
             new(27, 1003, "CompanyPage", "Chọn công ty", "Switch company", "ic_company", 3027, SupportOnly: true),
             new(28, 1003, "BrandCompanyPage", "Chi nhánh và đại lý", "Branches and dealers", "ic_location", 3028),
             new(29, 1003, "ChangeVehicleGroupPage", "Nhóm xe", "Vehicle groups", "ic_doublecar", 2027),
+            new(36, 1003, "BoundaryPage", "Hiển thị nhóm điểm", "Landmark layers", "ic_layer", 3036),
 
             new(30, 2022, "ImageManagingPage", "Giám sát hình ảnh", "Image monitoring", "ic_picture", 1345),
             new(31, 2022, "ListCameraVehicle", "Danh sách ảnh theo xe", "Vehicle images", "ic_photo", 1345),

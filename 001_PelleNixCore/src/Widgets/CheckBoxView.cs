@@ -16,7 +16,10 @@ public class CheckBoxView : ContentView
         CheckBox,
         Square,
         Text,
-        Image
+        Image,
+        Radio,
+        Switch,
+        Circle
     }
 
     public static readonly BindableProperty IsCheckedProperty = BindableProperty.Create(nameof(IsChecked), typeof(bool), typeof(CheckBoxView), false, BindingMode.TwoWay,
@@ -93,7 +96,7 @@ public class CheckBoxView : ContentView
     {
         if (box is null) return;
         box.IsVisible = Type != CheckType.Text;
-        box.StrokeShape = new Microsoft.Maui.Controls.Shapes.RoundRectangle { CornerRadius = Type == CheckType.Check ? BoxSizeRequest / 2 : 2 };
+        box.StrokeShape = new Microsoft.Maui.Controls.Shapes.RoundRectangle { CornerRadius = Type is CheckType.Check or CheckType.Radio or CheckType.Circle or CheckType.Switch ? BoxSizeRequest / 2 : 2 };
         mark.Text = IsChecked ? "✓" : string.Empty;
     }
 }

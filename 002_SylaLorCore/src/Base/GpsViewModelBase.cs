@@ -173,6 +173,12 @@ namespace SylaLor.Core
         }
 
         /// <summary>
+        /// The host has no UI thread: a view model's onSuccess callbacks take this in turn, as
+        /// they would on that thread.
+        /// </summary>
+        private readonly object callbackTurn = new();
+
+        /// <summary>
         /// Runs func (a service call) with the loading indicator shown, then hands its result to
         /// onSuccess. A failure goes to exception when given, otherwise it is shown as an error; a
         /// cancelled call is dropped. finallyAction runs in every case.
@@ -186,7 +192,7 @@ namespace SylaLor.Core
             {
                 var result = await func();
                 if (cancellationTokenSource?.IsCancellationRequested == true) return;
-                onSuccess?.Invoke(result);
+                lock (callbackTurn) onSuccess?.Invoke(result);
             }
             catch (OperationCanceledException)
             {

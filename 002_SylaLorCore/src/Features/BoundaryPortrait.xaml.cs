@@ -86,7 +86,7 @@ public partial class BoundaryPortrait : ContentView
 
         expandcty.Animated = true;
         expandcty.SetValue(Expander.IsExpandedProperty, true);
-        hsl1.SetValue(Layout.PaddingProperty, (Thickness)((IMarkupExtension)new EdgeInsetsExtension
+        hsl1.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, (Thickness)((IMarkupExtension)new EdgeInsetsExtension
         {
             Horizontal = Dimens.PaddingSm,
             Vertical = Dimens.PaddingMd
@@ -178,7 +178,7 @@ public partial class BoundaryPortrait : ContentView
         expandht.SetValue(Grid.RowProperty, 1);
         expandht.Animated = true;
         expandht.SetValue(Expander.IsExpandedProperty, true);
-        hsl2.SetValue(Layout.PaddingProperty, (Thickness)((IMarkupExtension)new EdgeInsetsExtension
+        hsl2.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, (Thickness)((IMarkupExtension)new EdgeInsetsExtension
         {
             Horizontal = Dimens.PaddingSm,
             Vertical = Dimens.PaddingMd
@@ -276,7 +276,7 @@ public partial class BoundaryPortrait : ContentView
         labelHinh1.SetValue(VisualElement.StyleProperty, CoreStyles.SlimLine);
         gridbottom.Children.Add(labelHinh1);
 
-        zoneGroupContainer.SetValue(Layout.PaddingProperty, (Thickness)((IMarkupExtension)new EdgeInsetsExtension
+        zoneGroupContainer.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, (Thickness)((IMarkupExtension)new EdgeInsetsExtension
         {
             All = Dimens.PaddingSm
         }).ProvideValue(null));
