@@ -122,7 +122,7 @@ public class RouteJobTests(AppFixture app)
         AppFixture.WaitFor(() => route.ListRoute.Count == points.Count && !route.IsBusy, "the vehicle's route");
         Assert.Equal(car.PrivateCode, route.VehicleSelect.PrivateCode);
         Assert.Equal(points.Count, route.Polylines.Single().Positions.Count);
-        Assert.Equal(Math.Round(points[^1].Km - points[0].Km, 2), route.DateKm, 2);
+        Assert.Equal(points[^1].Km - points[0].Km, route.DateKm, 0.01);
         Assert.Equal(points[0].Lat, route.CurrentRoute.Lat, 5);
         var stops = points.Where((p, i) => p.Speed == 0 && (i == 0 || points[i - 1].Speed != 0)).Count();
         Assert.True(stops <= route.Pins.Count - 3 && route.Pins.Count > 3);
@@ -201,7 +201,7 @@ public class RouteJobTests(AppFixture app)
         app.WaitForPage<DirectionDetailForPointPage>();
         AppFixture.WaitFor(() => detail.DirectionDetail != found && !detail.IsBusy, "the directions for the vehicle type");
         Assert.Equal(type.Name, detail.SelectedVehicleType.Name);
-        Assert.Equal(Math.Round(app.Store.VehicleTypes.Single(t => t.Id == type.Id).FuelPerKm * detail.DirectionDetail.TotalDistance, 1), Math.Round(detail.DirectionDetail.TotalFuel, 1));
+        Assert.Equal(app.Store.VehicleTypes.Single(t => t.Id == type.Id).FuelPerKm * detail.DirectionDetail.TotalDistance, detail.DirectionDetail.TotalFuel, 0.1);
         detail.GoBackCommand.Execute(null);
         app.WaitForPage<DirectionPage>();
         AppFixture.WaitFor(() => points.DirectionDetail == detail.DirectionDetail, "the worked out directions on the points tab");
@@ -258,7 +258,7 @@ public class RouteJobTests(AppFixture app)
         AppFixture.WaitFor(() => byRoute.IsShowBoxDetail, "the directions along the route");
         var found = byRoute.DirectionDetail;
         var route = app.Store.Route(car.Id, byRoute.SelectedStartDate, byRoute.SelectedEndDate);
-        Assert.Equal(Math.Round(route[^1].Km - route[0].Km, 1), Math.Round(found.TotalDistance, 1));
+        Assert.Equal(route[^1].Km - route[0].Km, found.TotalDistance, 0.1);
         Assert.True(byRoute.Polylines.Single().Positions.Count > 2);
 
         byRoute.PushDirectionDetailCommand.Execute(null);
