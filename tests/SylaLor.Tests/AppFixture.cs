@@ -173,7 +173,7 @@ public sealed class AppFixture : IAsyncLifetime
         var watch = Stopwatch.StartNew();
         while (!condition())
         {
-            if (watch.Elapsed > TimeSpan.FromSeconds(30)) throw new TimeoutException($"Timed out waiting for {what}");
+            if (watch.Elapsed > TimeSpan.FromSeconds(30)) throw new TimeoutException($"Timed out waiting for {what} (last message shown: {Message ?? "none"})");
             Thread.Sleep(20);
         }
     }
