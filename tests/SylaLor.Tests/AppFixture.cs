@@ -166,6 +166,25 @@ public sealed class AppFixture : IAsyncLifetime
     }
 
     /// <summary>
+    /// The views under the root; the app's background work may change them while they are read,
+    /// so a read that meets a change is tried again.
+    /// </summary>
+    public static IReadOnlyList<IVisualTreeElement> Descendants(IVisualTreeElement root)
+    {
+        for (var tries = 1; ; tries++)
+        {
+            try
+            {
+                return root.GetVisualTreeDescendants();
+            }
+            catch (InvalidOperationException) when (tries < 50)
+            {
+                Thread.Sleep(20);
+            }
+        }
+    }
+
+    /// <summary>
     /// Waits until the condition holds (the app's work runs in the background), at most 30 s.
     /// </summary>
     public static void WaitFor(Func<bool> condition, string what)

@@ -32,7 +32,7 @@ public class BoundaryJobTests(AppFixture app)
             layers.SearchListLandmarkCommand.Execute(new TextChangedEventArgs("khach", ""));
             AppFixture.WaitFor(() => layers.ListLandmarkGroup.Count == 2 && layers.ListLandmarkCategory.Count == 3, "the lists again");
 
-            List<CheckBoxView> Switches() => page.PageContent.GetVisualTreeDescendants().OfType<CheckBoxView>().ToList();
+            List<CheckBoxView> Switches() => AppFixture.Descendants(page.PageContent).OfType<CheckBoxView>().ToList();
             AppFixture.WaitFor(() => Switches().Count == 6 + 5 * 3, "a row of three switches for each");
             Switches().Single(c => c.Text == "Kho bãi").IsChecked = false;
             Assert.False(layers.ListLandmarkGroup[0].IsVisible);

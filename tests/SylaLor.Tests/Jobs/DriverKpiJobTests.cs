@@ -97,5 +97,5 @@ public class DriverKpiJobTests(AppFixture app)
     /// The view model of the page's ranking tab.
     /// </summary>
     private static KpiDriverMonthRankViewModel RankOf(Page page) =>
-        (KpiDriverMonthRankViewModel)((GpsBaseContentPage)page).PageContent.GetVisualTreeDescendants().OfType<KpiDriverMonthRankTab>().Single().BindingContext;
+        (KpiDriverMonthRankViewModel)AppFixture.Descendants(((GpsBaseContentPage)page).PageContent).OfType<KpiDriverMonthRankTab>().Single().BindingContext;
 }

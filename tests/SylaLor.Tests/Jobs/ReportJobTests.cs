@@ -236,5 +236,5 @@ public class ReportJobTests(AppFixture app)
     /// The rows the report's table shows: the pager's current page.
     /// </summary>
     private static List<object> ShownRows(GpsBaseContentPage page) =>
-        page.PageContent.GetVisualTreeDescendants().OfType<SfDataPager>().Single().PagedSource.Cast<object>().ToList();
+        AppFixture.Descendants(page.PageContent).OfType<SfDataPager>().Single().PagedSource.Cast<object>().ToList();
 }

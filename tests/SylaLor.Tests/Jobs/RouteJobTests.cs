@@ -49,7 +49,7 @@ public class RouteJobTests(AppFixture app)
         add.SelectImageCommand.Execute(null);
         AppFixture.WaitFor(() => add.ListPhotoPath.Count == 1, "the photo picked");
 
-        page.PageContent.GetVisualTreeDescendants().OfType<VehicleCombobox>().Single().TappedCommand.Execute(null);
+        AppFixture.Descendants(page.PageContent).OfType<VehicleCombobox>().Single().TappedCommand.Execute(null);
         var lookup = app.WaitForPage<VehicleLookUpPage>().ViewModel;
         var car = app.Store.Vehicles.First(v => v.CompanyId == 1);
         lookup.TapListVehicleCommand.Execute(new ItemTappedEventArgs(lookup.ListVehicle.Single(v => v.VehicleId == car.Id)));
@@ -79,7 +79,7 @@ public class RouteJobTests(AppFixture app)
         Assert.Equal(car.PrivateCode, edit.SelectedVehicle.PrivateCode);
         edit.SelectDeliveryOnMapCommand.Execute(null);
         var onMap = app.WaitForPage<SelectDeliveryOnMapPage>();
-        onMap.PageContent.GetVisualTreeDescendants().OfType<Map>().Single().MoveCamera(CameraUpdateFactory.NewPositionZoom(new Position(21.0245, 105.8412), 15));
+        AppFixture.Descendants(onMap.PageContent).OfType<Map>().Single().MoveCamera(CameraUpdateFactory.NewPositionZoom(new Position(21.0245, 105.8412), 15));
         onMap.ViewModel.SelectDeliveryOnMapCommand.Execute(null);
         app.WaitForPage<ModifyDeliveryPhotoPage>();
         AppFixture.WaitFor(() => Math.Abs(edit.SelectedLocation.Lat - 21.0245) < 0.001 && !string.IsNullOrEmpty(edit.SelectedLocation.Address), "the point on the map");
@@ -223,7 +223,7 @@ public class RouteJobTests(AppFixture app)
         points.SelectEndLocationCommand.Execute(null);
         app.WaitForPage<SelectLocationPage>().ViewModel.SelectOnMapLocationCommand.Execute(null);
         var onMap = app.WaitForPage<SelectOnMapLocationPage>();
-        onMap.PageContent.GetVisualTreeDescendants().OfType<Map>().Single().MoveCamera(CameraUpdateFactory.NewPositionZoom(new Position(21.0245, 105.8412), 15));
+        AppFixture.Descendants(onMap.PageContent).OfType<Map>().Single().MoveCamera(CameraUpdateFactory.NewPositionZoom(new Position(21.0245, 105.8412), 15));
         onMap.ViewModel.SelectOnMapLocationCommand.Execute(null);
         app.WaitForPage<DirectionPage>();
         AppFixture.WaitFor(() => !string.IsNullOrEmpty(points.SelectedEndLocation.Address), "the address of the point on the map");

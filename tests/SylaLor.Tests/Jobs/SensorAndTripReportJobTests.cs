@@ -90,7 +90,7 @@ public class SensorAndTripReportJobTests(AppFixture app)
         Assert.IsType<SplineSeries>(chart.ChartSeries.Single());
 
         // A touch at the chart's start stops the trackball on the first reading.
-        page.PageContent.GetVisualTreeDescendants().OfType<SfCartesianChart>().Single().TrackballBehavior.Show(0, 0);
+        AppFixture.Descendants(page.PageContent).OfType<SfCartesianChart>().Single().TrackballBehavior.Show(0, 0);
         var reading = chart.ListDatas[0];
         var touched = app.Store.Route(106, reading.Time, reading.Time).Single();
         Assert.Same(reading, chart.CurrentChartDisplay);
@@ -233,5 +233,5 @@ public class SensorAndTripReportJobTests(AppFixture app)
     /// The rows the report's table shows: the pager's current page.
     /// </summary>
     private static List<object> ShownRows(GpsBaseContentPage page) =>
-        page.PageContent.GetVisualTreeDescendants().OfType<SfDataPager>().Single().PagedSource.Cast<object>().ToList();
+        AppFixture.Descendants(page.PageContent).OfType<SfDataPager>().Single().PagedSource.Cast<object>().ToList();
 }
