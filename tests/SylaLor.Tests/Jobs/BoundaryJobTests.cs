@@ -21,10 +21,10 @@ public class BoundaryJobTests(AppFixture app)
             home.TapItemMenuCommand.Execute(home.ListAppMenu.Single(m => m.MenuKey == "BoundaryPage"));
             var page = app.WaitForPage<BoundaryPage>();
             var layers = page.ViewModel;
-            AppFixture.WaitFor(() => layers.ListLandmarkGroup?.Count > 0 && layers.ListLandmarkCategory?.Count > 0, "the groups and categories");
+            AppFixture.WaitFor(() => layers.ListLandmarkGroup?.Count > 0 && layers.ListLandmarkCategory?.Count > 0 && layers.IsCheckedAllLandmark && layers.IsCheckedAllPointName, "the groups and categories with their select-all switches");
             Assert.Equal(new[] { "Kho bãi", "Khách hàng" }, layers.ListLandmarkGroup.Select(g => g.Name));
             Assert.Equal(new[] { "Trạm thu phí", "Cây xăng", "Bến xe" }, layers.ListLandmarkCategory.Select(g => g.Name));
-            Assert.True(layers.IsCheckedAllLandmark && layers.IsCheckedAllPointName && !layers.IsCheckedAllBoundary);
+            Assert.False(layers.IsCheckedAllBoundary);
             Assert.False(layers.IsCheckedAllLandmarkCategory);
 
             layers.SearchListLandmarkCommand.Execute(new TextChangedEventArgs("", "khach"));
