@@ -6,6 +6,7 @@ using PelleNix.Core.ViewModels;
 using PelleNix.Localization;
 using PelleNix.Utilities.Logger;
 using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using SylaLor.Core.Events;
 using SylaLor.Core.Helper;
@@ -87,9 +88,17 @@ namespace SylaLor.Core
         public void Receive(OnCompanyChangeEvent message) => OnCompanyChanged(message.Value);
 
         /// <summary>
-        /// Closes the page that shows this view model.
+        /// Closes the page that shows this view model: back within its navigation stack when it was
+        /// pushed there, else the modal page.
         /// </summary>
-        public virtual void ClosePage(object parameter) => SafeExecute(async () => await _navigationService.GoBackAsync());
+        public virtual void ClosePage(object parameter) => SafeExecute(async () => await _navigationService.GoBackAsync(_navigationService.Navigation?.NavigationStack.Count is not > 1));
+
+        private RelayCommand<object> closePageCommand;
+
+        /// <summary>
+        /// The views' close and back buttons.
+        /// </summary>
+        public RelayCommand<object> ClosePageCommand => closePageCommand ??= new RelayCommand<object>(ClosePage);
 
         /// <summary>
         /// Ends the session and returns to the sign-in page. The sign-in page replaces the main

@@ -22,6 +22,7 @@ namespace SylaLor.Core.Features
         private readonly IGpsSettingsService _gpsSettingsService;
         private readonly IMapper _mapper;
         private List<ComboboxModel> listSelectedExpensesType = new();
+        private int[] vehicleGroups = [];
         private ComboboxModel selectedGranularity = new() { Key = (int)GranularityEnums.Normal, Value = LocalizationResourceManager.Current["GRANULARITYENUMS_NORMAL"] };
 
         [ObservableProperty]
@@ -65,8 +66,9 @@ namespace SylaLor.Core.Features
         }
 
         /// <summary>
-        /// The vehicle picked in the vehicle lookup, or what the detail page hands back: the
-        /// directions with their costs, the expenses chosen and the waypoint spacing.
+        /// The vehicle picked in the vehicle lookup, the groups that narrow its vehicles, or what the
+        /// detail page hands back: the directions with their costs, the expenses chosen and the
+        /// waypoint spacing.
         /// </summary>
         public override void OnNavigatedParameter(NavigationParameters parameters)
         {
@@ -77,6 +79,7 @@ namespace SylaLor.Core.Features
                 SelectedVehicle = vehicle;
                 IsShowBoxDetail = false;
             }
+            if (parameters.TryGetValue("VehicleGroupsSelected", out int[] groups)) vehicleGroups = groups ?? [];
             if (parameters.TryGetValue("DirectionDetail", out DirectionRouteModel detail) && detail is not null)
             {
                 DirectionDetail = detail;
@@ -89,7 +92,13 @@ namespace SylaLor.Core.Features
         [RelayCommand]
         private void SelectVehicleLookup()
         {
-            SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/VehicleLookUpPage"));
+            SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/VehicleLookUpPage", new NavigationParameters { { "VehicleGroupsSelected", vehicleGroups } }));
+        }
+
+        [RelayCommand]
+        private void SelectVehicleGroupLookup()
+        {
+            SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/VehicleGroupLookUpPage", new NavigationParameters { { "VehicleGroups", vehicleGroups } }));
         }
 
         /// <summary>

@@ -27,6 +27,6 @@ namespace SylaLor.Core.Features
 
         [RelayCommand]
         private void SelectVehicleLookup() =>
-            SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/VehicleLookUpPage", new NavigationParameters { { "Vehicle", SelectedVehicle } }));
+            SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/VehicleLookUpPage", new NavigationParameters { { "Vehicle", SelectedVehicle }, { "VehicleGroupsSelected", VehicleGroups } }));
     }
 }

@@ -39,9 +39,19 @@ namespace SylaLor.Core.Features
         public override void Initialize(NavigationParameters parameters)
         {
             base.Initialize(parameters);
+            // A report's row hands on the period it covers.
+            if (parameters.TryGetValue("ReportDate", out Tuple<DateTime, DateTime> period))
+            {
+                (DateStart, DateEnd) = (period.Item1, period.Item2);
+            }
             if (parameters.TryGetValue("Vehicle", out Vehicle vehicle))
             {
                 VehicleSelected = vehicle;
+                SearchCamera();
+            }
+            else if (parameters.TryGetValue("Vehicle", out CameraLookUpVehicleModel camera))
+            {
+                VehicleSelected = new Vehicle { VehicleId = camera.VehicleId, VehiclePlate = camera.VehiclePlate, PrivateCode = camera.PrivateCode, Imei = camera.Imei };
                 SearchCamera();
             }
         }

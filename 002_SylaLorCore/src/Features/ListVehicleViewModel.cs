@@ -190,6 +190,12 @@ namespace SylaLor.Core.Features
             SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/VehicleGroupLookUpPage", new NavigationParameters { { "VehicleGroups", VehicleGroups } }));
         }
 
+        /// <summary>
+        /// A fee row's buy, renew and phone buttons offer the call to the hotline.
+        /// </summary>
+        [RelayCommand]
+        private void ShowPhoneLayout() => CallHotLine();
+
         [RelayCommand]
         private void ShowInfo()
         {

@@ -93,6 +93,11 @@ namespace SylaLor.Core.Features
         {
             Proccess.TrySetResult(PlayBackVideoOptions.Skip);
         }
+
+        /// <summary>
+        /// Skip: the popup's caller removes it from the popup stack.
+        /// </summary>
+        public override void ClosePage(object parameter) => ClosePopup();
         public Task<PlayBackVideoOptions> GetProccess()
         {
             return Proccess.Task;

@@ -155,9 +155,6 @@ public partial class SupportRequestViewModel : SupportIssueImageViewModel
     }
 
     [RelayCommand]
-    private void ClosePage() => SafeExecute(async () => await _navigationService.GoBackAsync());
-
-    [RelayCommand]
     private void SendSupportRequest()
     {
         if (IsBuyCard ? CardCount <= 0 || string.IsNullOrWhiteSpace(Address) : string.IsNullOrWhiteSpace(Description) && ListSupportDetail.All(q => string.IsNullOrWhiteSpace(q.Answer) && q.OptionsDes.All(o => !o.IsSelected)))

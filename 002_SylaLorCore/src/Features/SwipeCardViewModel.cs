@@ -18,7 +18,6 @@ namespace SylaLor.Core.Features
         private readonly ISwipeCardService _swipeCardService;
         private readonly IDriverService _driverService;
         private List<DriverInfoResponse> drivers = [];
-        private RelayCommand<object> closePageCommand;
 
         [ObservableProperty] private SwipeCardModel swipeCard = new();
         [ObservableProperty] private List<ComboboxModel> listDriver = [];
@@ -41,8 +40,6 @@ namespace SylaLor.Core.Features
             _swipeCardService = swipeCardService;
             _driverService = driverService;
         }
-
-        public RelayCommand<object> ClosePageCommand => closePageCommand ??= new RelayCommand<object>(ClosePage);
 
         public override void Initialize(NavigationParameters parameters)
         {

@@ -259,6 +259,21 @@ namespace SylaLor.Core.Features
             });
         }
 
+        /// <summary>
+        /// A channel's preview tapped: its image in the photo browser.
+        /// </summary>
+        [RelayCommand]
+        void ViewImage(object obj)
+        {
+            SafeExecute(async () =>
+            {
+                if (obj is CameraConfig { PreviewImage: { Length: > 0 } preview })
+                {
+                    await PelleNix.Core.Helpers.PhotoHelper.ViewPhotoAsync(new List<string>() { preview });
+                }
+            });
+        }
+
         [RelayCommand]
         void SelectSupportVehicle()
         {

@@ -2,11 +2,12 @@ namespace SylaLor.Core.Features
 {
     /// <summary>
     /// The hidden vehicles' filter: vehicle groups, how the vehicle is hidden and whether its data
-    /// to the road authority is stopped. Confirm hands "Flag" and "VehicleGroups" back to the list.
+    /// to the road authority is stopped. Confirm hands "Flag", "VehicleGroups" and the groups with their names back to the list.
     /// </summary>
     public partial class VehicleHideFilterViewModel : GpsViewModelBase
     {
         private int[] selectedGroups = [];
+        private List<VehicleGroupRespone> selectedGroupsFull;
 
         [ObservableProperty]
         private string selectedVehicleGroupName;
@@ -44,9 +45,10 @@ namespace SylaLor.Core.Features
             ];
             parameters.TryGetValue("Flag", out int? flag);
             parameters.TryGetValue("VehicleGroups", out List<int> groups);
+            parameters.TryGetValue("VehicleGroupFull", out List<VehicleGroupRespone> full);
             SelectedStatusFilterType = ListStatusFilterType.FirstOrDefault(s => (int)s.Key != 0 && (flag & (int)s.Key) != 0) ?? ListStatusFilterType[0];
             SelectedTransportType = ListVehicleTransferStatus.FirstOrDefault(s => (int)s.Key != 0 && (flag & (int)s.Key) != 0) ?? ListVehicleTransferStatus[0];
-            SetGroups(groups?.ToArray() ?? [], null);
+            SetGroups(groups?.ToArray() ?? [], full);
         }
 
         /// <summary>
@@ -65,6 +67,7 @@ namespace SylaLor.Core.Features
         private void SetGroups(int[] groups, List<VehicleGroupRespone> full)
         {
             selectedGroups = groups;
+            selectedGroupsFull = full;
             SelectedVehicleGroupName = groups.Length == 0
                 ? LocalizationResourceManager.Current["COMMON_LABEL_ALL"]
                 : string.Join(", ", full?.Where(g => groups.Contains(g.PK_VehicleGroupID)).Select(g => g.Name) ?? groups.Select(g => g.ToString()));
@@ -91,7 +94,8 @@ namespace SylaLor.Core.Features
             SafeExecute(async () => await _navigationService.GoBackAsync(new NavigationParameters
             {
                 { "Flag", flag == 0 ? null : flag },
-                { "VehicleGroups", selectedGroups.ToList() }
+                { "VehicleGroups", selectedGroups.ToList() },
+                { "VehicleGroupFull", selectedGroupsFull }
             }));
         }
     }

@@ -26,6 +26,7 @@ namespace SylaLor.Core.Features
         private readonly IUserService _userService;
         private List<int> filterVehicleGroups = [];
         private int? filterFlag;
+        private List<VehicleGroupRespone> filterVehicleGroupFull;
         private bool isLoaded;
 
         [ObservableProperty]
@@ -71,6 +72,7 @@ namespace SylaLor.Core.Features
             {
                 filterFlag = flag;
                 filterVehicleGroups = groups ?? [];
+                parameters.TryGetValue("VehicleGroupFull", out filterVehicleGroupFull);
                 SearchVehicleHide();
             }
             if (parameters.TryGetValue("IsReload", out bool isReload) && isReload)
@@ -132,7 +134,8 @@ namespace SylaLor.Core.Features
             SafeExecute(async () => await _navigationService.NavigateAsync("NavigationPage/VehicleHideFilterPage", new NavigationParameters
             {
                 { "Flag", filterFlag },
-                { "VehicleGroups", filterVehicleGroups }
+                { "VehicleGroups", filterVehicleGroups },
+                { "VehicleGroupFull", filterVehicleGroupFull }
             }));
         }
 

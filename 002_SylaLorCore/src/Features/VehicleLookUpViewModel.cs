@@ -9,8 +9,9 @@ using SylaLor.Entities.ResponseEntity;
 namespace SylaLor.Core.Features
 {
     /// <summary>
-    /// The vehicle picker: the company's vehicles (those hidden from every feature left out),
-    /// filtered as the user types; the tapped vehicle goes back to the opening page under the key
+    /// The vehicle picker: the company's vehicles (those hidden from every feature left out), only
+    /// those of the groups handed as "VehicleGroupsSelected" when there are any, filtered as the
+    /// user types; the tapped vehicle goes back to the opening page under the key
     /// "Vehicle".
     /// </summary>
     public partial class VehicleLookUpViewModel : GpsViewModelBase
@@ -28,8 +29,11 @@ namespace SylaLor.Core.Features
         public override void Initialize(NavigationParameters parameters)
         {
             base.Initialize(parameters);
+            parameters.TryGetValue("VehicleGroupsSelected", out int[] groups);
             listVehicleOrigin = SessionStorage.ListVehicleOnline
                 .Where(x => !x.Flags.IsHiddenAllFeature())
+                .Where(x => groups is not { Length: > 0 } || (x.GroupIDs ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
+                    .Any(g => int.TryParse(g, out var id) && groups.Contains(id)))
                 .OrderByDescending(x => x.SortOrder)
                 .ThenBy(x => x.PrivateCode)
                 .ToList();

@@ -1,6 +1,7 @@
 using PelleNix.Localization;
 using SylaLor.Core.Features;
 using SylaLor.Core.Interfaces;
+using SylaLor.Core.Widgets;
 using SylaLor.Entities.Constant;
 using SylaLor.Server;
 using ValmeRo.Core.ViewModels;
@@ -29,6 +30,15 @@ public class AlertConfigJobTests(AppFixture app)
             AppFixture.WaitFor(() => types.ListAlertType.Count > 2, "the alert types");
             Assert.Equal(app.Store.CompanyAlertTypes(1).Select(t => t.Name).Order(), types.ListAlertType.Select(t => t.Name));
 
+            // Typing in the search box lists the types whose name holds the text; clearing lists all.
+            var search = AppFixture.Descendants(app.Shown).OfType<SearchEntry>().Single();
+            var all = types.ListAlertType.Count;
+            var found = types.ListAlertType.Count(t => t.Name.Contains("máy"));
+            search.Text = "máy";
+            AppFixture.WaitFor(() => types.ListAlertType.Count == found && found < all, "the types found");
+            search.Text = "";
+            AppFixture.WaitFor(() => types.ListAlertType.Count == all, "every type");
+
             types.PushAlertVehicleCommand.Execute(null);
             Assert.Equal(LocalizationResourceManager.Current["ALERTCONFIG_MESSAGE_SELECT_ALERTTYPE"], AppFixture.Message);
             var chosen = types.ListAlertType.Take(2).ToList();
@@ -36,6 +46,10 @@ public class AlertConfigJobTests(AppFixture app)
             types.PushAlertVehicleCommand.Execute(null);
 
             var vehicles = app.WaitForPage<AlertVehiclePage>().ViewModel;
+            vehicles.ClosePageCommand.Execute(null);
+            app.WaitForPage<AlertConfigPage>();
+            types.PushAlertVehicleCommand.Execute(null);
+            vehicles = app.WaitForPage<AlertVehiclePage>().ViewModel;
             Assert.Equal(SessionStorage.ListVehicleOnline.Count, vehicles.ListAlertVehicle.Count);
             vehicles.PushAlertTimeCommand.Execute(null);
             Assert.Equal(LocalizationResourceManager.Current["COMMON_MESSAGE_SELECTVEHICLE"], AppFixture.Message);

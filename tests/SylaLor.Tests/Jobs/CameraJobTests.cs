@@ -273,6 +273,9 @@ public class CameraJobTests(AppFixture app)
         ChooseCameraVehicle(config.SelectSupportVehicleCommand, "XE02");
         AppFixture.WaitFor(() => config.ListVehicleCameraConfig.ListConfig?.Count == 2, "XE02's channel settings");
         Assert.Equal(["Camera phía trước", "Camera lùi"], config.ListVehicleCameraConfig.ListConfig.Select(c => c.ChannelCategoryName));
+        config.ViewImageCommand.Execute(config.ListVehicleCameraConfig.ListConfig[0]);
+        WaitForPopup<PelleNix.Core.Widgets.PhotoBrowserPopup>();
+        MopupService.Instance.PopAsync(false).Wait();
 
         config.SelectCameraChannelCategoryCommand.Execute(config.ListVehicleCameraConfig.ListConfig[1]);
         var categories = app.WaitForPage<SelectCameraChannelCategoryPage>().ViewModel;

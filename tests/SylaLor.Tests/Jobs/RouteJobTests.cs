@@ -241,9 +241,17 @@ public class RouteJobTests(AppFixture app)
         byRoute.GetDirectionRouteByRouteCommand.Execute(null);
         Assert.Equal(LocalizationResourceManager.Current["COMMON_MESSAGE_SELECTVEHICLE"], AppFixture.Message);
 
+        // The vehicle lookup offers only the vehicles of the groups chosen beside it.
+        var car = app.Store.VehiclesOf(1).First(v => app.Store.Route(v.Id, DateTime.Now.AddDays(-1), DateTime.Now).Count > 10);
+        byRoute.SelectVehicleGroupLookupCommand.Execute(null);
+        var groups = app.WaitForPage<VehicleGroupLookUpPage>().ViewModel;
+        AppFixture.WaitFor(() => groups.ListGroups.Count > 1, "the groups");
+        groups.TapListGroupCommand.Execute(new ItemTappedEventArgs(groups.ListGroups.Single(g => g.PK_VehicleGroupID == car.GroupIds[0])));
+        groups.ConfirmCommand.Execute(null);
+        app.WaitForPage<DirectionPage>();
         byRoute.SelectVehicleLookupCommand.Execute(null);
         var lookup = app.WaitForPage<VehicleLookUpPage>().ViewModel;
-        var car = app.Store.VehiclesOf(1).First(v => app.Store.Route(v.Id, DateTime.Now.AddDays(-1), DateTime.Now).Count > 10);
+        Assert.Equal(app.Store.VehiclesOf(1).Count(v => v.GroupIds.Contains(car.GroupIds[0])), lookup.ListVehicle.Count);
         lookup.TapListVehicleCommand.Execute(new ItemTappedEventArgs(lookup.ListVehicle.Single(v => v.VehicleId == car.Id)));
         app.WaitForPage<DirectionPage>();
         Assert.Equal(car.PrivateCode, byRoute.SelectedVehicle.PrivateCode);

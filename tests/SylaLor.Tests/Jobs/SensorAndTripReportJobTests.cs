@@ -147,6 +147,14 @@ public class SensorAndTripReportJobTests(AppFixture app)
             Assert.Equal(trips.Count, ShownRows(page).Count);
             Assert.Equal($"{Math.Round(trips.Sum(t => t.TotalKmGps), 2)} km", report.SummaryColumns.Single(c => c.ShowHideColumnKey == "TRANSPORTBUSSINESS_LABEL_TOTALKMGPS").SumValue);
 
+            // A trip's images are the vehicle's snapshots of the trip, five minutes either side.
+            report.PushToViewImageCommand.Execute(trips[0].OrderNumber);
+            var images = app.WaitForPage<ListImageVehiclePage>();
+            var taken = app.Store.CameraSnapshots.Count(s => s.VehicleId == 102 && s.Time >= trips[0].StartTime.AddMinutes(-5) && s.Time <= trips[0].EndTime.AddMinutes(5));
+            AppFixture.WaitFor(() => taken > 0 && images.ViewModel.Total == taken, "the trip's snapshots");
+            images.Navigation.PopModalAsync(false).Wait();
+            app.WaitForPage<TransportBusinessReportPage>();
+
             // A trip's route replays the vehicle's route over the trip.
             report.PushToViewRouteCommand.Execute(trips[0].OrderNumber);
             var trip = app.WaitForPage<RouteReportPage>().ViewModel;

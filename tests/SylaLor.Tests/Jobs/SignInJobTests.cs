@@ -23,6 +23,9 @@ public class SignInJobTests(AppFixture app)
         login.SignInCommand.Execute(null);
         Assert.Equal("LOGIN_LABLE_USERNAMEREQUIRED", login.Login.Validator["UserName"].Single());
         Assert.Equal("LOGIN_LABLE_PASSWORDREQUIRED", login.Login.Validator["Password"].Single());
+        var texts = AppFixture.Descendants(app.Shown).OfType<Label>().Where(label => label.IsVisible).Select(label => label.Text).ToList();
+        Assert.Contains(LocalizationResourceManager.Current["LOGIN_LABLE_USERNAMEREQUIRED"], texts);
+        Assert.Contains(LocalizationResourceManager.Current["LOGIN_LABLE_PASSWORDREQUIRED"], texts);
 
         login.Login.UserName = "admin";
         login.Login.Password = "wrong";

@@ -68,6 +68,11 @@ public class VehicleJobTests(AppFixture app)
             filter.SelectedStatusFilterType = filter.ListStatusFilterType.Single(s => (int)s.Key == 2);
             filter.ConfirmFilterCommand.Execute(null);
             AppFixture.WaitFor(() => hidden.ListVehicleHide.Select(v => v.PrivateCode).SequenceEqual(["XE04"]), "the filtered list");
+            hidden.GotoFilterPageCommand.Execute(null);
+            var reopened = app.WaitForPage<VehicleHideFilterPage>().ViewModel;
+            Assert.Equal("Xe khách", reopened.SelectedVehicleGroupName);
+            reopened.ConfirmFilterCommand.Execute(null);
+            app.WaitForPage<VehicleHideListPage>();
 
             hidden.GotoHideHistoryCommand.Execute(hidden.ListVehicleHide[0]);
             var history = app.WaitForPage<VehicleHideHistoryPage>().ViewModel;
@@ -93,12 +98,21 @@ public class VehicleJobTests(AppFixture app)
     [Fact]
     public void VehicleListShowsStatusesAndIsSearchedFilteredAndSorted()
     {
-        var list = VehicleList(app.SignIn());
+        var main = app.SignIn();
+        var list = VehicleList(main);
         Assert.Equal(8, list.ListVehicles.Count);
         Assert.Equal(list.ListVehicles.Select(v => v.PrivateCode).Order(), list.ListVehicles.Select(v => v.PrivateCode));
         Assert.Equal(8, list.ListStatus.Sum(s => s.CountStatus));
         Assert.Equal("29C-12345", list.ListVehicles[0].VehiclePlate);
         Assert.Equal("Xe tải", list.ListVehicles[0].VehicleGroupName);
+
+        // The renew button of an overdue vehicle's row offers the call to the hotline.
+        SylaLor.Host.HostPhoneDialer.Dialled.Clear();
+        PelleNix.Core.Widgets.IconButton renew = null;
+        AppFixture.WaitFor(() => (renew = AppFixture.Descendants(main.CurrentPage).OfType<PelleNix.Core.Widgets.IconButton>()
+            .FirstOrDefault(b => b.LabelText == LocalizationResourceManager.Current["COMMON_LABEL_RENEW_SERVICE"] && b.IconPressCommand != null)) != null, "the fee rows' buttons");
+        renew.IconPressCommand.Execute(null);
+        AppFixture.WaitFor(() => SylaLor.Host.HostPhoneDialer.Dialled.Contains("19006464"), "the hotline call");
 
         list.ChangeSortCommand.Execute(null);
         Assert.Equal("XE08", list.ListVehicles[0].PrivateCode);

@@ -42,7 +42,7 @@ public class ModelValidator : INotifyPropertyChanged
         if (messages.Count > 0) errors[propertyName] = messages;
         else errors.Remove(propertyName);
 
-        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Item[]"));
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs($"Item[{propertyName}]"));
         return messages.Count == 0;
     }
 

@@ -243,7 +243,7 @@ namespace ValmeRo.Core.ViewModels
             }, null, null, null, true);
         }
 
-        public string SeachValue;
+        public string SeachValue { get; set; }
 
         [RelayCommand]
         void Search(TextChangedEventArgs args)
