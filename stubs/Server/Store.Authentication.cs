@@ -13,6 +13,12 @@ public partial class Store
     public Dictionary<string, SentCode> SentCodes { get; } = [];
 
     /// <summary>
+    /// The recovery codes sent to a phone number on a day; past SendsPerDay a send is refused.
+    /// </summary>
+    public Dictionary<(string Phone, DateTime Day), int> Sends { get; } = [];
+    public const int SendsPerDay = 5;
+
+    /// <summary>
     /// The users whose recovery code passed, with when; a new password is accepted after it.
     /// </summary>
     public Dictionary<string, DateTime> CodeChecked { get; } = new(StringComparer.OrdinalIgnoreCase);

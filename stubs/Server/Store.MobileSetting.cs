@@ -32,7 +32,7 @@ public partial class Store
         ["UrlAvatarDefault"] = "/uploads/avatar-default.png",
         ["UrlBackgroudBottomHomePage"] = "",
         ["LinkAdvertising"] = "",
-        ["LinkHelperOnline"] = "",
+        ["LinkHelperOnline"] = "/uploads/guide-online.html",
         ["LinkZalo"] = "https://zalo.me/",
         ["LinkToGoogleMap"] = "https://www.google.com/maps/dir/?api=1&destination=",
         ["AutoLogoutCountDown"] = "10",
@@ -69,6 +69,10 @@ public partial class Store
 
     private void SeedMobileSetting()
     {
+        // The online monitoring guide the help page links to.
+        Uploads["guide-online.html"] = new UploadedFile(System.Text.Encoding.UTF8.GetBytes(
+            "<html><body><h1>Giám sát trực tuyến</h1><p>Tab <b>Bản đồ</b> hiện vị trí các xe, cập nhật liên tục. Chạm vào xe để xem địa chỉ, trạng thái và các chức năng của xe.</p></body></html>"),
+            "text/html; charset=utf-8");
         CompanySettings[1] = new()
         {
             ["CalculateRealGasNormsByTimeMaChineOnAndStop"] = "False",

@@ -83,11 +83,25 @@ public class BasePopup : PopupPage
         Dispatcher.Dispatch(DisposePage);
     }
 
+    /// <summary>
+    /// The body is built for the display's orientation when the popup first appears, before it is
+    /// given a size.
+    /// </summary>
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+        if (isLandscape is null) ApplyOrientation(DeviceDisplay.Current.MainDisplayInfo.Orientation == DisplayOrientation.Landscape);
+    }
+
     protected override void OnSizeAllocated(double width, double height)
     {
         base.OnSizeAllocated(width, height);
-        var landscape = width > height;
-        if (width <= 0 || landscape == isLandscape) return;
+        if (width > 0) ApplyOrientation(width > height);
+    }
+
+    private void ApplyOrientation(bool landscape)
+    {
+        if (landscape == isLandscape) return;
         isLandscape = landscape;
         if (landscape) SetupLandscapeLayout();
         else SetupPortraitLayout();

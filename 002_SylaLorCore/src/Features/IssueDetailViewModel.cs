@@ -72,10 +72,10 @@ namespace SylaLor.Core.Features
                 }
                 else if (parameters.ContainsKey("IssuesKey"))
                 {
-                    if (parameters["IssuesKey"] is string issueCode)
+                    if (parameters["IssuesKey"] is string issueKey)
                     {
                         SelectedIssue = new IssueFilterModel();
-                        SelectedIssue.IssueCode = issueCode;
+                        SelectedIssue.Id = Guid.Parse(issueKey);
                         this.GetIssueDetail();
                     }
                 }

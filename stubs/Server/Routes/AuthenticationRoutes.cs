@@ -46,7 +46,10 @@ public static class AuthenticationRoutes
             {
                 return Api.Ok(new VerifyUserResponse { StateRegister = StatusRegisterSMS.Sent, SecondCountDown = (int)(sent.Expires - DateTime.Now.AddMinutes(2)).TotalSeconds });
             }
+            var today = (request.PhoneNumber, DateTime.Today);
+            if (store.Sends.GetValueOrDefault(today) >= Store.SendsPerDay) return Api.Ok(new VerifyUserResponse { StateRegister = StatusRegisterSMS.OvercountOneDay });
             store.SendCode(request.PhoneNumber, user.UserName);
+            store.Sends[today] = store.Sends.GetValueOrDefault(today) + 1;
             return Api.Ok(new VerifyUserResponse { StateRegister = StatusRegisterSMS.Sent, SecondCountDown = 60 });
         });
 

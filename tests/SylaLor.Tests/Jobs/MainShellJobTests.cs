@@ -42,8 +42,13 @@ public class MainShellJobTests(AppFixture app)
     public void UpdatePromptOffersTheNewestVersionAndIsForcedWhenThatVersionMustBeInstalled()
     {
         app.SignIn(closeStartUp: false);
-        var prompt = (UpdateAppViewModel)app.StartUpPages.OfType<UpdateAppPopup>().Single().BindingContext;
+        var popup = app.StartUpPages.OfType<UpdateAppPopup>().Single();
+        var prompt = (UpdateAppViewModel)popup.BindingContext;
         AppFixture.WaitFor(() => prompt.VersionName == "2.4.1", "the version's details");
+        var texts = AppFixture.Descendants(popup).Select(view => (view as Label)?.Text ?? (view as Button)?.Text).ToList();
+        Assert.Contains(prompt.NewInThisVersion, texts);
+        Assert.Contains(LocalizationResourceManager.Current["UPDATEAPP_BUTTON_UPDATE"], texts);
+        Assert.Contains(LocalizationResourceManager.Current["UPDATEAPP_BUTTON_LATER"], texts);
         Assert.False(prompt.IsMustUpdate);
         Assert.True(prompt.LaterCommand.CanExecute(null));
         prompt.UpdateCommand.Execute(null);
@@ -237,9 +242,9 @@ public class MainShellJobTests(AppFixture app)
 
         helper.ItemSelectedCommand.Execute(new ItemTappedEventArgs(helper.ListHelper[0]));
         AppFixture.WaitFor(() => HostLauncher.Opened.Contains(helper.ListHelper[0].Link), "the guide's link");
-        // The online guide's link is not set on this server.
+        // The online guide's link is a mobile setting.
         helper.ItemSelectedCommand.Execute(new ItemTappedEventArgs(helper.ListHelper[^1]));
-        AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["COMMON_MESSAGE_ERROR"], "the error");
+        AppFixture.WaitFor(() => HostLauncher.Opened.Contains(app.Url + "/uploads/guide-online.html"), "the online guide's link");
     }
 
     [Fact]

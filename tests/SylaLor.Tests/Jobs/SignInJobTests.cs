@@ -5,6 +5,7 @@ using SylaLor.Core.Features;
 using SylaLor.Core.Helper;
 using SylaLor.Core.Interfaces;
 using SylaLor.Entities.Constant;
+using SylaLor.Server;
 
 namespace SylaLor.Tests.Jobs;
 
@@ -77,11 +78,35 @@ public class SignInJobTests(AppFixture app)
         var verifyUser = app.WaitForPage<VerifyUserForgotPasswordPage>().ViewModel;
         verifyUser.VerifyUserFotgotPassword.UserName = "saigon";
         verifyUser.VerifyUserFotgotPassword.PhoneNumber = "0934567890";
-        verifyUser.SendInfoCommand.Execute(null);
+        var today = ("0934567890", DateTime.Today);
+        var overCount = LocalizationResourceManager.Current["FORGOTPASSWORD_MESSAGE_OVERCOUNTONEDAY"];
+        try
+        {
+            // Past the day's count, sending is refused on both screens with the same message.
+            app.Store.Sends[today] = Store.SendsPerDay;
+            verifyUser.SendInfoCommand.Execute(null);
+            AppFixture.WaitFor(() => AppFixture.Message == overCount, "the first send refused");
+            app.Store.Sends.Remove(today);
 
-        var verifyCode = app.WaitForPage<VerifyCodeForgotPasswordPage>().ViewModel;
-        verifyCode.VerifyCodeForgotPassword.VerifyCode = app.Store.SentCodes["0934567890"].Code;
-        verifyCode.VerifyOTPCommand.Execute(null);
+            // A code sent just before leaves a second's wait, after which it can be sent again.
+            app.Store.SentCodes["0934567890"] = new SentCode { Code = "135790", UserName = "saigon", Expires = DateTime.Now.AddMinutes(2).AddSeconds(2) };
+            verifyUser.SendInfoCommand.Execute(null);
+            var verifyCode = app.WaitForPage<VerifyCodeForgotPasswordPage>().ViewModel;
+            AppFixture.WaitFor(() => verifyCode.IsVisibleButtonResend && AppFixture.Message != overCount, "the countdown to end");
+            app.Store.Sends[today] = Store.SendsPerDay;
+            verifyCode.ResendOTPCommand.Execute(null);
+            AppFixture.WaitFor(() => AppFixture.Message == overCount, "the new code refused");
+            app.Store.Sends.Remove(today);
+            verifyCode.ResendOTPCommand.Execute(null);
+            AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["FORGOTPASSWORD_MESSAGE_SENDOTP_SUCCESS"], "the new code sent");
+            Assert.False(verifyCode.IsVisibleButtonResend);
+            verifyCode.VerifyCodeForgotPassword.VerifyCode = app.Store.SentCodes["0934567890"].Code;
+            verifyCode.VerifyOTPCommand.Execute(null);
+        }
+        finally
+        {
+            app.Store.Sends.Remove(today);
+        }
 
         var change = app.WaitForPage<ChangeForgotPasswordPage<ChangeForgotPasswordModel>>().ViewModel;
         change.ChangeForgotPassword.NewPassword = "Saigon@2027x!";

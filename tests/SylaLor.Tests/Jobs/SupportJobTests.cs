@@ -5,7 +5,9 @@ using PelleNix.Core.ViewModels;
 using PelleNix.Core.Views;
 using PelleNix.Entities;
 using PelleNix.Localization;
+using SylaLor.Core.Events;
 using SylaLor.Core.Features;
+using SylaLor.Core.Interfaces;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.ResponseEntity;
@@ -63,6 +65,16 @@ public class SupportJobTests(AppFixture app)
         AppFixture.WaitFor(() => detail.IssueDetail.Details?.Count == 3 && detail.IsShowFeedbackButton, "the request's history");
         Assert.Equal(resolved.IssueCode, detail.IssueDetail.IssueCode);
         Assert.Equal((false, false), (detail.IsShowCancelRequestButton, detail.IsShowDueDate));
+        app.CloseAll();
+
+        // A tapped notice of the request opens its detail.
+        var settings = app.Resolve<IGpsSettingsService>();
+        settings.ReceivedNotificationType = ((int)NotificationTypeEnum.IssueFeedBack).ToString();
+        settings.ReceivedNotificationValue = resolved.Id.ToString();
+        WeakReferenceMessenger.Default.Send(new FireBaseCloudMessageEvent(true));
+        detail = app.WaitForPage<IssueDetailPage>().ViewModel;
+        AppFixture.WaitFor(() => detail.IssueDetail?.IssueCode == resolved.IssueCode, "the request of the notice");
+        Assert.Equal(resolved.VehiclePlate, detail.IssueDetail.VehiclePlate);
         app.CloseAll();
     }
 
