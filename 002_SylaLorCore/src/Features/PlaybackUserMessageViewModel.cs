@@ -98,6 +98,7 @@ namespace SylaLor.Core.Features
         /// Skip: the popup's caller removes it from the popup stack.
         /// </summary>
         public override void ClosePage(object parameter) => ClosePopup();
+
         public Task<PlayBackVideoOptions> GetProccess()
         {
             return Proccess.Task;

@@ -2,7 +2,8 @@ namespace SylaLor.Core.Features
 {
     /// <summary>
     /// The hidden vehicles' filter: vehicle groups, how the vehicle is hidden and whether its data
-    /// to the road authority is stopped. Confirm hands "Flag", "VehicleGroups" and the groups with their names back to the list.
+    /// to the road authority is stopped. Confirm hands "Flag", "VehicleGroups" and the groups with
+    /// their names ("VehicleGroupFull") back to the list.
     /// </summary>
     public partial class VehicleHideFilterViewModel : GpsViewModelBase
     {
