@@ -71,5 +71,12 @@ namespace SylaLor.Core.Extension
         /// The localization key of the air conditioner's state (on / off).
         /// </summary>
         public static string AirConditionerOn(int state) => (state & AirConditionerOnBit) != 0 ? OnKey : OffKey;
+
+        /// <summary>
+        /// The ids of the vehicle's groups, from its comma-separated GroupIDs (0 for an entry that
+        /// is not a number).
+        /// </summary>
+        public static IEnumerable<int> GroupIds(this VehicleOnline vehicle) =>
+            (vehicle.GroupIDs ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Select(g => int.TryParse(g, out var id) ? id : 0);
     }
 }

@@ -4,23 +4,29 @@ using PelleNix.Core.Events;
 namespace SylaLor.Core.Features;
 
 /// <summary>
-/// The handling popup of a vehicle alert: the note is required; once the server records the
-/// alert handled, the popup closes and the pages below reload it ("IsReloadAlert").
+/// The handling popup of an alert (a vehicle's or a passenger alert): the note is required; once
+/// the server records the alert handled, the popup closes and the pages below reload it
+/// ("IsReloadAlert").
 /// </summary>
-public partial class AlertHandlingViewModel : GpsViewModelBase
+public abstract partial class AlertHandlingViewModel<TAlert> : GpsViewModelBase
 {
     private readonly IAlertService _alertService;
 
     [ObservableProperty]
-    private AlertOnlineDetailResponse alert;
+    private TAlert alert;
 
     [ObservableProperty]
     private StatusAlertModelRequest statusAlertModelRequest = new();
 
-    public AlertHandlingViewModel(ViewModelBaseServices baseServices, IAlertService alertService) : base(baseServices)
+    protected AlertHandlingViewModel(ViewModelBaseServices baseServices, IAlertService alertService) : base(baseServices)
     {
         _alertService = alertService;
     }
+
+    /// <summary>
+    /// The alert's id and company.
+    /// </summary>
+    protected abstract (int Id, int CompanyId) Keys(TAlert alert);
 
     [RelayCommand]
     private void Cancel() => SafeExecute(async () => await MopupService.Instance.PopAsync());
@@ -34,8 +40,7 @@ public partial class AlertHandlingViewModel : GpsViewModelBase
             _displayMessage.ShowMessageError(LocalizationResourceManager.Current["ALERT_MESSAGE_INPUT_NOTE"]);
             return;
         }
-        StatusAlertModelRequest.Id = Alert.Id;
-        StatusAlertModelRequest.FK_CompanyID = Alert.FK_CompanyID;
+        (StatusAlertModelRequest.Id, StatusAlertModelRequest.FK_CompanyID) = Keys(Alert);
         StatusAlertModelRequest.UserID = CurrentUserGoto.UserID;
         StatusAlertModelRequest.Status = 2;
         RunOnBackground(async () => await _alertService.HandleAlertAsync(StatusAlertModelRequest), result =>
@@ -53,4 +58,12 @@ public partial class AlertHandlingViewModel : GpsViewModelBase
             });
         });
     }
+}
+
+/// <summary>
+/// The handling popup of a vehicle alert.
+/// </summary>
+public class AlertHandlingViewModel(ViewModelBaseServices baseServices, IAlertService alertService) : AlertHandlingViewModel<AlertOnlineDetailResponse>(baseServices, alertService)
+{
+    protected override (int Id, int CompanyId) Keys(AlertOnlineDetailResponse alert) => (alert.Id, alert.FK_CompanyID);
 }

@@ -1,56 +1,9 @@
-using Mopups.Services;
-using PelleNix.Core.Events;
-
 namespace SylaLor.Core.Features;
 
 /// <summary>
-/// The handling popup of a passenger alert: the note is required; once the server records the
-/// alert handled, the popup closes and the pages below reload it ("IsReloadAlert").
+/// The handling popup of a passenger alert.
 /// </summary>
-public partial class AlertPassengerHandlingViewModel : GpsViewModelBase
+public class AlertPassengerHandlingViewModel(ViewModelBaseServices baseServices, IAlertService alertService) : AlertHandlingViewModel<AlertPassengerResponse>(baseServices, alertService)
 {
-    private readonly IAlertService _alertService;
-
-    [ObservableProperty]
-    private AlertPassengerResponse alert;
-
-    [ObservableProperty]
-    private StatusAlertModelRequest statusAlertModelRequest = new();
-
-    public AlertPassengerHandlingViewModel(ViewModelBaseServices baseServices, IAlertService alertService) : base(baseServices)
-    {
-        _alertService = alertService;
-    }
-
-    [RelayCommand]
-    private void Cancel() => SafeExecute(async () => await MopupService.Instance.PopAsync());
-
-    [RelayCommand]
-    private void Save()
-    {
-        if (Alert == null) return;
-        if (string.IsNullOrWhiteSpace(StatusAlertModelRequest.ProccessContent))
-        {
-            _displayMessage.ShowMessageError(LocalizationResourceManager.Current["ALERT_MESSAGE_INPUT_NOTE"]);
-            return;
-        }
-        StatusAlertModelRequest.Id = Alert.Id;
-        StatusAlertModelRequest.FK_CompanyID = Alert.FK_CompanyID;
-        StatusAlertModelRequest.UserID = CurrentUserGoto.UserID;
-        StatusAlertModelRequest.Status = 2;
-        RunOnBackground(async () => await _alertService.HandleAlertAsync(StatusAlertModelRequest), result =>
-        {
-            if (result?.data != true)
-            {
-                _displayMessage.ShowMessageError(LocalizationResourceManager.Current["ALERT_MESSAGE_PROCESS_FAIL"]);
-                return;
-            }
-            SafeExecute(async () =>
-            {
-                await MopupService.Instance.PopAsync();
-                WeakReferenceMessenger.Default.Send(new NavigationParameterEvent(new NavigationParameters { { "IsReloadAlert", true } }));
-                _displayMessage.ShowMessageSuccess(LocalizationResourceManager.Current["ALERT_MESSAGE_PROCESS_SUCCESS"]);
-            });
-        });
-    }
+    protected override (int Id, int CompanyId) Keys(AlertPassengerResponse alert) => (alert.Id, alert.FK_CompanyID);
 }

@@ -134,8 +134,8 @@ namespace SylaLor.Core.Features
             // A group result returns early, so a vehicle in the same parameters is ignored.
             if (parameters.ContainsKey("VehicleGroupFull")
                 && parameters.TryGetValue<List<VehicleGroupRespone>>("VehicleGroupFull", out var vehicleGroupFull)
-                && parameters.ContainsKey("VehicleGroups")
-                && parameters.TryGetValue<int[]>("VehicleGroups", out var list))
+                && parameters.ContainsKey("VehicleGroupsSelected")
+                && parameters.TryGetValue<int[]>("VehicleGroupsSelected", out var list))
             {
                 VehicleGroups = list;
                 if (VehicleGroups != null && VehicleGroups.Any())

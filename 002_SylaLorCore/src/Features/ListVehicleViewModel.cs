@@ -124,7 +124,7 @@ namespace SylaLor.Core.Features
                     : v.Velocity.IsMoving() ? 1 : 2;
                 model.IsFavorite = favorites.Contains(v.VehiclePlate);
                 model.IsDuplicateImei = !string.IsNullOrEmpty(v.Imei) && vehicles.Count(o => o.Imei == v.Imei) > 1;
-                model.VehicleGroupName = string.Join(", ", GroupIds(v).Select(id => groups.FirstOrDefault(g => g.PK_VehicleGroupID == id)?.Name).Where(n => n != null));
+                model.VehicleGroupName = string.Join(", ", v.GroupIds().Select(id => groups.FirstOrDefault(g => g.PK_VehicleGroupID == id)?.Name).Where(n => n != null));
                 model.Device = new VehicleDeviceInfo
                 {
                     DeviceNumberPlate = v.PrivateCode,
@@ -140,9 +140,6 @@ namespace SylaLor.Core.Features
             FilterVehicles();
         }
 
-        private static IEnumerable<int> GroupIds(VehicleOnline vehicle) =>
-            (vehicle.GroupIDs ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Select(g => int.TryParse(g, out var id) ? id : 0);
-
         private void FilterVehicles()
         {
             var text = SearchedText?.Trim() ?? string.Empty;
@@ -151,7 +148,7 @@ namespace SylaLor.Core.Features
                     || v.PrivateCode?.Contains(text, StringComparison.OrdinalIgnoreCase) == true
                     || v.VehiclePlate?.Contains(text, StringComparison.OrdinalIgnoreCase) == true)
                 && (statuses.Count == 0 || statuses.Contains(v.Status))
-                && (VehicleGroups.Length == 0 || GroupIds(v).Any(VehicleGroups.Contains)));
+                && (VehicleGroups.Length == 0 || v.GroupIds().Any(VehicleGroups.Contains)));
             ListVehicles = (isSortAscending ? vehicles.OrderBy(v => v.PrivateCode) : vehicles.OrderByDescending(v => v.PrivateCode)).ToList();
         }
 

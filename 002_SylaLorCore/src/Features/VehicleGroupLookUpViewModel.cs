@@ -2,8 +2,8 @@ namespace SylaLor.Core.Features
 {
     /// <summary>
     /// Picks vehicle groups of the user's company. It opens with the groups already chosen
-    /// ("VehicleGroups") ticked and hands the choice back as "VehicleGroupsSelected" and, for the
-    /// support filter, "VehicleGroups" (the ids) and "VehicleGroupFull" (the groups).
+    /// ("VehicleGroups") ticked and hands the choice back as "VehicleGroupsSelected" (the ids) and
+    /// "VehicleGroupFull" (the groups).
     /// </summary>
     public partial class VehicleGroupLookUpViewModel : GpsViewModelBase
     {
@@ -63,7 +63,6 @@ namespace SylaLor.Core.Features
             SafeExecute(async () => await _navigationService.GoBackAsync(new NavigationParameters
             {
                 { "VehicleGroupsSelected", selected.Select(g => g.PK_VehicleGroupID).ToArray() },
-                { "VehicleGroups", selected.Select(g => g.PK_VehicleGroupID).ToArray() },
                 { "VehicleGroupFull", selected }
             }));
         }

@@ -106,15 +106,14 @@ namespace SylaLor.Core.Features
             var vehicles = (SessionStorage.ListVehicleOnline ?? []).Where(v => v.Flags != 0
                 && (VehicleSelect == null || VehicleSelect.VehicleId <= 0 || v.VehicleId == VehicleSelect.VehicleId)
                 && (filterFlag == null || (v.Flags & filterFlag.Value) != 0)
-                && (filterVehicleGroups.Count == 0 || (v.GroupIDs ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
-                    .Any(g => int.TryParse(g, out var id) && filterVehicleGroups.Contains(id))))
+                && (filterVehicleGroups.Count == 0 || v.GroupIds().Any(filterVehicleGroups.Contains)))
                 .OrderBy(v => v.PrivateCode).ToList();
             ListVehicleHide = vehicles.Select(v => new VehicleHideModel
             {
                 VehicleID = v.VehicleId,
                 VehiclePlate = v.VehiclePlate,
                 PrivateCode = v.PrivateCode,
-                GroupIDs = (v.GroupIDs ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Select(g => int.TryParse(g, out var id) ? id : 0).ToList(),
+                GroupIDs = v.GroupIds().ToList(),
                 HiddenFlagsName = v.Flags.GetHiddenFlagsName(),
                 IsBGTForward = (v.Flags & 4) == 0,
                 Color = DebtMessageIds.Contains(v.MessageId) ? AppColors.RedColor : AppColors.TextPrimaryColor

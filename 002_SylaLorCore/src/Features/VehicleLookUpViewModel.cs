@@ -32,8 +32,7 @@ namespace SylaLor.Core.Features
             parameters.TryGetValue("VehicleGroupsSelected", out int[] groups);
             listVehicleOrigin = SessionStorage.ListVehicleOnline
                 .Where(x => !x.Flags.IsHiddenAllFeature())
-                .Where(x => groups is not { Length: > 0 } || (x.GroupIDs ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
-                    .Any(g => int.TryParse(g, out var id) && groups.Contains(id)))
+                .Where(x => groups is not { Length: > 0 } || x.GroupIds().Any(groups.Contains))
                 .OrderByDescending(x => x.SortOrder)
                 .ThenBy(x => x.PrivateCode)
                 .ToList();

@@ -175,7 +175,9 @@ public class VehicleJobTests(AppFixture app)
             var menu = (ListVehicleInfoViewModel)app.WaitForPage<ListVehicleInfoPopup>().BindingContext;
             menu.TapItemMenuCommand.Execute(menu.ListAppMenu.Single(m => m.MenuKey == "ChangeVehicleGroupPage"));
             var groups = app.WaitForPage<ChangeVehicleGroupPage>().ViewModel;
-            AppFixture.WaitFor(() => groups.ListVehicleGroup.Count == 3, "the company's groups");
+            // The form offers the users that load beside the groups.
+            var users = typeof(ChangeVehicleGroupViewModel).GetField("ListUserAssigned", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!;
+            AppFixture.WaitFor(() => groups.ListVehicleGroup.Count == 3 && users.GetValue(groups) is List<UserVehicleGroupResponse> { Count: > 0 }, "the company's groups and users");
             Assert.Equal(1, groups.ListSelectedVehicleCount);
             Assert.Equal(" ---- Xe tải lạnh", groups.ListVehicleGroup[2].Name);
 
