@@ -1,3 +1,4 @@
+using Microsoft.Maui.Animations;
 using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Handlers;
 using SylaLor.DRALAVO;
@@ -6,19 +7,28 @@ namespace SylaLor.Host;
 
 /// <summary>
 /// Does what Android does to start the app: the platform's services, MauiProgram.CreateMauiApp()
-/// and the application's first window.
+/// and the application's first window, on the UI thread.
 /// </summary>
 public static class AppHost
 {
     public static Application Start()
     {
         HostPlatform.Plug();
+        return HostUiThread.Invoke(Create);
+    }
+
+    private static Application Create()
+    {
         var mauiApp = MauiProgram.CreateMauiApp();
         var application = mauiApp.Services.GetRequiredService<IApplication>();
         IPlatformApplication.Current = new HostApplication(mauiApp.Services, application);
         var handler = new HostApplicationHandler();
         handler.SetMauiContext(new MauiContext(mauiApp.Services));
         ((Application)application).Handler = handler;
+        // Animations step on the UI thread, as Android's frame callbacks do.
+        var ticker = mauiApp.Services.GetRequiredService<IAnimationManager>().Ticker;
+        var fire = ticker.Fire;
+        ticker.Fire = () => HostUiThread.Post(fire);
         application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
         return (Application)application;
     }

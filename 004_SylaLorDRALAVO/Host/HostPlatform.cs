@@ -7,8 +7,8 @@ using Microsoft.Maui.Media;
 namespace SylaLor.Host;
 
 /// <summary>
-/// What Android supplies to a MAUI app, in the plainest form for a machine without a screen: a
-/// dispatcher (the calling thread is the UI thread) and the device services the app reads
+/// What Android supplies to a MAUI app, in the plainest form for a machine without a screen: the
+/// UI thread and its dispatcher (see HostUiThread) and the device services the app reads
 /// (preferences, secure storage, network, device, app and display facts, app folders, the clipboard,
 /// named font sizes) or asks for (the dialler, opening links, the photo gallery). MAUI plugs a
 /// platform's services in through internal setters; this calls them by reflection, as the platform
@@ -19,7 +19,7 @@ public static class HostPlatform
     public static void Plug()
     {
         DispatcherProvider.SetCurrent(new HostDispatcherProvider());
-        Set(typeof(MainThread), "SetCustomImplementation", (Func<bool>)(() => true), (Action<Action>)(action => action()));
+        Set(typeof(MainThread), "SetCustomImplementation", (Func<bool>)(() => HostUiThread.IsCurrent), (Action<Action>)HostUiThread.Post);
         Set(typeof(Preferences), "SetDefault", new HostPreferences());
         Set(typeof(SecureStorage), "SetDefault", new HostSecureStorage());
         Set(typeof(Connectivity), "SetCurrent", new HostConnectivity());
@@ -48,21 +48,115 @@ internal class HostDispatcherProvider : IDispatcherProvider
 }
 
 /// <summary>
-/// Runs dispatched work at once on the calling thread; timers tick on the thread pool.
+/// The app's one UI thread, as Android's main looper: work posted to it runs there one item at a
+/// time in the order posted, and what is awaited there continues there. Pages, popups and views are
+/// changed there alone; a step that waits there (the tests' waits) runs the waiting work meanwhile.
+/// </summary>
+public sealed class HostUiThread : SynchronizationContext
+{
+    private static readonly BlockingCollection<Action> Queue = [];
+    private static readonly HostUiThread Context = new();
+    private static readonly Thread LoopThread = StartThread();
+
+    public static bool IsCurrent => Thread.CurrentThread == LoopThread;
+
+    public static void Post(Action action) => Queue.Add(action);
+
+    /// <summary>
+    /// Runs the function on the UI thread and waits for its result (at once when called there).
+    /// </summary>
+    public static T Invoke<T>(Func<T> function) => IsCurrent ? function() : InvokeAsync(function).GetAwaiter().GetResult();
+
+    public static Task<T> InvokeAsync<T>(Func<T> function)
+    {
+        var result = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
+        Post(() =>
+        {
+            try
+            {
+                result.SetResult(function());
+            }
+            catch (Exception exception)
+            {
+                result.SetException(exception);
+            }
+        });
+        return result.Task;
+    }
+
+    /// <summary>
+    /// Waits for the time given; on the UI thread, runs the work posted meanwhile.
+    /// </summary>
+    public static void Pause(TimeSpan time)
+    {
+        if (!IsCurrent)
+        {
+            Thread.Sleep(time);
+            return;
+        }
+        var end = DateTime.UtcNow + time;
+        for (var left = time; left > TimeSpan.Zero && Queue.TryTake(out var action, left); left = end - DateTime.UtcNow) Run(action);
+    }
+
+    public override void Post(SendOrPostCallback callback, object state) => Post(() => callback(state));
+
+    public override void Send(SendOrPostCallback callback, object state) => Invoke(() =>
+    {
+        callback(state);
+        return true;
+    });
+
+    public override SynchronizationContext CreateCopy() => this;
+
+    private static Thread StartThread()
+    {
+        var thread = new Thread(() =>
+        {
+            foreach (var action in Queue.GetConsumingEnumerable()) Run(action);
+        }) { IsBackground = true, Name = "UI thread" };
+        thread.Start();
+        return thread;
+    }
+
+    /// <summary>
+    /// Runs posted work with this context (whatever the step that waits has set); what the app
+    /// leaves unhandled is written out, and the thread goes on.
+    /// </summary>
+    private static void Run(Action action)
+    {
+        var previous = Current;
+        SetSynchronizationContext(Context);
+        try
+        {
+            action();
+        }
+        catch (Exception exception)
+        {
+            Console.Error.WriteLine($"Unhandled on the UI thread: {exception}");
+        }
+        finally
+        {
+            SetSynchronizationContext(previous);
+        }
+    }
+}
+
+/// <summary>
+/// Dispatches to the UI thread, as Android's dispatcher posts to the main looper; timers tick there.
 /// </summary>
 internal class HostDispatcher : IDispatcher
 {
-    public bool IsDispatchRequired => false;
+    public bool IsDispatchRequired => !HostUiThread.IsCurrent;
 
     public bool Dispatch(Action action)
     {
-        action();
+        HostUiThread.Post(action);
         return true;
     }
 
     public bool DispatchDelayed(TimeSpan delay, Action action)
     {
-        Task.Delay(delay).ContinueWith(_ => action());
+        Task.Delay(delay).ContinueWith(_ => HostUiThread.Post(action));
         return true;
     }
 
@@ -81,11 +175,12 @@ internal class HostDispatcherTimer : IDispatcherTimer
 
     public void Start()
     {
-        timer ??= new Timer(_ =>
+        timer ??= new Timer(_ => HostUiThread.Post(() =>
         {
+            if (!IsRunning) return;
             if (!IsRepeating) Stop();
             Tick?.Invoke(this, EventArgs.Empty);
-        }, null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
+        }), null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
     }
 
     public void Stop()

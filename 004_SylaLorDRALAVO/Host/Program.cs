@@ -4,7 +4,7 @@
 using SylaLor.Host;
 
 var app = AppHost.Start();
-Console.WriteLine($"Showing {AppHost.ShownPage(app)?.GetType().Name}");
+Console.WriteLine($"Showing {HostUiThread.Invoke(() => AppHost.ShownPage(app))?.GetType().Name}");
 while (Console.In.ReadLine() is not null)
 {
 }

@@ -134,6 +134,18 @@ public sealed class AppFixture : IAsyncLifetime
     /// </summary>
     public Page SettleStartUp(bool closeStartUp = true)
     {
+        var navigation = Settle();
+        StartUpPages = navigation.ModalStack.Select(p => p is NavigationPage page ? page.CurrentPage : p).ToList();
+        if (closeStartUp) CloseAll();
+        return App.Windows[0].Page;
+    }
+
+    /// <summary>
+    /// Waits until the app's loads have landed: the server has had no request and no page has
+    /// opened or closed for a second (at most 10 s). Hands back the window page's navigation.
+    /// </summary>
+    public INavigation Settle()
+    {
         var navigation = App.Windows[0].Page.Navigation;
         var count = -1;
         var still = Stopwatch.StartNew();
@@ -145,11 +157,9 @@ public sealed class AppFixture : IAsyncLifetime
                 count = navigation.ModalStack.Count;
                 still.Restart();
             }
-            Thread.Sleep(20);
+            HostUiThread.Pause(TimeSpan.FromMilliseconds(20));
         }
-        StartUpPages = navigation.ModalStack.Select(p => p is NavigationPage page ? page.CurrentPage : p).ToList();
-        if (closeStartUp) CloseAll();
-        return App.Windows[0].Page;
+        return navigation;
     }
 
     /// <summary>
@@ -157,11 +167,11 @@ public sealed class AppFixture : IAsyncLifetime
     /// </summary>
     public void CloseAll()
     {
-        MopupService.Instance.PopAllAsync(false).GetAwaiter().GetResult();
+        Await(MopupService.Instance.PopAllAsync(false));
         var navigation = App.Windows[0].Page?.Navigation;
         while (navigation?.ModalStack.Count > 0)
         {
-            navigation.PopModalAsync(false).GetAwaiter().GetResult();
+            Await(navigation.PopModalAsync(false));
         }
     }
 
@@ -179,13 +189,13 @@ public sealed class AppFixture : IAsyncLifetime
             }
             catch (InvalidOperationException) when (tries < 50)
             {
-                Thread.Sleep(20);
+                HostUiThread.Pause(TimeSpan.FromMilliseconds(20));
             }
         }
     }
 
     /// <summary>
-    /// Waits until the condition holds (the app's work runs in the background), at most 30 s.
+    /// Waits until the condition holds (the app's work runs meanwhile), at most 30 s.
     /// </summary>
     public static void WaitFor(Func<bool> condition, string what)
     {
@@ -193,8 +203,17 @@ public sealed class AppFixture : IAsyncLifetime
         while (!condition())
         {
             if (watch.Elapsed > TimeSpan.FromSeconds(30)) throw new TimeoutException($"Timed out waiting for {what} (last message shown: {Message ?? "none"})");
-            Thread.Sleep(20);
+            HostUiThread.Pause(TimeSpan.FromMilliseconds(20));
         }
+    }
+
+    /// <summary>
+    /// Waits for the app's task, the app's work running meanwhile.
+    /// </summary>
+    public static void Await(Task task)
+    {
+        WaitFor(() => task.IsCompleted, "the app's task");
+        task.GetAwaiter().GetResult();
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ public class AccountJobTests(AppFixture app)
 {
     private AccountViewModel OpenAccount(MainPage main)
     {
-        app.Resolve<INavigateMenuService>().OnTapMenu("AccountPage", null).Wait();
+        AppFixture.Await(app.Resolve<INavigateMenuService>().OnTapMenu("AccountPage", null));
         var account = ((AccountPage)main.Children.Single(c => c is AccountPage)).ViewModel;
         AppFixture.WaitFor(() => account.MobileUserSettings != null, "the account tab");
         return account;
@@ -31,7 +31,7 @@ public class AccountJobTests(AppFixture app)
         dialog.AgreeCommand.Execute(null);
     }
 
-    [Fact]
+    [UiFact]
     public void SettingsAreChangedConfirmedAndSavedWhenSigningOut()
     {
         var login = app.StartAtLogin();
@@ -92,7 +92,7 @@ public class AccountJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void PasswordChangeNeedsTheCurrentPasswordAndThenSignsInAgain()
     {
         var account = OpenAccount(app.SignIn());
@@ -127,7 +127,7 @@ public class AccountJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void OwnProfileIsShownAndSavedOnlyWhenValid()
     {
         var account = OpenAccount(app.SignIn("saigon", app.Store.FindUser("saigon").Password));

@@ -16,11 +16,11 @@ namespace SylaLor.Tests.Jobs;
 [Collection("App")]
 public class AlertConfigJobTests(AppFixture app)
 {
-    [Fact]
+    [UiFact]
     public void SubscriptionIsBuiltFromTypesVehiclesAndTimeAndSaved()
     {
         var main = app.SignIn();
-        app.Resolve<INavigateMenuService>().OnTapMenu("AccountPage", null).Wait();
+        AppFixture.Await(app.Resolve<INavigateMenuService>().OnTapMenu("AccountPage", null));
         var account = ((AccountPage)main.Children.Single(c => c is AccountPage)).ViewModel;
         var before = app.Store.AlertConfigs.Count;
         try

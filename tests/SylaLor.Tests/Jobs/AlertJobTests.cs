@@ -33,7 +33,7 @@ public class AlertJobTests(AppFixture app)
         return () => saved.ForEach(s => (s.a.Status, s.a.ProcessContent, s.a.ProcessUser, s.a.ProcessTime) = (s.Status, s.ProcessContent, s.ProcessUser, s.ProcessTime));
     }
 
-    [Fact]
+    [UiFact]
     public void AlertDetailOpensFromTheListAndTheAlertIsHandledWithANote()
     {
         var restore = Keep();
@@ -50,7 +50,7 @@ public class AlertJobTests(AppFixture app)
             var detail = app.WaitForPage<AlertDetailPage>().ViewModel;
             AppFixture.WaitFor(() => detail.Alert?.Id == handled.Id, "the handled alert");
             Assert.Equal((handled.ProcessContent, false), (detail.Alert.ProccessContent, detail.IsShowProcess));
-            app.Shown.Navigation.PopModalAsync(false).GetAwaiter().GetResult();
+            AppFixture.Await(app.Shown.Navigation.PopModalAsync(false));
             app.WaitForPage<AlertOnlinePage>();
 
             var alert = list.ListAlert[0];
@@ -80,7 +80,7 @@ public class AlertJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void TappedAlertNoticeOpensTheAlert()
     {
         var restore = Keep();
@@ -104,7 +104,7 @@ public class AlertJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void PassengerAlertsAreListedReadAndHandled()
     {
         var restore = Keep();
@@ -133,7 +133,7 @@ public class AlertJobTests(AppFixture app)
             Assert.Equal("Đã kiểm tra xe", app.Store.Alerts.Single(a => a.Id == alert.Id).ProcessContent);
 
             // Back on the list: every alert left unread is read at once.
-            app.Shown.Navigation.PopAsync(false).GetAwaiter().GetResult();
+            AppFixture.Await(app.Shown.Navigation.PopAsync(false));
             AppFixture.WaitFor(() => list.ListAlert.Single(a => a.Id == alert.Id).Status == 2, "the list read again");
             list.ReadAllCommand.Execute(null);
             ((ConfirmPageViewModel)app.WaitForPage<ConfirmPage>().BindingContext).AgreeCommand.Execute(null);

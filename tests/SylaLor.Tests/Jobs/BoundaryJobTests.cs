@@ -10,7 +10,7 @@ namespace SylaLor.Tests.Jobs;
 [Collection("App")]
 public class BoundaryJobTests(AppFixture app)
 {
-    [Fact]
+    [UiFact]
     public void LandmarkLayersOpenFromTheHomeMenuAndSaveTheUsersChoices()
     {
         var admin = app.Store.Users.Single(u => u.UserName == "admin");

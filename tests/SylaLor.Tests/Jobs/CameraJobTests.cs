@@ -21,7 +21,7 @@ namespace SylaLor.Tests.Jobs;
 [Collection("App")]
 public class CameraJobTests(AppFixture app)
 {
-    [Fact]
+    [UiFact]
     public void ImageMonitoringShowsEachChannelsNewestSnapshotAndOpensOneInDetail()
     {
         var monitoring = Open<ImageMonitoringPage>("ImageManagingPage").ViewModel;
@@ -41,7 +41,7 @@ public class CameraJobTests(AppFixture app)
         Assert.Equal(detail.CurrentImage.Lat, Assert.Single(detail.Pins).Position.Latitude, 5);
     }
 
-    [Fact]
+    [UiFact]
     public void VehicleImagesListAPeriodsSnapshotsAPageAtATimeAndNeedAVehicle()
     {
         var list = Open<ListImageVehiclePage>("ListCameraVehicle").ViewModel;
@@ -62,7 +62,7 @@ public class CameraJobTests(AppFixture app)
         Assert.Equal("4/40", app.WaitForPage<ImageDetailPage>().ViewModel.PositionString);
     }
 
-    [Fact]
+    [UiFact]
     public void LiveVideoPlaysTheChosenVehiclesChannelsAndReportsAnotherUsersPlayback()
     {
         var page = Open<MonitorVideoListPage>("CameraManagingPage");
@@ -95,7 +95,7 @@ public class CameraJobTests(AppFixture app)
         AppFixture.WaitFor(() => LiveSessions(101) == 0, "the live sessions to end");
     }
 
-    [Fact]
+    [UiFact]
     public void AddingChannelsWatchesTheChosenChannelsOfSeveralVehiclesOnlyOfTheirPackage()
     {
         var page = Open<MonitorVideoListPage>("CameraManagingPage");
@@ -125,7 +125,7 @@ public class CameraJobTests(AppFixture app)
         AppFixture.WaitFor(() => LiveSessions(101) + LiveSessions(102) == 0, "the live sessions to end");
     }
 
-    [Fact]
+    [UiFact]
     public void PlaybackChartsTheRecordedPeriodsAndPlaysAVehiclesDeviceVideo()
     {
         var tabs = Open<PlaybackVideoPage>("CameraTimeChart");
@@ -166,7 +166,7 @@ public class CameraJobTests(AppFixture app)
         AppFixture.WaitFor(() => PlaybackSessions(101) == 0, "the playbacks to end");
     }
 
-    [Fact]
+    [UiFact]
     public void PlaybackNeedsAVehicle()
     {
         var tabs = Open<PlaybackVideoPage>("CameraRestream");
@@ -177,7 +177,7 @@ public class CameraJobTests(AppFixture app)
         Assert.Empty(device.VideoItemsSource);
     }
 
-    [Fact]
+    [UiFact]
     public void UploadingADeviceVideoQueuesItInTheCloudTabWhereItCanBeCancelled()
     {
         var device = DeviceTab(out var tabs, "XE02");
@@ -191,6 +191,8 @@ public class CameraJobTests(AppFixture app)
 
         AppFixture.WaitFor(() => tabs.CurrentPage is VideoCloudPage, "the cloud tab");
         var cloud = ((VideoCloudPage)tabs.CurrentPage).ViewModel;
+        // The tab loads today's uploads when it opens and again with the vehicle's channel names.
+        app.Settle();
         cloud.DateStart = DateTime.Today.AddDays(-1);
         cloud.SearchDataCommand.Execute(null);
         AppFixture.WaitFor(() => cloud.ListVideoUpload.Any(u => u.VehicleName == video.VehiclePlate && u.StartTime == video.StartTime), "the queued upload");
@@ -202,7 +204,7 @@ public class CameraJobTests(AppFixture app)
         Assert.True(app.Store.CameraUploads.Single(u => u.Id == queued.UploadID).Cancelled);
     }
 
-    [Fact]
+    [UiFact]
     public void UploadIsRefusedForAVehicleWithoutCloudService()
     {
         var device = DeviceTab(out _, "XE03");
@@ -214,12 +216,14 @@ public class CameraJobTests(AppFixture app)
         Assert.IsType<UploadVideoPage>(app.Shown);
     }
 
-    [Fact]
+    [UiFact]
     public void CloudVideosArePlayedAndDownloadedByVehicleAndPeriod()
     {
         var tabs = Open<PlaybackVideoPage>("CameraTimeChart");
         tabs.CurrentPage = tabs.Children[2];
         var cloud = ((VideoCloudPage)tabs.CurrentPage).ViewModel;
+        // The tab loads today's uploads when it opens and again with the vehicle's channel names.
+        app.Settle();
         cloud.DateStart = DateTime.Today;
         cloud.DateEnd = DateTime.Today.AddDays(-1);
         cloud.SearchDataCommand.Execute(null);
@@ -246,7 +250,7 @@ public class CameraJobTests(AppFixture app)
         Assert.True(File.Exists(Path.Combine(FileSystem.AppDataDirectory, "Movies", $"{video.VehicleName}_2_{video.StartTime:yyyyMMddHHmmss}.mp4")));
     }
 
-    [Fact]
+    [UiFact]
     public void ExportTurnsTheCamerasHotspotOnWithTheNameAndPasswordShown()
     {
         var export = Open<ExportVideoPage>("ExportVideoPage").ViewModel;
@@ -264,7 +268,7 @@ public class CameraJobTests(AppFixture app)
         AppFixture.WaitFor(() => SylaLor.Host.HostLauncher.Opened.Contains("http://192.168.43.1:8080"), "the camera's page to open");
     }
 
-    [Fact]
+    [UiFact]
     public void ChannelSettingsTakeANewCategoryAndAreCopiedToAnotherVehicle()
     {
         Open<PlaybackVideoPage>("CameraTimeChart");
@@ -275,7 +279,7 @@ public class CameraJobTests(AppFixture app)
         Assert.Equal(["Camera phía trước", "Camera lùi"], config.ListVehicleCameraConfig.ListConfig.Select(c => c.ChannelCategoryName));
         config.ViewImageCommand.Execute(config.ListVehicleCameraConfig.ListConfig[0]);
         WaitForPopup<PelleNix.Core.Widgets.PhotoBrowserPopup>();
-        MopupService.Instance.PopAsync(false).Wait();
+        AppFixture.Await(MopupService.Instance.PopAsync(false));
 
         config.SelectCameraChannelCategoryCommand.Execute(config.ListVehicleCameraConfig.ListConfig[1]);
         var categories = app.WaitForPage<SelectCameraChannelCategoryPage>().ViewModel;
@@ -334,10 +338,10 @@ public class CameraJobTests(AppFixture app)
         if (SessionStorage.ListVehicleOnline is not { Count: > 0 })
         {
             var user = SessionStorage.User;
-            SessionStorage.ListVehicleOnline = app.Resolve<IVehicleOnlineService>().GetListVehicleOnline(new VehicleOnlineRequest
+            SessionStorage.ListVehicleOnline = Task.Run(() => app.Resolve<IVehicleOnlineService>().GetListVehicleOnline(new VehicleOnlineRequest
             {
                 UserID = user.UserId, CompanyID = user.CompanyId, XnCode = user.XNCode, UserType = (int)user.UserType, CompanyType = user.CompanyType
-            }).Result.data;
+            })).Result.data;
         }
         var home = ((HomePage)main.Children[0]).ViewModel;
         home.TapItemMenuCommand.Execute(new MenuItemRespone { MenuKey = menuKey });

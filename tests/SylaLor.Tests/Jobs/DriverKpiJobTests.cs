@@ -12,7 +12,7 @@ namespace SylaLor.Tests.Jobs;
 [Collection("App")]
 public class DriverKpiJobTests(AppFixture app)
 {
-    [Fact]
+    [UiFact]
     public void RankingFromTheMenuPutsTheBestDriversOnThePodiumAndFindsADriver()
     {
         var home = ((HomePage)app.SignIn().Children[0]).ViewModel;
@@ -34,7 +34,7 @@ public class DriverKpiJobTests(AppFixture app)
         Assert.All(rank.ListRankOrigin, r => Assert.False(r.IsVisibleViewButton));
     }
 
-    [Fact]
+    [UiFact]
     public void DriverSeesTheMonthsScoresAndOpensADayFromTheTableOrTheRanking()
     {
         var page = MonthTab();
@@ -63,7 +63,7 @@ public class DriverKpiJobTests(AppFixture app)
         Assert.Equal(DateTime.Today, ((KpiDriverDayPage)app.Shown).ViewModel.SelectedDate);
     }
 
-    [Fact]
+    [UiFact]
     public void MonthWithoutDrivingShowsNoScores()
     {
         var month = MonthTab().ViewModel;

@@ -38,7 +38,7 @@ public class MainShellJobTests(AppFixture app)
         (agree ? dialog.AgreeCommand : dialog.DestroyCommand).Execute(null);
     }
 
-    [Fact]
+    [UiFact]
     public void UpdatePromptOffersTheNewestVersionAndIsForcedWhenThatVersionMustBeInstalled()
     {
         app.SignIn(closeStartUp: false);
@@ -71,7 +71,7 @@ public class MainShellJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void AfterSignInNoticeShowsUntilReadOnThisDevice()
     {
         app.Resolve<IGpsSettingsService>().NoticeIdAfterLogin = 0;
@@ -91,7 +91,7 @@ public class MainShellJobTests(AppFixture app)
         app.CloseAll();
     }
 
-    [Fact]
+    [UiFact]
     public void MainTabsRunTheStartUpChecksFollowTheLiveHubAndLogOutWhenTheServerAsks()
     {
         var settings = app.Resolve<IGpsSettingsService>();
@@ -119,7 +119,7 @@ public class MainShellJobTests(AppFixture app)
         Assert.Equal(string.Empty, settings.Password);
     }
 
-    [Fact]
+    [UiFact]
     public void HeaderButtonsOpenNoticesAlertsSosAndTheMenuSearchAndCallTheHotline()
     {
         var home = Home(app.SignIn());
@@ -141,7 +141,7 @@ public class MainShellJobTests(AppFixture app)
         AppFixture.WaitFor(() => HostPhoneDialer.Dialled.Contains("19006464"), "the hotline call");
     }
 
-    [Fact]
+    [UiFact]
     public void HomeGridShowsTheMenuByGroupAndOpensTheTappedFeature()
     {
         var main = app.SignIn();
@@ -156,7 +156,7 @@ public class MainShellJobTests(AppFixture app)
         app.WaitForPage<VehicleFeePage>();
     }
 
-    [Fact]
+    [UiFact]
     public void MenuSearchFindsFeaturesByNameWithoutAccentsAndOpensTheChosenOne()
     {
         Home(app.SignIn()).PushToMenuLookupPageCommand.Execute(null);
@@ -174,7 +174,7 @@ public class MainShellJobTests(AppFixture app)
         app.WaitForPage<HelperPage>();
     }
 
-    [Fact]
+    [UiFact]
     public void FavouritesAreChosenUpToTheLimitSavedAndShownOnHome()
     {
         var main = app.SignIn();
@@ -204,7 +204,7 @@ public class MainShellJobTests(AppFixture app)
         app.Store.FindUser("admin").Settings.Remove("MenuFavorite");
     }
 
-    [Fact]
+    [UiFact]
     public void NoticesListOpenMarkReadAndDelete()
     {
         Home(app.SignIn()).PushToNoticePageCommand.Execute(null);
@@ -218,7 +218,7 @@ public class MainShellJobTests(AppFixture app)
         AppFixture.WaitFor(() => detail.Title == unread.Title, "the notice");
         Assert.StartsWith("<p>", detail.Content);
         Assert.True(unread.IsRead);
-        app.App.Windows[0].Page.Navigation.PopModalAsync(false).Wait();
+        AppFixture.Await(app.App.Windows[0].Page.Navigation.PopModalAsync(false));
 
         var other = notices.ListNotice.First(n => !n.IsRead);
         notices.UpdateIsReadCommand.Execute(other);
@@ -233,7 +233,7 @@ public class MainShellJobTests(AppFixture app)
         app.Store.NoticesDeleted.Clear();
     }
 
-    [Fact]
+    [UiFact]
     public void UserGuideListsTheTopicsAndOpensTheirLinks()
     {
         Tap(app.SignIn(), "HelperPage");
@@ -247,7 +247,7 @@ public class MainShellJobTests(AppFixture app)
         AppFixture.WaitFor(() => HostLauncher.Opened.Contains(app.Url + "/uploads/guide-online.html"), "the online guide's link");
     }
 
-    [Fact]
+    [UiFact]
     public void SupportUserSwitchesCompanyAndBack()
     {
         var home = Home(app.SignIn());
@@ -274,7 +274,7 @@ public class MainShellJobTests(AppFixture app)
         AppFixture.WaitFor(() => SessionStorage.CurrentCompany == null && SessionStorage.ListVehicleOnline.All(v => app.Store.Vehicles.Single(d => d.Id == v.VehicleId).CompanyId == 1), "the own company's vehicles");
     }
 
-    [Fact]
+    [UiFact]
     public void BranchesAndDealersAreListedSearchedAndGuidedTo()
     {
         Tap(app.SignIn(), "BrandCompanyPage");

@@ -25,7 +25,7 @@ namespace SylaLor.Tests.Jobs;
 [Collection("App")]
 public class ManagementJobTests(AppFixture app)
 {
-    [Fact]
+    [UiFact]
     public void DriversAreListedSearchedAddedChangedAndDeleted()
     {
         var list = Open<ListDriverPage>("ListDriverPage").ViewModel;
@@ -68,7 +68,7 @@ public class ManagementJobTests(AppFixture app)
         Assert.DoesNotContain(app.Store.Drivers, d => d.Id == added.Id);
     }
 
-    [Fact]
+    [UiFact]
     public void PapersAreListedByTypeAndByVehicleAndAnInsuranceIsChanged()
     {
         var papers = Open<PaperListPage>("ListPapersPage").ViewModel;
@@ -109,7 +109,7 @@ public class ManagementJobTests(AppFixture app)
         Assert.Equal((20, 4), (app.Store.LastPaper(103, 2).DayOfAlertBefore, app.Store.LastPaper(103, 2).InsuranceCategoryId));
     }
 
-    [Fact]
+    [UiFact]
     public void PapersAreShownForTheVehiclesTickedInTheMultiVehiclePicker()
     {
         var byVehicle = Open<PaperListPage>("ListPapersPage").ViewModel.ByVehicleListViewModel;
@@ -137,7 +137,7 @@ public class ManagementJobTests(AppFixture app)
         AppFixture.WaitFor(() => byVehicle.ListPaper.Count == everyPaper.Count && byVehicle.SearchedText == string.Empty, "every paper again");
     }
 
-    [Fact]
+    [UiFact]
     public void ContractsAreListedSearchedAndOneIsShownInDetail()
     {
         var contracts = Open<ContractPage>("ContractPage").ViewModel;
@@ -162,7 +162,7 @@ public class ManagementJobTests(AppFixture app)
         Assert.Equal(LocalizationResourceManager.Current["COMMON_REPORT_MESSAGE_STARTTIMEGREATERENDTIME"], AppFixture.Message);
     }
 
-    [Fact]
+    [UiFact]
     public void TheEngineIsTurnedOnRemotelyAndTheCommandShowsInTheHistory()
     {
         Park(101);
@@ -199,7 +199,7 @@ public class ManagementJobTests(AppFixture app)
         Assert.True(app.Store.Last(vehicle.VehicleId, DateTime.Now).EngineOn);
     }
 
-    [Fact]
+    [UiFact]
     public void ADriverIsSignedInOnAVehicleWithoutACard()
     {
         Park(102);
@@ -226,7 +226,7 @@ public class ManagementJobTests(AppFixture app)
         Assert.Equal(driver.Id, app.Store.Vehicles.Single(v => v.Id == 102).DriverId);
     }
 
-    [Fact]
+    [UiFact]
     public void ExpensesAreListedAddedWithAPhotoAndDeleted()
     {
         var expenses = Open<ExpenseManagementPage>("ExpenceManagementPage").ViewModel;
@@ -271,7 +271,7 @@ public class ManagementJobTests(AppFixture app)
         Assert.DoesNotContain(app.Store.Expenses, e => e.Id == added.ID);
     }
 
-    [Fact]
+    [UiFact]
     public void VehiclesAreFilteredByForwardingAndOneIsRegisteredForIt()
     {
         var forward = Open<BGTForwardPage>("BGTForwardPage").ViewModel;
@@ -301,7 +301,7 @@ public class ManagementJobTests(AppFixture app)
         Assert.Equal((7, 5000), (app.Store.TransportRegistrations[107].TransportTypeId, app.Store.TransportRegistrations[107].Payload));
     }
 
-    [Fact]
+    [UiFact]
     public void AppVersionsAreListedSearchedAddedAndChanged()
     {
         var versions = Open<ListAppVersionPage>("ListAppVersionPage").ViewModel;
@@ -354,7 +354,7 @@ public class ManagementJobTests(AppFixture app)
     {
         app.SignIn();
         OnlineVehicles();
-        app.Resolve<INavigateMenuService>().OnTapMenu(menuKey, null).Wait();
+        AppFixture.Await(app.Resolve<INavigateMenuService>().OnTapMenu(menuKey, null));
         return app.WaitForPage<T>();
     }
 

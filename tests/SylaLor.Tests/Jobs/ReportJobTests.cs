@@ -17,7 +17,7 @@ namespace SylaLor.Tests.Jobs;
 [Collection("App")]
 public class ReportJobTests(AppFixture app)
 {
-    [Fact]
+    [UiFact]
     public void DashboardSumsTheCompanysVehicles()
     {
         var dashboard = Open<DashboardPage>("DashboardPage").ViewModel;
@@ -29,7 +29,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Equal(dashboard.Dashboard.TotalVehicle, dashboard.ListChart.Sum(c => c.Count));
     }
 
-    [Fact]
+    [UiFact]
     public void ActivitySummaryListsEachDayCombinesThemAndExportsThem()
     {
         var page = Open<ActivitySummariesPage>("ActivitySummariesReportPage");
@@ -52,7 +52,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Same(report.ListDatas[0], app.WaitForPage<ActivitySummariesDetailPage>().ViewModel.ActivitySummariesRespone);
     }
 
-    [Fact]
+    [UiFact]
     public void ReportAsksForAVehicleFirst()
     {
         var report = Open<ActivityDetailsPage>("ActivityDetailsReportPage").ViewModel;
@@ -61,7 +61,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Null(report.ListDatas);
     }
 
-    [Fact]
+    [UiFact]
     public async Task ActivityDetailsListsTheTripsOpensOneAndKeepsTheColumnsChosen()
     {
         var page = Open<ActivityDetailsPage>("ActivityDetailsReportPage");
@@ -82,7 +82,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Same(report.ListDatas[1], app.WaitForPage<ActivityDetailsRowPage>().ViewModel.ActivityDetailsResponse);
     }
 
-    [Fact]
+    [UiFact]
     public void StopReportKeepsOnlyTheLongerStopsTheFilterAsksFor()
     {
         var page = Open<StopParkingPage>("StopParkingVehicleReportPage");
@@ -99,7 +99,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Same(report.ListDatas[0], app.WaitForPage<StopParkingDetailPage>().ViewModel.StopParkingRespone);
     }
 
-    [Fact]
+    [UiFact]
     public void SpeedingReportListsTheRunsOverTheLimit()
     {
         var page = Open<SpeedOversReportPage>("SpeedOversReportPage");
@@ -112,7 +112,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Same(report.ListDatas[0], app.WaitForPage<SpeedOversDetailReportPage>().ViewModel.SpeedOvers);
     }
 
-    [Fact]
+    [UiFact]
     public void SpeedPerSecondReportKeepsOnlyTheMinutesWithMovementWhenAsked()
     {
         var page = Open<QCVN31SpeedReportPage>("QCVN31SpeedReportPage");
@@ -127,7 +127,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Equal(Math.Min(10, report.ListDatas.Count), ShownRows(page).Count);
     }
 
-    [Fact]
+    [UiFact]
     public void SignalLossReportListsTheGapsOfTheVehicle()
     {
         var yesterday = DateTime.Today.AddDays(-1);
@@ -146,7 +146,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Equal("XE10", app.WaitForPage<SignalLossDetailPage>().ViewModel.SignalLossResponse.PrivateCode);
     }
 
-    [Fact]
+    [UiFact]
     public void FuelChartDrawsTheFuelAlongTheDistanceOrByTime()
     {
         var chart = Open<FuelChartReportPage>("ChartFuelReportPage").ViewModel;
@@ -161,7 +161,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Equal("Time", chart.ChartSeries[0].XBindingPath);
     }
 
-    [Fact]
+    [UiFact]
     public void FuelSummaryListsEachDayAndOpensItsDetailAndChart()
     {
         var page = Open<FuelsSummariesReportPage>("FuelsSummariesReportPage");
@@ -178,7 +178,7 @@ public class ReportJobTests(AppFixture app)
         Assert.All(chart.ListDatas, point => Assert.Equal(report.ListDatas[1].Date.Date, point.Time.Date));
     }
 
-    [Fact]
+    [UiFact]
     public void FuelTotalSumsTheDaysAndLeadsToThem()
     {
         var page = Open<FuelsSummariesTotalReportPage>("FuelsSummariesTotalReportPage");
@@ -195,7 +195,7 @@ public class ReportJobTests(AppFixture app)
         Assert.Equal(total.SumTotalKmGps, days.ListDatas.Sum(d => d.TotalKmGps), 0.05);
     }
 
-    [Fact]
+    [UiFact]
     public void PourReportListsTheRefuelsAndOpensOne()
     {
         var page = Open<PourFuelReportPage>("PourFuelReportPage");

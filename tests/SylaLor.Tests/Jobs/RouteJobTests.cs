@@ -26,7 +26,7 @@ namespace SylaLor.Tests.Jobs;
 [Collection("App")]
 public class RouteJobTests(AppFixture app)
 {
-    [Fact]
+    [UiFact]
     public void DeliveryPhotosAreListedSearchedAddedChangedAndDeleted()
     {
         var list = Open<ListDeliveryPhotoPage>("ListDeliveryPhotoPage").ViewModel;
@@ -95,11 +95,11 @@ public class RouteJobTests(AppFixture app)
         Assert.DoesNotContain(app.Store.Deliveries, d => d.Id == added.PK_DeliveryHistoryID);
     }
 
-    [Fact]
+    [UiFact]
     public void AVehiclesRouteIsReplayedWithItsStopsAndListedPointByPoint()
     {
         var main = app.SignIn();
-        app.Resolve<INavigateMenuService>().OnTapMenu("RoutePage", null).Wait();
+        AppFixture.Await(app.Resolve<INavigateMenuService>().OnTapMenu("RoutePage", null));
         var page = (RoutePage)main.Children.Single(c => c is RoutePage);
         AppFixture.WaitFor(() => main.CurrentPage == page && HasAppeared(page), "the route tab");
         var route = page.ViewModel;
@@ -147,13 +147,13 @@ public class RouteJobTests(AppFixture app)
         var (from, to) = (points[0].Time, points[points.Count / 2].Time);
         var navigation = app.Resolve<INavigationService>();
         navigation.Navigation = main.Navigation;
-        navigation.NavigateAsync(PageName.RouteReport, new NavigationParameters { { "ReportDate", Tuple.Create(from, to) }, { "Vehicle", route.VehicleSelect } }, true).Wait();
+        AppFixture.Await(navigation.NavigateAsync(PageName.RouteReport, new NavigationParameters { { "ReportDate", Tuple.Create(from, to) }, { "Vehicle", route.VehicleSelect } }, true));
         var trip = app.WaitForPage<RouteReportPage>().ViewModel;
         AppFixture.WaitFor(() => trip.ListRoute.Count == app.Store.Route(car.Id, from, to).Count && !trip.IsBusy, "the trip's route");
         Assert.Equal((int)TimeRouteType.OtherTime, trip.CurrentTimeSelectType);
     }
 
-    [Fact]
+    [UiFact]
     public void DirectionsBetweenTwoPointsAreFoundBookmarkedAndWorkedOutForAVehicleType()
     {
         var direction = Open<DirectionPage>("DirectionPage").ViewModel;
@@ -233,7 +233,7 @@ public class RouteJobTests(AppFixture app)
         Assert.Equal(place.Lat, points.DirectionDetail.Segments[0].Lat, 3);
     }
 
-    [Fact]
+    [UiFact]
     public void DirectionsAlongAVehiclesRouteAreFoundWithTheirCostsAndVehicleType()
     {
         var direction = Open<DirectionPage>("DirectionPage").ViewModel;

@@ -19,7 +19,7 @@ namespace SylaLor.Tests.Jobs;
 [Collection("App")]
 public class SensorAndTripReportJobTests(AppFixture app)
 {
-    [Fact]
+    [UiFact]
     public void EngineReportListsTheRunsOpensOneAndShowsTheEngineOffRunsWhenAsked()
     {
         var page = Open<MachineVehicleReportPage>("MachineVehicleReport");
@@ -42,7 +42,7 @@ public class SensorAndTripReportJobTests(AppFixture app)
         Assert.All(report.ListDatas, run => Assert.True(TimeSpan.Parse(run.NumberMinutesTurn) >= TimeSpan.FromMinutes(60)));
     }
 
-    [Fact]
+    [UiFact]
     public void TemperatureTableListsTheReadingsKeepsTheWarmerOnesAndLeadsToTheDetailAndChart()
     {
         var page = Open<TemperatureReportPage>("ReportTableTemperature");
@@ -66,7 +66,7 @@ public class SensorAndTripReportJobTests(AppFixture app)
         AppFixture.WaitFor(() => !report.IsBusy && report.ListDatas.Count < all, "the warmer readings");
     }
 
-    [Fact]
+    [UiFact]
     public void TemperatureTableIsEmptyForAVehicleWithoutASensor()
     {
         var page = Open<TemperatureReportPage>("ReportTableTemperature");
@@ -74,7 +74,7 @@ public class SensorAndTripReportJobTests(AppFixture app)
         Assert.Null(page.ViewModel.ListDatas);
     }
 
-    [Fact]
+    [UiFact]
     public void TemperatureChartDrawsTheSensorAsAZoneOrALineAndReadsThePointTouched()
     {
         var page = Open<TemperatureChartReportPage>("TemperatureChartPage");
@@ -99,7 +99,7 @@ public class SensorAndTripReportJobTests(AppFixture app)
         Assert.Equal([reading], chart.ListTemperature);
     }
 
-    [Fact]
+    [UiFact]
     public void TemperatureChartAsksForAVehicleFirst()
     {
         var chart = Open<TemperatureChartReportPage>("TemperatureChartPage").ViewModel;
@@ -108,7 +108,7 @@ public class SensorAndTripReportJobTests(AppFixture app)
         Assert.Empty(chart.ListDatas);
     }
 
-    [Fact]
+    [UiFact]
     public void StationReportListsTheVisitsOfOneStationOrAll()
     {
         var stations = AddStationsWhereParked(101, 8.5, 12, 15.5);
@@ -133,7 +133,7 @@ public class SensorAndTripReportJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void TripReportListsTheTripsBetweenStationsAndSumsThem()
     {
         var stations = AddStationsWhereParked(102, 8.5, 12, 15.5);
@@ -153,7 +153,7 @@ public class SensorAndTripReportJobTests(AppFixture app)
             var images = app.WaitForPage<ListImageVehiclePage>();
             var taken = app.Store.CameraSnapshots.Count(s => s.VehicleId == 102 && s.Time >= trips[0].StartTime.AddMinutes(-5) && s.Time <= trips[0].EndTime.AddMinutes(5));
             AppFixture.WaitFor(() => taken > 0 && images.ViewModel.Total == taken, "the trip's snapshots");
-            images.Navigation.PopModalAsync(false).Wait();
+            AppFixture.Await(images.Navigation.PopModalAsync(false));
             app.WaitForPage<TransportBusinessReportPage>();
 
             // A trip's route replays the vehicle's route over the trip.
@@ -174,7 +174,7 @@ public class SensorAndTripReportJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void DriverBehaviourReportCountsEachBehaviourAndKeepsTheOneAsked()
     {
         var page = Open<DriverBehaviorSummaryReportPage>("DriverBehaviorSummaryReportPage");

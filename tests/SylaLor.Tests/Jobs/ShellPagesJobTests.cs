@@ -36,7 +36,7 @@ public class ShellPagesJobTests(AppFixture app)
         (agree ? dialog.AgreeCommand : dialog.DestroyCommand).Execute(null);
     }
 
-    [Fact]
+    [UiFact]
     public void AlertListShowsTheCompanysAlertsAndReadsThemAll()
     {
         var statuses = app.Store.Alerts.ToDictionary(a => a, a => a.Status);
@@ -63,7 +63,7 @@ public class ShellPagesJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void SosIsSentForTheChosenVehicleOnlyWhenConfirmed()
     {
         Home(app.SignIn()).PushSOSPageCommand.Execute(null);
@@ -86,7 +86,7 @@ public class ShellPagesJobTests(AppFixture app)
         app.Store.Alerts.Remove(sent);
     }
 
-    [Fact]
+    [UiFact]
     public void SupportScreenListsTheCategoriesAndTheFilteredRequests()
     {
         var home = Home(app.SignIn());
@@ -117,7 +117,7 @@ public class ShellPagesJobTests(AppFixture app)
         AppFixture.WaitFor(() => support.ListIssue.Count == 2 && support.ListIssue.All(i => i.SupportCategoryCode == "DEVICEERROR"), "the device error requests");
     }
 
-    [Fact]
+    [UiFact]
     public void RatingReminderOpensTheResolvedTicketsAndSendsTheRatedOnes()
     {
         var admin = app.Store.FindUser("admin");
@@ -155,7 +155,7 @@ public class ShellPagesJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void FeesListTheUnpaidVehiclesByStatusAndEveryVehiclesFee()
     {
         var home = Home(app.SignIn());
@@ -174,7 +174,7 @@ public class ShellPagesJobTests(AppFixture app)
         AppFixture.WaitFor(() => fees.ListVehicleFee.Count == 0, "no such plate");
     }
 
-    [Fact]
+    [UiFact]
     public void HiddenVehiclesAreListedShownAgainAndExported()
     {
         var repaired = app.Store.Vehicles.Single(v => v.Id == 107);

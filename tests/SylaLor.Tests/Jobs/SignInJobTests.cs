@@ -16,7 +16,7 @@ namespace SylaLor.Tests.Jobs;
 [Collection("App")]
 public class SignInJobTests(AppFixture app)
 {
-    [Fact]
+    [UiFact]
     public void SignInOpensTheMainTabsAndRefusesAWrongPasswordOrEmptyFields()
     {
         var login = app.StartAtLogin();
@@ -40,13 +40,13 @@ public class SignInJobTests(AppFixture app)
         Assert.Equal("admin", SessionStorage.User.UserName);
         Assert.IsType<HomePage>(main.Children[0]);
 
-        app.Resolve<INavigateMenuService>().OnTapMenu("AccountPage", null).Wait();
+        AppFixture.Await(app.Resolve<INavigateMenuService>().OnTapMenu("AccountPage", null));
         ((AccountPage)main.CurrentPage).ViewModel.SignOutCommand.Execute(null);
         ((ConfirmPageViewModel)app.WaitForPage<ConfirmPage>().BindingContext).AgreeCommand.Execute(null);
         app.WaitForSignedOut();
     }
 
-    [Fact]
+    [UiFact]
     public void TwoFactorSignInOpensTheMainTabsOnlyWithTheCodeThatWasSent()
     {
         var login = app.StartAtLogin();
@@ -70,7 +70,7 @@ public class SignInJobTests(AppFixture app)
         Assert.Equal("secure", SessionStorage.User.UserName);
     }
 
-    [Fact]
+    [UiFact]
     public void ForgottenPasswordIsReplacedAfterTheTextedCodeAndTheNewOneSignsIn()
     {
         var login = app.StartAtLogin();

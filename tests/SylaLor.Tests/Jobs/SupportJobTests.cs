@@ -11,6 +11,7 @@ using SylaLor.Core.Interfaces;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.ResponseEntity;
+using SylaLor.Host;
 using SylaLor.Server;
 using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 
@@ -39,7 +40,7 @@ public class SupportJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void RequestsAreFilteredAndOpenedWithTheirHistory()
     {
         var support = OpenSupport();
@@ -78,7 +79,7 @@ public class SupportJobTests(AppFixture app)
         app.CloseAll();
     }
 
-    [Fact]
+    [UiFact]
     public void NewRequestIsCancelledFromItsDetail()
     {
         var issue = app.Store.Issues.Single(i => i.CategoryCode == "STOPVEHICLE" && i.Status == IssueStatusType.Issued);
@@ -96,7 +97,7 @@ public class SupportJobTests(AppFixture app)
             AppFixture.WaitFor(() => support.ListIssue.Count == 3, "the list without the cancelled request");
             Assert.DoesNotContain(app.Store.Issues, i => i.Id == issue.Id);
             AppFixture.WaitFor(() => AppFixture.Message == LocalizationResourceManager.Current["SUPPORT_MESSAGE_SEND_DELETE_ISSUSE_SUCCESSED"], "the cancelled message");
-            Thread.Sleep(500);
+            HostUiThread.Pause(TimeSpan.FromMilliseconds(500));
             Assert.Equal(LocalizationResourceManager.Current["SUPPORT_MESSAGE_SEND_DELETE_ISSUSE_SUCCESSED"], AppFixture.Message);
         }
         finally
@@ -106,7 +107,7 @@ public class SupportJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void ResolvedRequestIsRatedFromItsDetail()
     {
         var admin = app.Store.FindUser("admin");
@@ -134,11 +135,11 @@ public class SupportJobTests(AppFixture app)
 
             // The single rating page checks the stars and the comment before sending.
             issue.Review = null;
-            detail._navigationService.NavigateAsync("NavigationPage/IssueFeedbackPage", new NavigationParameters
+            AppFixture.Await(detail._navigationService.NavigateAsync("NavigationPage/IssueFeedbackPage", new NavigationParameters
             {
                 { "Issue", new IssueFilterModel { Id = issue.Id } },
                 { "IssueDetail", detail.IssueDetail }
-            }).Wait();
+            }));
             var rate = app.WaitForPage<IssueFeedbackPage>().ViewModel;
             rate.RatingPoint = 0;
             rate.SendFeedbackCommand.Execute(null);
@@ -158,7 +159,7 @@ public class SupportJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void NewRequestsAreSentWithTheirAnswersVehicleAndCards()
     {
         var count = app.Store.Issues.Count;

@@ -26,7 +26,7 @@ public class VehicleJobTests(AppFixture app)
         return home;
     }
 
-    [Fact]
+    [UiFact]
     public void HidingVehiclesAddsThemWithAReasonFiltersThemAndShowsTheirHistory()
     {
         try
@@ -95,7 +95,7 @@ public class VehicleJobTests(AppFixture app)
         return list;
     }
 
-    [Fact]
+    [UiFact]
     public void VehicleListShowsStatusesAndIsSearchedFilteredAndSorted()
     {
         var main = app.SignIn();
@@ -141,7 +141,7 @@ public class VehicleJobTests(AppFixture app)
         Assert.Equal(new[] { "XE08", "XE06", "XE04", "XE02" }, list.ListVehicles.Select(v => v.PrivateCode));
     }
 
-    [Fact]
+    [UiFact]
     public void VehicleDetailOpensFromTheListsVehicleMenuWithItsStatusDeviceAndCameraPackage()
     {
         var list = VehicleList(app.SignIn());
@@ -164,7 +164,7 @@ public class VehicleJobTests(AppFixture app)
         AppFixture.WaitFor(() => app.Shown is MainPage, "the detail closed for the route tab");
     }
 
-    [Fact]
+    [UiFact]
     public void VehicleGroupsAreAddedAndAVehicleIsAssignedFromItsMenu()
     {
         var vehicle = app.Store.Vehicles.Single(v => v.Id == 101);
@@ -213,7 +213,7 @@ public class VehicleJobTests(AppFixture app)
         }
     }
 
-    [Fact]
+    [UiFact]
     public void LiveMapShowsTheVehiclesMovesThemAndOpensTheirPopup()
     {
         var main = app.SignIn();
