@@ -222,7 +222,7 @@ public class CameraJobTests(AppFixture app)
         var tabs = Open<PlaybackVideoPage>("CameraTimeChart");
         tabs.CurrentPage = tabs.Children[2];
         var cloud = ((VideoCloudPage)tabs.CurrentPage).ViewModel;
-        // The tab loads today's uploads when it opens and again with the vehicle's channel names.
+        // The tab loads today's videos when it opens.
         app.Settle();
         cloud.DateStart = DateTime.Today;
         cloud.DateEnd = DateTime.Today.AddDays(-1);
