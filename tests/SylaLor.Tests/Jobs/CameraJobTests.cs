@@ -132,7 +132,10 @@ public class CameraJobTests(AppFixture app)
         var chart = ((CameraTimeChartPage)tabs.Children[0]).ViewModel;
         var yesterday = DateTime.Today.AddDays(-1);
         AppFixture.WaitFor(() => SessionStorage.ListMelleVioPackage.Count == 4, "the camera packages");
-        AppFixture.WaitFor(() => chart.ChartItemsSource?.Count == 4, "today's chart, loaded on opening");
+        // The chart opens on today's: the camera vehicles that have recorded today (none before
+        // the day's first drive).
+        app.Settle();
+        Assert.Equal(app.Store.CameraDevices.Count(d => app.Store.Recordings(d.VehicleId, DateTime.Today, DateTime.Today.AddDays(1)).Count > 0), chart.ChartItemsSource.Count);
         chart.SelectedDate = yesterday;
         chart.GetAllChartDataCommand.Execute(null);
         AppFixture.WaitFor(() => chart.ChartItemsSource.Count == 4 && chart.ChartItemsSource.Any(x => x.VehiclePlate == "29C-12345_C" && x.Channels.Any(c => c.TimeClouds.Any(t => t.StartTime == yesterday.AddHours(6).AddMinutes(10)))),

@@ -3,6 +3,7 @@ using SylaLor.Core;
 using SylaLor.Core.Features;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.ResponseEntity;
+using SylaLor.Server;
 
 namespace SylaLor.Tests.Jobs;
 
@@ -18,6 +19,13 @@ public class DriverKpiJobTests(AppFixture app)
         var home = ((HomePage)app.SignIn().Children[0]).ViewModel;
         home.TapItemMenuCommand.Execute(new MenuItemRespone { MenuKey = "RankDriverPage" });
         var rank = RankOf(app.WaitForPage<KpiDriverRankPage>());
+        // This month's ranking, or the month before's while fewer than two drivers have driven this month.
+        var first = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+        if (DriversWhoDrove(first, first.AddMonths(1)).Count < 2)
+        {
+            app.Settle();
+            rank.SelectPreviousDateCommand.Execute(null);
+        }
         AppFixture.WaitFor(() => !rank.IsBusy && rank.ListRankOrigin.Count > 1, "the month's ranking");
 
         Assert.Equal(rank.ListRankOrigin.OrderByDescending(r => r.AverageScore).Select(r => r.DriverName), rank.ListRank.Select(r => r.DriverName));
@@ -39,10 +47,18 @@ public class DriverKpiJobTests(AppFixture app)
     {
         var page = MonthTab();
         var month = page.ViewModel;
-        AppFixture.WaitFor(() => !month.IsBusy && month.PointMe?.Datas?.Count > 1, "the month's scores");
+        // This month, or the month before while this one holds no drive yet.
+        var shown = DateTime.Today;
+        if (DrivenDays(shown).Count == 0)
+        {
+            app.Settle();
+            month.SelectPreviousDateCommand.Execute(null);
+            shown = shown.AddMonths(-1);
+        }
+        AppFixture.WaitFor(() => !month.IsBusy && month.PointMe?.Datas?.Count > 0 && month.PointMe.Datas[0].Date.Month == shown.Month, "the month's scores");
 
         var days = month.PointMe.Datas;
-        Assert.All(days, day => Assert.Equal(DateTime.Today.Month, day.Date.Month));
+        Assert.Equal(DrivenDays(shown), days.Select(day => day.Date));
         Assert.Equal(3, month.ChartSeries.Count);
         Assert.Same(days[^1], month.CurrentChartInfo);
 
@@ -53,21 +69,31 @@ public class DriverKpiJobTests(AppFixture app)
         Assert.Equal(days[0].RankScore, dayPage.ViewModel.DayData.SummaryScore);
         Assert.Equal(PageMode.Navigate, dayPage.PageMode);
 
+        // Today's ranking, or yesterday's while fewer than two drivers, or not this one, have driven today.
         var rank = RankOf(page);
         rank.SwitchDateTypeCommand.Execute(null);
-        AppFixture.WaitFor(() => !rank.IsBusy && !rank.IsShowMonth && rank.ListRankOrigin.Count > 1, "today's ranking");
+        var ranked = DateTime.Today;
+        if (DriversWhoDrove(ranked, ranked.AddDays(1)) is var drivers && (drivers.Count < 2 || !drivers.Contains(1)))
+        {
+            app.Settle();
+            rank.SelectPreviousDateCommand.Execute(null);
+            ranked = ranked.AddDays(-1);
+        }
+        app.Settle();
+        AppFixture.WaitFor(() => !rank.IsBusy && !rank.IsShowMonth && rank.SelectedDateRank == ranked && rank.ListRankOrigin.Count > 1, "the day's ranking");
         var me = rank.ListRankOrigin.Single(r => r.IsVisibleViewButton);
         Assert.Equal(app.Store.Drivers.Single(d => d.Id == 1).Name, me.DriverName);
         rank.PushDetailRankCommand.Execute(me);
-        AppFixture.WaitFor(() => app.Shown is KpiDriverDayPage shown && shown != dayPage && shown.ViewModel.DayData != null, "today's scores");
-        Assert.Equal(DateTime.Today, ((KpiDriverDayPage)app.Shown).ViewModel.SelectedDate);
+        AppFixture.WaitFor(() => app.Shown is KpiDriverDayPage shown && shown != dayPage && shown.ViewModel.DayData != null, "the ranked day's scores");
+        Assert.Equal(ranked, ((KpiDriverDayPage)app.Shown).ViewModel.SelectedDate);
     }
 
     [UiFact]
     public void MonthWithoutDrivingShowsNoScores()
     {
         var month = MonthTab().ViewModel;
-        AppFixture.WaitFor(() => !month.IsBusy && month.PointMe != null, "the month's scores");
+        app.Settle();
+        Assert.Equal(DrivenDays(DateTime.Today).Count > 0, month.PointMe != null);
 
         month.SelectPreviousDateCommand.Execute(null);
         month.SelectPreviousDateCommand.Execute(null);
@@ -88,10 +114,56 @@ public class DriverKpiJobTests(AppFixture app)
         AppFixture.WaitFor(() => app.App.Windows[0].Page is KpiDriverMainPage, "the driver's shell");
         var shell = (KpiDriverMainPage)app.SettleStartUp();
         var overall = Assert.IsType<KpiDriverGeneralPage>(shell.CurrentPage).ViewModel;
-        AppFixture.WaitFor(() => overall.Point?.ViolateInfos.Count > 0 && overall.VioletInfoMaxValue != null, "the overall scores");
+        // The tab opens on today's scores; until the driver's first fault of the day it is turned
+        // to the month's, which on the 1st may hold none either.
+        var (from, to) = (DateTime.Today, DateTime.Today.AddDays(1));
+        if (!Faulted(from, to))
+        {
+            app.Settle();
+            overall.SwitchDateTypeCommand.Execute(null);
+            (from, to) = (from.AddDays(1 - from.Day), from.AddDays(1 - from.Day).AddMonths(1));
+        }
+        if (Faulted(from, to))
+        {
+            // The largest fault is drawn apart and taken out of the list after half a second, so
+            // one kind of fault leaves the list empty.
+            AppFixture.WaitFor(() => overall.Point != null && overall.VioletInfoMaxValue?.Value > 0, "the overall scores");
+        }
+        else
+        {
+            app.Settle();
+            Assert.Empty(overall.Point?.ViolateInfos ?? []);
+        }
         shell.CurrentPage = shell.Children.OfType<KpiDriverMonthPage>().Single();
         return (KpiDriverMonthPage)shell.CurrentPage;
     }
+
+    /// <summary>
+    /// The company's drivers who drove a kilometre or more in the time range, as the scores count
+    /// them in the stand-in's data (the vehicles drive from 06:00).
+    /// </summary>
+    private List<int> DriversWhoDrove(DateTime from, DateTime to) =>
+        app.Store.Drivers.Where(d => d.CompanyId == 1 && Routes(d.Id, from, to).Sum(RouteAnalysis.OdometerKm) >= 1).Select(d => d.Id).ToList();
+
+    /// <summary>
+    /// The days of the date's month on which the driver drove (the days the month's scores list).
+    /// </summary>
+    private List<DateTime> DrivenDays(DateTime inMonth)
+    {
+        var first = inMonth.AddDays(1 - inMonth.Day).Date;
+        return Enumerable.Range(0, DateTime.DaysInMonth(first.Year, first.Month)).Select(i => first.AddDays(i)).Where(day => DriversWhoDrove(day, day.AddDays(1)).Contains(1)).ToList();
+    }
+
+    /// <summary>
+    /// Whether the driver's scores in the time range list a fault.
+    /// </summary>
+    private bool Faulted(DateTime from, DateTime to) => DriversWhoDrove(from, to).Contains(1) && Routes(1, from, to).Any(points => RouteAnalysis.Violations(points).Count > 0);
+
+    /// <summary>
+    /// The reports of each of the driver's vehicles in the time range (its end left out).
+    /// </summary>
+    private List<List<RoutePoint>> Routes(int driverId, DateTime from, DateTime to) =>
+        app.Store.Vehicles.Where(v => v.DriverId == driverId && v.CompanyId == 1).Select(v => app.Store.Route(v.Id, from, to.AddTicks(-1))).ToList();
 
     /// <summary>
     /// The view model of the page's ranking tab.

@@ -182,7 +182,7 @@ public class ReportJobTests(AppFixture app)
     public void FuelTotalSumsTheDaysAndLeadsToThem()
     {
         var page = Open<FuelsSummariesTotalReportPage>("FuelsSummariesTotalReportPage");
-        var report = Search(page.ViewModel, 103, () => page.ViewModel.ListDatas?.Count > 0);
+        var report = Search(page.ViewModel, 103, () => page.ViewModel.ListDatas?.Count > 0, untilYesterday: true);
         var total = report.ListDatas.Single();
 
         report.PushReportDetailCommand.Execute(total);
@@ -219,14 +219,20 @@ public class ReportJobTests(AppFixture app)
     }
 
     /// <summary>
-    /// Picks the vehicle as the vehicle picker hands it back, takes the last 7 days (or today) and
-    /// searches until the rows are on screen.
+    /// Picks the vehicle as the vehicle picker hands it back, takes the last 7 days (or today, or the
+    /// days before today, which the stand-in's simulator no longer adds to) and searches until the
+    /// rows are on screen.
     /// </summary>
-    private T Search<T>(T report, long vehicleId, Func<bool> found, bool today = false) where T : ReportGpsViewModelBase
+    private T Search<T>(T report, long vehicleId, Func<bool> found, bool today = false, bool untilYesterday = false) where T : ReportGpsViewModelBase
     {
         var car = app.Store.Vehicles.Single(v => v.Id == vehicleId);
         report.OnNavigatedParameter(new NavigationParameters { { "Vehicle", new Vehicle { VehicleId = car.Id, VehiclePlate = car.Plate, PrivateCode = car.PrivateCode } } });
         report.CurrentTimeSelectType = today ? 0 : 1;
+        if (untilYesterday)
+        {
+            report.CurrentTimeSelectType = 3;
+            report.ToDate = DateTime.Today.AddSeconds(-1);
+        }
         report.SearchDataCommand.Execute(null);
         AppFixture.WaitFor(() => !report.IsBusy && found(), "the report's rows");
         return report;

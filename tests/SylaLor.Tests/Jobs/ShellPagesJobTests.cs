@@ -42,6 +42,9 @@ public class ShellPagesJobTests(AppFixture app)
         var statuses = app.Store.Alerts.ToDictionary(a => a, a => a.Status);
         try
         {
+            // The newest alert is still unread at any hour (the stand-in leaves most of today's
+            // unread, and just after midnight there are none yet).
+            app.Store.Alerts.Where(a => a.CompanyId == 1 && !a.IsPassenger).MaxBy(a => a.StartTime).Status = Store.AlertNew;
             Home(app.SignIn()).PushToAlertPageCommand.Execute(null);
             var alerts = app.WaitForPage<AlertOnlinePage>().ViewModel;
             AppFixture.WaitFor(() => alerts.ListAlert.Count > 1, "the alerts");
