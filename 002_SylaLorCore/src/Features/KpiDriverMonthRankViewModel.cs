@@ -113,8 +113,9 @@ public partial class KpiDriverMonthRankViewModel : GpsViewModelBase
 
     private void GetDataRank()
     {
-        var from = IsShowMonth ? new DateTime(SelectedDateRank.Year, SelectedDateRank.Month, 1) : SelectedDateRank.Date;
-        var to = IsShowMonth ? from.AddMonths(1).AddDays(-1) : from;
+        var (month, day) = (IsShowMonth, SelectedDateRank.Date);
+        var from = month ? new DateTime(day.Year, day.Month, 1) : day;
+        var to = month ? from.AddMonths(1).AddDays(-1) : from;
         RunOnBackground(() => _kpiDriverService.GetKpiDriverRankDataByMonth(new KpiDriverRankDataByMonthRequest
         {
             FromDate = from.ToString("dd/MM/yyyy"),
@@ -122,6 +123,8 @@ public partial class KpiDriverMonthRankViewModel : GpsViewModelBase
             CompanyID = CurrentUserGoto.CompanyID
         }), response =>
         {
+            // An answer for a range the user has already left is dropped.
+            if (month != IsShowMonth || day != SelectedDateRank.Date) return;
             ListRankOrigin = (response?.data ?? []).OrderBy(r => r.STT).ToObservableCollection();
             UserRank1 = ListRankOrigin.ElementAtOrDefault(0);
             UserRank2 = ListRankOrigin.ElementAtOrDefault(1);

@@ -108,6 +108,8 @@ public partial class KpiDriverMonthViewModel : GpsViewModelBase
             LanguageID = LanguageID
         }), response =>
         {
+            // An answer for a month the user has already left is dropped.
+            if (first != new DateTime(SelectedDatePointMe.Year, SelectedDatePointMe.Month, 1)) return;
             // A month without scores shows the empty view.
             PointMe = string.IsNullOrEmpty(response?.data?.SummaryRankName) ? null : response.data;
             var days = PointMe?.Datas ?? [];

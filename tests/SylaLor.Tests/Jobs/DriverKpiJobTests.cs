@@ -21,11 +21,7 @@ public class DriverKpiJobTests(AppFixture app)
         var rank = RankOf(app.WaitForPage<KpiDriverRankPage>());
         // This month's ranking, or the month before's while fewer than two drivers have driven this month.
         var first = DateTime.Today.AddDays(1 - DateTime.Today.Day);
-        if (DriversWhoDrove(first, first.AddMonths(1)).Count < 2)
-        {
-            app.Settle();
-            rank.SelectPreviousDateCommand.Execute(null);
-        }
+        if (DriversWhoDrove(first, first.AddMonths(1)).Count < 2) rank.SelectPreviousDateCommand.Execute(null);
         AppFixture.WaitFor(() => !rank.IsBusy && rank.ListRankOrigin.Count > 1, "the month's ranking");
 
         Assert.Equal(rank.ListRankOrigin.OrderByDescending(r => r.AverageScore).Select(r => r.DriverName), rank.ListRank.Select(r => r.DriverName));
@@ -51,7 +47,6 @@ public class DriverKpiJobTests(AppFixture app)
         var shown = DateTime.Today;
         if (DrivenDays(shown).Count == 0)
         {
-            app.Settle();
             month.SelectPreviousDateCommand.Execute(null);
             shown = shown.AddMonths(-1);
         }
@@ -75,10 +70,10 @@ public class DriverKpiJobTests(AppFixture app)
         var ranked = DateTime.Today;
         if (DriversWhoDrove(ranked, ranked.AddDays(1)) is var drivers && (drivers.Count < 2 || !drivers.Contains(1)))
         {
-            app.Settle();
             rank.SelectPreviousDateCommand.Execute(null);
             ranked = ranked.AddDays(-1);
         }
+        // The month's rows stay until the day's land.
         app.Settle();
         AppFixture.WaitFor(() => !rank.IsBusy && !rank.IsShowMonth && rank.SelectedDateRank == ranked && rank.ListRankOrigin.Count > 1, "the day's ranking");
         var me = rank.ListRankOrigin.Single(r => r.IsVisibleViewButton);
