@@ -116,7 +116,8 @@ public class DriverKpiJobTests(AppFixture app)
         {
             app.Settle();
             overall.SwitchDateTypeCommand.Execute(null);
-            (from, to) = (from.AddDays(1 - from.Day), from.AddDays(1 - from.Day).AddMonths(1));
+            from = from.AddDays(1 - from.Day);
+            to = from.AddMonths(1);
         }
         if (Faulted(from, to))
         {
