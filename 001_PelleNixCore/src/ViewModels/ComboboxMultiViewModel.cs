@@ -57,9 +57,9 @@ namespace PelleNix.Core.ViewModels
             if (args.DataItem is ComboboxModel item)
             {
                 item.IsSelected = !item.IsSelected;
-                // This is computed over the visible list only, and assigning it runs the
+                // This is computed over the full list, and assigning it runs the
                 // select-all rule in OnPropertyChanged.
-                IsSelectedAllValue = DataSearch.All(x => x.IsSelected);
+                IsSelectedAllValue = DataFull.All(x => x.IsSelected);
                 if (!_disableAutoSort)
                 {
                     ReSortValue(DataSearch);

@@ -27,4 +27,20 @@ public class ComboboxTests
         Assert.True(items[1].IsSelected && items[2].IsSelected);
         Assert.Equal(new object[] { 1, 3, 2 }, viewModel.DataSearch.Select(item => item.Key));
     }
+
+    [Fact]
+    public void TickingEveryItemASearchShowsLeavesTheHiddenOnesUnticked()
+    {
+        var items = new List<ComboboxModel>
+        {
+            new() { Key = 1, Value = "A" },
+            new() { Key = 2, Value = "B" },
+        };
+        var viewModel = new ComboboxMultiViewModel(items) { DataSearch = [items[0]] };
+
+        viewModel.CheckValueCommand.Execute(new ItemTappedEventArgs(items[0]));
+
+        Assert.False(viewModel.IsSelectedAllValue);
+        Assert.False(items[1].IsSelected);
+    }
 }
