@@ -20,7 +20,7 @@ namespace PelleNix.Core.ViewModels
         [RelayCommand]
         void Destroy()
         {
-            Proccess.SetResult(false);
+            Proccess.TrySetResult(false);
         }
         /// <summary>
         /// Callers await this task and cast the object result to bool.
