@@ -66,8 +66,8 @@ public partial class ComboboxView : ContentView, IRecipient<SelectComboboxEvent>
         propertyChanged: OnPlaceholderChanged);
 
     /// <summary>
-    /// Declared as object, but the ItemsSource getter casts to List&lt;ComboboxModel&gt;, so any
-    /// other bound type throws when read.
+    /// Declared as object. The ItemsSource getter returns a bound List&lt;ComboboxModel&gt; as is and
+    /// copies any other enumerable of ComboboxModel into a new list.
     /// </summary>
     public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(
                                                       propertyName: nameof(ItemsSource),
@@ -168,7 +168,7 @@ public partial class ComboboxView : ContentView, IRecipient<SelectComboboxEvent>
 
     public List<ComboboxModel> ItemsSource
     {
-        get => (List<ComboboxModel>)GetValue(ItemsSourceProperty);
+        get => GetValue(ItemsSourceProperty) is IEnumerable<ComboboxModel> items ? items as List<ComboboxModel> ?? items.ToList() : null;
         set => SetValue(ItemsSourceProperty, value);
     }
 
