@@ -67,9 +67,14 @@ namespace SylaLor.Core.Features
                         //Tính tổng bản ghi /size 
                         PageCount = (int)Math.Ceiling(ListDatas.Count / (double)10);
 
-                        // Summary totals are only refreshed when rows arrive; with no data the
-                        // previous summary values stay as they were.
+                        // Summary totals are refreshed when rows arrive; with no data they are
+                        // set up empty again.
                         SetSummaryValues();
+                    }
+                    else
+                    {
+                        ListDatas = new ObservableCollection<ActivityDetailsResponse>();
+                        SetupSummaryColumn();
                     }
                 });
         }
@@ -87,9 +92,9 @@ namespace SylaLor.Core.Features
                     total += item.TotalTimes;
                 }
 
-                // The hh\:mm format shows only the hours and minutes parts of the TimeSpan, so a
-                // total of one day and 3 hours appears as 03:00.
-                var totalString = string.Format("{0:hh\\:mm}", total);
+                // Hours are taken from the whole TimeSpan, so a total of one day and 3 hours
+                // appears as 27:00.
+                var totalString = $"{(int)total.TotalHours:00}:{total:mm}";
 
                 var totalKm = Math.Round(ListDatas.Sum(x => x.TotalKm), 2);
                 var fisrtItem = ListDatas.FirstOrDefault();
