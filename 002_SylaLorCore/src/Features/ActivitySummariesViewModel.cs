@@ -79,8 +79,10 @@ namespace SylaLor.Core.Features
                 (response) =>
                 {
                     // Reset before checking the response. An empty result leaves PageCount at 0
-                    // and keeps the previous lists.
+                    // and empty lists.
                     PageCount = 0;
+                    ListDatas = new ObservableCollection<ActivitySummariesResponse>();
+                    ListBeforeJoinDay = new ObservableCollection<ActivitySummariesResponse>();
                     if (response != null && response.data != null && response.data.Count > 0)
                     {
                         ListBeforeJoinDay = response.data.Select((ActivitySummariesResponse item, int i) =>
@@ -104,6 +106,7 @@ namespace SylaLor.Core.Features
 
                         if (IsCombineDate)
                         {
+                            ListDatas = ListBeforeJoinDay.DeepCopy();
                             OnEnableCombineDate();
                         }
                         else
@@ -117,6 +120,10 @@ namespace SylaLor.Core.Features
                         // gives 1.
                         PageCount = (int)Math.Ceiling(ListDatas.Count / 10.0);
                         SetSummaryValues();
+                    }
+                    else
+                    {
+                        SetupSummaryColumn();
                     }
                 });
         }

@@ -43,6 +43,7 @@ public class ReportJobTests(AppFixture app)
         report.DisplayFilter([new ReportFilterParameter { Key = "IsCombineDate", ValueFilter = true }]);
         AppFixture.WaitFor(() => report.ListDatas.Count == 1, "the combined row");
         Assert.Equal(3, report.ListBeforeJoinDay.Count);
+        Search(report, 101, () => report.ListDatas.Count == 1 && report.ListBeforeJoinDay.Count == 3);
 
         report.ExportExcelCommand.Execute(null);
         using var book = new XLWorkbook(((SaveFileExcelService)app.Resolve<ISaveFileExcelService>()).LastPath);
