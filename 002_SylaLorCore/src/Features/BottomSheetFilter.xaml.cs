@@ -24,7 +24,7 @@ public partial class BottomSheetFilter : DrawerView
         {
             if (value == null && PageContentGrid != null)
             {
-                PageContentGrid = null;
+                PageContentGrid.Content = null;
                 return;
             }
 
