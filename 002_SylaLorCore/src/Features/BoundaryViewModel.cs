@@ -249,9 +249,8 @@ public partial class BoundaryViewModel : GpsViewModelBase
 			using (new HUDService(""))
 			{
 				List<UserLandmarkGroupModel> listLandmark = new List<UserLandmarkGroupModel>();
-				// Only items in the shown list are saved, so a search in progress limits which
-				// items are sent.
-				foreach (var item in ListLandmarkGroup)
+				// Every loaded item is saved, whatever a search in progress is showing.
+				foreach (var item in ListLandmarkGroupOrigin ?? ListLandmarkGroup.ToList())
 				{
 					var request = new UserLandmarkGroupRequest
 					{
@@ -278,7 +277,7 @@ public partial class BoundaryViewModel : GpsViewModelBase
 					}
 				}
 
-				foreach (var item in ListLandmarkCategory)
+				foreach (var item in ListLandmarkCategoryOrigin ?? ListLandmarkCategory.ToList())
 				{
 					var request = new UserLandmarkGroupRequest
 					{
