@@ -105,7 +105,7 @@ namespace SylaLor.Core.Features
 						// search that finished after a newer keystroke is discarded.
 						if ((task.Status == TaskStatus.RanToCompletion) && (!cts.IsCancellationRequested))
 						{
-							ListBrand.Clear();
+							ListBrand?.Clear();
 							// When nothing matches, the list stays cleared and shows empty.
 							if (task.Result != null && task.Result.Count() > 0)
 							{
