@@ -166,6 +166,7 @@ namespace SylaLor.Core.Features
                             Value = item.PaperName
                         });
                     }
+                    ListPaperType = new List<ComboboxModel>(ListPaperType);
                     SelectedPaperType = ListPaperType.FirstOrDefault();
                 });
         }
@@ -188,6 +189,11 @@ namespace SylaLor.Core.Features
                     // Both fields hold the same list instance until a search replaces ListPaper.
                     _allPapers = data;
                     ListPaper = data;
+                    // Until the paper types have loaded, choosing the first one runs the search.
+                    if (SelectedPaperType.Key != null)
+                    {
+                        SearchPaper();
+                    }
                 });
         }
         #endregion
