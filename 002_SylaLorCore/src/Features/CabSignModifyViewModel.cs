@@ -238,6 +238,7 @@ public partial class CabSignModifyViewModel : GpsViewModelBase
     {
         CanEditPaperNumber = true;
         PaperDetail = new PaperDetailModel();
+        OldCabSign = null;
         CreateButtonVisible = false;
         // This restores Save if the permission check hid it while a previous vehicle's permit was
         // loaded.
