@@ -77,9 +77,16 @@ namespace SylaLor.Core.Features
             base.OnNavigatedParameter(parameters);
             if (parameters.ContainsKey("IsReloadVehicleGroup"))
             {
-                // This runs after returning from the add or edit page. It always reloads the
-                // assign list, whichever mode the screen was opened in.
-                GetListAssignVehicleGroup();
+                // This runs after returning from the add or edit page. It reloads the list for
+                // the mode the screen was opened in.
+                if (IsAssign)
+                {
+                    GetListAssignVehicleGroup();
+                }
+                else
+                {
+                    GetListUnassignVehicleGroup(ListSelectedVehicle.Select(x => x.VehicleId).ToList());
+                }
             }
         }
         #endregion
@@ -128,6 +135,7 @@ namespace SylaLor.Core.Features
         {
             RunOnBackground(async () =>
             {
+                ClearList();
                 LoadListVehicleGroupRequest request = new()
                 {
                     CompanyID = CurrentUserGoto.CompanyID,
@@ -403,9 +411,15 @@ namespace SylaLor.Core.Features
                             var response = await _vehicleGroupService.DeleteVehicleGroup(request);
                             if (response.data)
                             {
-                                // After a delete, the assign list is reloaded regardless of the
-                                // screen's mode.
-                                GetListAssignVehicleGroup();
+                                // After a delete, the list for the screen's mode is reloaded.
+                                if (IsAssign)
+                                {
+                                    GetListAssignVehicleGroup();
+                                }
+                                else
+                                {
+                                    GetListUnassignVehicleGroup(ListSelectedVehicle.Select(x => x.VehicleId).ToList());
+                                }
                                 _displayMessage.ShowMessageSuccess(LocalizationResourceManager.Current["ASSIGNVEHICLEGROUP_MESSAGE_DELETE_VEHICLEGROUP_SUCCESS"]);
                             }
                             else
