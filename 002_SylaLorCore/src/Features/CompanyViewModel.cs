@@ -105,9 +105,12 @@ public partial class CompanyViewModel : GpsViewModelBase
             }
             else
             {
-                // An empty or failed page clears the whole list, even during load-more.
-                ListCompanyOrigin?.Clear();
-                ListCompany?.Clear();
+                // An empty or failed page clears the whole list on a new search; load-more keeps it.
+                if (!isLoadmore)
+                {
+                    ListCompanyOrigin?.Clear();
+                    ListCompany?.Clear();
+                }
                 IsCanLoadMore = false;
             }
         }, showLoading: !isLoadmore);
