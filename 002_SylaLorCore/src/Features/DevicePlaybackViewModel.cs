@@ -308,6 +308,10 @@ public partial class DevicePlaybackViewModel : GpsViewModelBase
                 {
                     if (CheckPermision(1373))
                     {
+                        selected.VehiclePlate = Vehicle.VehiclePlate;
+                        selected.VehicleID = (int)Vehicle.VehicleId;
+                        selected.PrivateCode = Vehicle.PrivateCode;
+
                         var parameterToUploadPage = new NavigationParameters();
                         parameterToUploadPage.Add("UploadVideo", selected);
                         await _navigationService.NavigateAsync("NavigationPage/UploadVideoPage", parameterToUploadPage);
@@ -368,7 +372,7 @@ public partial class DevicePlaybackViewModel : GpsViewModelBase
 
         // Channel 0 is the "All channels" entry and skips this check. A specific channel must
         // appear in the vehicle's subscribed Channels list.
-        if (Vehicle != null && ChannelCamera != null && SelectedChannel != null && SelectedChannel.Channel > 0 && ChannelCamera.Channels.IndexOf(SelectedChannel.Channel) == -1)
+        if (Vehicle != null && ChannelCamera != null && SelectedChannel != null && SelectedChannel.Channel > 0 && Vehicle.Channels != null && Vehicle.Channels.IndexOf(SelectedChannel.Channel) == -1)
         {
             // The dialog is queued on the main thread and not awaited, so false is returned while
             // the prompt is still open.
