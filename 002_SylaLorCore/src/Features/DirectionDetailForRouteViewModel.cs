@@ -380,7 +380,7 @@ namespace SylaLor.Core.Features
         private void GetDirectionRouteDetail(DirectionRouteModel directionRoute)
         {
             ListDirectionRouteDetail.Clear();
-            DirectionDetail.Segments = directionRoute.Segments is not null ? directionRoute.Segments : null;
+            DirectionDetail.Segments = directionRoute.Segments is not null ? directionRoute.Segments : new();
             // Consecutive segments are paired as start and end, so n segments give n - 1 rows.
             for (int i = 0; i < DirectionDetail.Segments.Count - 1; i++)
             {
@@ -432,7 +432,10 @@ namespace SylaLor.Core.Features
                 {
                     if (obj is ComboboxModel)
                     {
-                        ListSelectedExpensesType.Remove(obj as ComboboxModel);
+                        var remaining = new List<ComboboxModel>(ListSelectedExpensesType);
+                        remaining.Remove(obj as ComboboxModel);
+                        ListSelectedExpensesType = remaining;
+                        CalculateDirectionExpensesOnChanged();
                     }
                 }
             });
