@@ -119,7 +119,7 @@ namespace SylaLor.Core.Features
                             LocalizationResourceManager.Current["EXPENSE_MESSAGE_CONFIRM_DELETEIMAGE"]);
                 if (confirm)
                 {
-                    Photo = string.Empty;
+                    ImportExpense.Photo = string.Empty;
                 }
             });
         }
@@ -136,15 +136,17 @@ namespace SylaLor.Core.Features
                    response =>
                    {
                        ListExpenseTypesOrigin = response.data;
+                       var types = new List<ComboboxModel>();
                        foreach (var item in response.data)
                        {
-                           ListExpenseTypes.Add(new ComboboxModel
+                           types.Add(new ComboboxModel
                            {
                                Key = item.ID,
                                Value = item.Name
                            });
 
                        }
+                       ListExpenseTypes = types;
                        // On edit, reselects the stored category by matching its Guid key. A new
                        // entry starts with no type. Setting SelectedExpenseType also runs
                        // ChangeExpenseType through OnPropertyChanged.
@@ -237,7 +239,7 @@ namespace SylaLor.Core.Features
                     var request = new ImportExpenseRequest()
                     {
                         Id = ImportExpense.ID,
-                        Photo = ImportExpense.Photo != Photo ? PhotoHelper.GetBase64StringForImage(ImportExpense.Photo) : ImportExpense.Photo,
+                        Photo = ImportExpense.Photo != Photo && !string.IsNullOrEmpty(ImportExpense.Photo) ? PhotoHelper.GetBase64StringForImage(ImportExpense.Photo) : ImportExpense.Photo,
                         OtherAddress = ImportExpense.OtherAddress,
                         ExpenseCost = ImportExpense.ExpenseCost,
                         FK_CompanyID = UserInfo.CompanyId,
