@@ -72,7 +72,7 @@ public partial class FavoritesConfigurationsViewModel : GpsViewModelBase
         {
             using (new HUDService(""))
             {
-                var listMenus = MenuItemSource
+                var listMenus = ListMenuOrigin
                     .Where(x => x.IsFavorited)
                     .Select(x => x.PK_MenuItemID)
                     .ToList();
