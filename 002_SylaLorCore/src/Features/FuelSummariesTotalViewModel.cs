@@ -580,76 +580,75 @@ namespace SylaLor.Core.Features
                 worksheet.Range[4, 1, firstRow, endcolumn].BorderAround();
                 worksheet.Range[4, 1, firstRow, endcolumn].BorderInside(ExcelLineStyle.Thin);
 
-                // The totals row sits one below the last data row. Its cells start at column 5,
-                // because endcolumn is preset to 4. They are filled in the order of the blocks
-                // below, with each visible key taking the next column.
+                // The totals row sits one below the last data row. Each total is written in the
+                // column of its own header, as found by GetExcelColumnIndex.
                 firstRow++;
 
                 //Tổng
                 endcolumn = 4;
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_TOTALKMGPS" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_TOTALKMGPS");
                     worksheet.Range[firstRow, endcolumn].Text = string.Format("{0:0.#####}", listdata.Sum(x => x.SumTotalKmGps));
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_MINUTESOFMANCHINEON" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_MINUTESOFMANCHINEON");
                     worksheet.Range[firstRow, endcolumn].Text = listdata.Sum(x => x.SumMinuteOfMachineOn).ToString();
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_MINUTEOFMACHINEONSTOP" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_MINUTEOFMACHINEONSTOP");
                     worksheet.Range[firstRow, endcolumn].Text = listdata.Sum(x => x.SumMinuteOfMachineOnStop).ToString();
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LITSCONSUMABLE" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_LITSCONSUMABLE");
                     worksheet.Range[firstRow, endcolumn].Text = string.Format("{0:0.#####}", listdata.Sum(x => x.SumLiterConsumable));
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_FIRTLITS" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_FIRTLITS");
                     worksheet.Range[firstRow, endcolumn].Text = string.Format("{0:0.#####}", listdata.Sum(x => x.SumFirstLits));
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LASTLITS" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_LASTLITS");
                     worksheet.Range[firstRow, endcolumn].Text = string.Format("{0:0.#####}", listdata.Sum(x => x.SumLastLits));
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LITERSOFSUCTION" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_LITERSOFSUCTION");
                     worksheet.Range[firstRow, endcolumn].Text = string.Format("{0:0.#####}", listdata.Sum(x => x.SumSuckTotal));
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LITERSOFPOUR" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_LITERSOFPOUR");
                     worksheet.Range[firstRow, endcolumn].Text = string.Format("{0:0.#####}", listdata.Sum(x => x.SumPourTotal));
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_NUMBEROFSUCTION" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_NUMBEROFSUCTION");
                     worksheet.Range[firstRow, endcolumn].Text = listdata.Sum(x => x.SumSuckCount).ToString();
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_NUMBEROFPOUR" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_NUMBEROFPOUR");
                     worksheet.Range[firstRow, endcolumn].Text = listdata.Sum(x => x.SumPourCount).ToString();
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_QUOTAREALITY_KM" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_QUOTAREALITY_KM");
                     // These rate totals are not summed. The first row's value is rounded to 5
                     // places, the same as in the summary bar, so 0.1234567 becomes 0.12346.
                     worksheet.Range[firstRow, endcolumn].Text = string.Format("{0:0.#####}", listdata.FirstOrDefault() != null ? Math.Round(ListDatas.FirstOrDefault().SumRealNormsOfGasonline, 5) : 0);
@@ -657,13 +656,13 @@ namespace SylaLor.Core.Features
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_QUOTAREALITY_MACHINEON" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_QUOTAREALITY_MACHINEON");
                     worksheet.Range[firstRow, endcolumn].Text = string.Format("{0:0.#####}", listdata.FirstOrDefault() != null ? Math.Round(ListDatas.FirstOrDefault().SumRealNormsOfGasMachineOn, 5) : 0);
                 }
 
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_QUOTAREALITY_MACHINEON_STOP" && c.Value))
                 {
-                    endcolumn++;
+                    endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_QUOTAREALITY_MACHINEON_STOP");
                     worksheet.Range[firstRow, endcolumn].Text = string.Format("{0:0.#####}", listdata.FirstOrDefault() != null ? Math.Round(ListDatas.FirstOrDefault().SumRealNormsOfGasonlineMachineOn, 5) : 0);
                 }
             }
@@ -673,6 +672,13 @@ namespace SylaLor.Core.Features
                 // caller gets no failure signal from it.
                 Logger.WriteError(System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
+        }
+
+        private int GetExcelColumnIndex(string key)
+        {
+            // Same key order as the header row in FillDataTableExcell.
+            var keys = new[] { "COMMON_REPORT_ROWNUMBER", "FUELSUMMARIES_LABEL_STARTENDTIME", "FUELSUMMARIES_LABEL_FIRTLITS", "FUELSUMMARIES_LABEL_LITERSOFPOUR", "FUELSUMMARIES_LABEL_LITERSOFSUCTION", "FUELSUMMARIES_LABEL_LASTLITS", "FUELSUMMARIES_LABEL_NUMBEROFPOUR", "FUELSUMMARIES_LABEL_NUMBEROFSUCTION", "FUELSUMMARIES_LABEL_LITSCONSUMABLE", "FUELSUMMARIES_LABEL_TOTALKMGPS", "FUELSUMMARIES_LABEL_MINUTESOFMANCHINEON", "FUELSUMMARIES_LABEL_ACTIVITYTIME", "FUELSUMMARIES_LABEL_MINUTEOFMACHINEONSTOP", "FUELSUMMARIES_LABEL_QUOTAREGULATIONS", "FUELSUMMARIES_LABEL_QUOTAREALITY_KM", "FUELSUMMARIES_LABEL_QUOTAREALITY_MACHINEON", "FUELSUMMARIES_LABEL_QUOTAREALITY_MACHINEON_STOP" };
+            return keys.TakeWhile(k => k != key).Count(k => SettingColumns.Any(c => c.Key == k && c.Value)) + 1;
         }
 
         /// <summary>
