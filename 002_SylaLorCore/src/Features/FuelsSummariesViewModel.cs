@@ -122,6 +122,11 @@ namespace SylaLor.Core.Features
 
                         SetSummaryValues();
                     }
+                    else
+                    {
+                        ListDatas = new ObservableCollection<FuelsSummariesResponse>();
+                        SetupSummaryColumn();
+                    }
                 });
         }
         /// <summary>
@@ -468,14 +473,16 @@ namespace SylaLor.Core.Features
                 currentColumn = 4;
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_TOTALKMGPS" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = string.Format("{0:0.#####}", tmpListData.Sum(x => x.TotalKmGps)); }
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_MINUTESOFMANCHINEON" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = tmpListData.Sum(x => x.MinuteOfMachineOn).ToString(); }
+                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_ACTIVITYTIME" && c.Value == true)) { currentColumn++; }
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_MINUTEOFMACHINEONSTOP" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = tmpListData.Sum(x => x.MinuteOfMachineOnStop).ToString(); }
-                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LITSCONSUMABLE" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = string.Format("{0:0.#####}", tmpListData.Sum(x => x.LiterConsumable)); }
+                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_NUMBEROFPOUR" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = tmpListData.Sum(x => x.PourCount).ToString(); }
+                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_NUMBEROFSUCTION" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = tmpListData.Sum(x => x.SuckCount).ToString(); }
+                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LITERSOFPOUR" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = string.Format("{0:0.#####}", tmpListData.Sum(x => x.PourTotal)); }
+                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LITERSOFSUCTION" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = string.Format("{0:0.#####}", tmpListData.Sum(x => x.SuckTotal)); }
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_FIRTLITS" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = string.Format("{0:0.#####}", tmpListData.Sum(x => x.FirstLits)); }
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LASTLITS" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = string.Format("{0:0.#####}", tmpListData.Sum(x => x.LastLits)); }
-                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LITERSOFSUCTION" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = string.Format("{0:0.#####}", tmpListData.Sum(x => x.SuckTotal)); }
-                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LITERSOFPOUR" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = string.Format("{0:0.#####}", tmpListData.Sum(x => x.PourTotal)); }
-                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_NUMBEROFSUCTION" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = tmpListData.Sum(x => x.SuckCount).ToString(); }
-                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_NUMBEROFPOUR" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = tmpListData.Sum(x => x.PourCount).ToString(); }
+                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_LITSCONSUMABLE" && c.Value == true)) { currentColumn++; worksheet.Range[startRow, currentColumn].Text = string.Format("{0:0.#####}", tmpListData.Sum(x => x.LiterConsumable)); }
+                if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_QUOTAREGULATIONS" && c.Value == true)) { currentColumn++; }
                 // Total litres divided by total km. It is shown only when the summed
                 // RealNormsOfGasonline is positive, and zero km gives 0 rather than dividing by
                 // zero. Example: 12.5 L over 250 km gives 0.05, rounded here to 3 places.
