@@ -60,7 +60,7 @@ namespace SylaLor.Core.Features
 
         /// <summary>
         /// Snapshot of the last policy loaded for the vehicle. Validate compares a new record's
-        /// issue date against its expiry. It is replaced only when a policy is loaded.
+        /// issue date against its expiry. It is replaced when a policy is loaded and reset when none is found.
         /// </summary>
         private InsuranceRequest OldInsurence = new();
 
@@ -290,6 +290,7 @@ namespace SylaLor.Core.Features
                         Value = item.CategoryName
                     });
                 }
+                ListInsuranceType = new List<ComboboxModel>(ListInsuranceType);
             }, null, null, null, false);
         }
 
@@ -350,6 +351,7 @@ namespace SylaLor.Core.Features
                 }
                 else
                 {
+                    OldInsurence = new();
                     ClearData();
                 }
             }, null, null, null, true);
