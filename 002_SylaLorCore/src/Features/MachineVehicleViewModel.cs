@@ -60,12 +60,12 @@ namespace SylaLor.Core.Features
         {
             base.OnCompanyChanged(companyID);
             // Results and filters from the previous company are cleared. The filters go back to
-            // All and 0 minutes.
+            // engine on and 0 minutes.
             ListDatas = new();
             SelectedStatusEngine = new()
             {
-                Key = (int)ComboboxCommon.All,
-                Value = LocalizationResourceManager.Current["COMMON_LABEL_ALL"]
+                Key = 1,
+                Value = LocalizationResourceManager.Current["MACHINEVEHICLEREPORT_LABEL_TURNON"]
             };
             MinutesCondition = 0;
         }
@@ -108,6 +108,11 @@ namespace SylaLor.Core.Features
                       // rows give 3 pages.
                       PageCount = (int)Math.Ceiling(ListDatas.Count / 10d);
                       SetSummaryValues();
+                  }
+                  else
+                  {
+                      ListDatas = new();
+                      SetupSummaryColumn();
                   }
               });
         }
@@ -289,8 +294,9 @@ namespace SylaLor.Core.Features
 
                 indexRow++;
                 // Column 4 matches the minutes column when the end time column is shown (No.,
-                // start, end, minutes). The total goes one row below the last data row.
-                indexColumn = 4;
+                // start, end, minutes); otherwise it is column 3. The total goes one row below the
+                // last data row.
+                indexColumn = SettingColumns.Any(c => c.Key == "MACHINEVEHICLEREPORT_LABEL_ENDTIME" && c.Value == true) ? 4 : 3;
                 // NumberMinutesTurn is read with TimeSpan.Parse, so each value must be in a
                 // TimeSpan format; for example "01:30:00" plus "00:45:00" gives 2:15. A value that
                 // fails to parse throws, and the catch below leaves the sheet as far as it got.
