@@ -78,12 +78,15 @@ namespace SylaLor.Core.Features
                         // The vehicle comes from the session's online list. Only id, private code
                         // and plate are copied into a new Vehicle.
                         var vehicle = SessionStorage.ListVehicleOnline.FirstOrDefault(x => x.VehicleId == SelectedDeliveryPhoto.FK_VehicleID);
-                        SelectedVehicle = new Vehicle()
+                        if (vehicle != null)
                         {
-                            VehicleId = vehicle.VehicleId,
-                            PrivateCode = vehicle.PrivateCode,
-                            VehiclePlate = vehicle.VehiclePlate
-                        };
+                            SelectedVehicle = new Vehicle()
+                            {
+                                VehicleId = vehicle.VehicleId,
+                                PrivateCode = vehicle.PrivateCode,
+                                VehiclePlate = vehicle.VehiclePlate
+                            };
+                        }
                         SelectedLocation = new DeliveryLocationModel()
                         {
                             Lat = item.Latitude,
@@ -252,7 +255,7 @@ namespace SylaLor.Core.Features
                         {
                             PK_DeliveryHistoryID = SelectedDeliveryPhoto.PK_DeliveryHistoryID == Guid.Empty ? Guid.Empty : SelectedDeliveryPhoto.PK_DeliveryHistoryID,
                             FK_VehicleID = SelectedVehicle.VehicleId,
-                            FK_LandmarkID = SelectedDeliveryPhoto.PK_DeliveryHistoryID != Guid.Empty ? SelectedLocation.PK_LandmarkID : null,
+                            FK_LandmarkID = SelectedLocation.PK_LandmarkID,
                             FK_CompanyID = CurrentUserGoto.CompanyID,
                             Latitude = SelectedLocation.Lat,
                             Longtitude = SelectedLocation.Lng,
