@@ -75,9 +75,10 @@ public partial class PourFuelViewModel : ReportGpsViewModelBase
             SearchType = (int)SelectedFuelStatus.Key,
         }), response =>
         {
-            // PageCount is reset before the check, so a null or empty response leaves it at 0.
-            // ListDatas is not cleared on that path.
+            // PageCount and ListDatas are reset before the check, so a null or empty response leaves
+            // the page count at 0 with no rows.
             PageCount = 0;
+            ListDatas = new ObservableCollection<PourFuelReportResponse>();
             if (response != null && response.data != null && response.data.Count > 0)
             {
                 string status = string.Empty;
