@@ -281,6 +281,7 @@ namespace SylaLor.Core.Features
         {
             CanEditPaperNumber = true;
             PaperDetailExtend = new PaperDetailExtendModel();
+            OldRegistration = new();
             CreateButtonVisible = false;
             if (!SaveButtonVisible)
             {
