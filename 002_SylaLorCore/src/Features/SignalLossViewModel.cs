@@ -118,6 +118,7 @@ public partial class SignalLossViewModel : ReportGpsViewModelBase
         {
             // Reset first so an empty or null response leaves zero pages.
             PageCount = 0;
+            ListDatas = [];
             if (response is not null && response.data is not null && response.data.Count > 0)
             {
                 ListDatas = response.data.Select((item, i) =>
