@@ -66,7 +66,7 @@ public partial class SpeedOversReportViewModel : ReportGpsViewModelBase
         }), response =>
         {
             // PageCount is cleared before the data check, so an empty or null response leaves it
-            // at zero, while ListDatas keeps the previous search's rows.
+            // at zero and also clears ListDatas and the summary values.
             PageCount = 0;
             if (response != null && response.data != null && response.data.Count > 0)
             {
@@ -86,6 +86,11 @@ public partial class SpeedOversReportViewModel : ReportGpsViewModelBase
 
                 SetSummaryValues();
                 #endregion
+            }
+            else
+            {
+                ListDatas = new();
+                SetupSummaryColumn();
             }
         });
     }
