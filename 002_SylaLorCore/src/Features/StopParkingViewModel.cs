@@ -7,6 +7,7 @@ using CommunityToolkit.Mvvm.Input;
 using SylaLor.Entities.ResponseEntity;
 using SylaLor.Entities;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using PelleNix.Core.Extension;
 using PelleNix.Core.Models;
 using SylaLor.Entities.RequestEntity;
@@ -76,8 +77,10 @@ namespace SylaLor.Core.Features
             }), response =>
             {
                 // PageCount is reset before the response is checked, so an empty or failed result
-                // leaves 0 pages. The old ListDatas and summary are left in place in that case.
+                // leaves 0 pages. The old ListDatas and summary are cleared in that case.
                 PageCount = 0;
+                ListDatas?.Clear();
+                SetupSummaryColumn();
                 if (response != null && response.data != null && response.data.Count > 0)
                 {
                     // Rebuilds the whole list from the response. It numbers rows from 1, computes
@@ -89,11 +92,10 @@ namespace SylaLor.Core.Features
                                     item.StopParkingTime = MinusTimeSpanHelper.MinusTimeSpan(item.EndTime, item.StartTime);
                                     if (!string.IsNullOrEmpty(item.Temperature))
                                     {
-                                        // The dot is swapped for a comma before decimal.Parse.
-                                        // This only parses correctly where the current culture
-                                        // uses a comma as the decimal separator. Under a dot
-                                        // culture, a value like "25.5" parses as 255.
-                                        item.Temperature = string.Format("{0:0.00}", decimal.Parse(item.Temperature.Replace(".", ",")));
+                                        // A comma is swapped for a dot and the value is parsed
+                                        // with the invariant culture, so it reads the same under
+                                        // any device culture.
+                                        item.Temperature = string.Format("{0:0.00}", decimal.Parse(item.Temperature.Replace(",", "."), CultureInfo.InvariantCulture));
                                     }
                                     return item;
                                 }).ToObservableCollection();
