@@ -72,9 +72,10 @@ public partial class TemperatureReportViewModel : ReportGpsViewModelBase
         });
         Action<ResponseBase<List<TemperatureReportResponse>>> onSuccessAction = (response) =>
         {
-            // PageCount is reset first, so an empty or null response leaves it at 0 and keeps the
-            // previous ListDatas.
+            // PageCount and ListDatas are reset first, so an empty or null response leaves them at
+            // 0 and empty.
             PageCount = 0;
+            ListDatas = new ObservableCollection<TemperatureReportResponse>();
             if (response != null && response.data != null && response.data.Any())
             {
                 ListDatas = response.data.Select((item, i) =>

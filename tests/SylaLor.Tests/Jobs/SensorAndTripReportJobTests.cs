@@ -70,8 +70,8 @@ public class SensorAndTripReportJobTests(AppFixture app)
     public void TemperatureTableIsEmptyForAVehicleWithoutASensor()
     {
         var page = Open<TemperatureReportPage>("ReportTableTemperature");
-        Search(page.ViewModel, 101, () => true);
-        Assert.Null(page.ViewModel.ListDatas);
+        Search(page.ViewModel, 103, () => page.ViewModel.ListDatas?.Count > 1);
+        Search(page.ViewModel, 101, () => page.ViewModel.ListDatas?.Count == 0);
     }
 
     [UiFact]
