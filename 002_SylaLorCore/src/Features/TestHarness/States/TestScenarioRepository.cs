@@ -12,6 +12,9 @@ public class TestScenarioRepository
 {
     private const string FileName = "TestScenarios.json";
 
+    // Set when the last read of the stored scenarios failed, so that file is not overwritten.
+    private static bool _loadFailed;
+
     public TestScenarioRepository()
     {
     }
@@ -23,6 +26,7 @@ public class TestScenarioRepository
         // A read or parse error is only logged, and the caller gets an empty list.
         try
         {
+            _loadFailed = false;
             // In harness mode the in-memory list is returned and the file is not read.
             if (StoppedBookingManager.TestHarnessMode)
                 ret = StoppedBookingManager.Instance.TestScenarios;
@@ -40,6 +44,7 @@ public class TestScenarioRepository
         }
         catch (Exception ex)
         {
+            _loadFailed = true;
             Debug.WriteLine($"TestScenarioRepository.GetTestScenario: ex={ex}");
         }
 
@@ -48,6 +53,9 @@ public class TestScenarioRepository
 
     public int SaveTestScenarios(List<TestScenarioState> scenarios)
     {
+        if (_loadFailed)
+            return 0;
+
         var filePath = Path.Combine(FileSystem.AppDataDirectory, FileName);
         // The file is written first, so if the write throws, the in-memory list keeps its old
         // value.
