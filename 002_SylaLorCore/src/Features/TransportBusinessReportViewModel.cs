@@ -93,6 +93,7 @@ public partial class TransportBusinessReportViewModel : ReportGpsViewModelBase
         };
 
         ListLocations = new List<ComboboxModel>();
+        GetListLocations();
     }
     /// <summary>
     /// The search runs on a background thread, and the server applies the station, distance and
