@@ -83,6 +83,12 @@ namespace SylaLor.Core.Features
         {
             SafeExecute(async () =>
             {
+                if (!CheckPermision(1420))
+                {
+                    _displayMessage.ShowMessageError(LocalizationResourceManager.Current[key: "CAMERA_CHANNEL_MESSAGE_NO_PERMISSION_EDIT_CONFIG"], 5);
+                    return;
+                }
+
                 bool confirmResetConfig = await _dialogpopup.ShowConfirmationDialogAsync(
                                               LocalizationResourceManager.Current[key: "COMMON_TITLE_DELETE_CONFIRM"],
                                               LocalizationResourceManager.Current[key: "CAMERA_CHANNEL_MESSAGE_CONFIRM_RESET_CONFIG"],
