@@ -325,6 +325,7 @@ namespace SylaLor.Core.Features
                         if (task.Status == TaskStatus.RanToCompletion && !cts.IsCancellationRequested)
                         {
                             ListVehicleDebtMoney.Clear();
+                            TotalCountVehicle = 0;
                             // With no matches the list stays cleared, and InitVehicleDebt is not
                             // called.
                             if (task.Result != null && task.Result.Count() > 0)
@@ -373,6 +374,7 @@ namespace SylaLor.Core.Features
                         if (task.Status == TaskStatus.RanToCompletion && !cts.IsCancellationRequested)
                         {
                             ListVehicleFee.Clear();
+                            TotalCountVehicleFee = 0;
                             if (task.Result != null && task.Result.Count() > 0)
                             {
                                 InitVehicleFee(task.Result.ToList());
