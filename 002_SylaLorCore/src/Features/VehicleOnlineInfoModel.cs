@@ -227,7 +227,10 @@ namespace SylaLor.Core.Features
                     MenuKey = "VehicleDetailPage",
                 });
                 var menuRoute = SessionStorage.ListAppMenu.FirstOrDefault(x => x.MenuKey == "RoutePage");
-                lstMenu.Add(menuRoute);
+                if (menuRoute != null)
+                {
+                    lstMenu.Add(menuRoute);
+                }
 
                 // Key 1345 adds the image page. Key 1346 adds the camera page only for vehicles
                 // with IsVideoCam. Support is offered only when neither applies.
