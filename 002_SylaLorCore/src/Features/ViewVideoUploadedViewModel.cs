@@ -114,10 +114,17 @@ namespace SylaLor.Core.Features
                         // so two downloads in the same second get the same name.
                         var timedow = DateTime.Now.ToString("yyyyMMddHHmmss");
                         var filename = timedow + ".mp4";
-                        var filePath = await _downloadFileService.DownloadFileAsync(VideoSlected.Link, filename, (IProgress<double>)progressIndicator, cts.Token);
-                        // Cleared here as well, because completion in ReportProgress depends on a
-                        // report of exactly 100.
-                        IsDownloading = false;
+                        string filePath;
+                        try
+                        {
+                            filePath = await _downloadFileService.DownloadFileAsync(VideoSlected.Link, filename, (IProgress<double>)progressIndicator, cts.Token);
+                        }
+                        finally
+                        {
+                            // Cleared here as well, because completion in ReportProgress depends on a
+                            // report of exactly 100.
+                            IsDownloading = false;
+                        }
                         // The file is copied into the gallery only after the download has returned
                         // its path.
                         await PhotoHelper.SaveVideoAsync(filePath, filename);
