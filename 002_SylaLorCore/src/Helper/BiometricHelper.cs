@@ -24,9 +24,9 @@ namespace SylaLor.Core.Helper
             }
             else
             {
-                // Only the last enrolled type decides the result, because each pass of the loop
-                // overwrites the one before. For example, [Fingerprint, Face] on Android gives an
-                // empty string.
+                // On iOS the last enrolled type decides the result, because each pass of the loop
+                // overwrites the one before; on Android an enrolled fingerprint ends the loop.
+                // For example, [Fingerprint, Face] on Android gives the fingerprint icon.
                 foreach (var supportedBiometricType in supportedBiometricTypes)
                 {
                     if (DeviceInfo.Platform == DevicePlatform.Android)
@@ -36,6 +36,7 @@ namespace SylaLor.Core.Helper
                         if (supportedBiometricType == BiometricType.Fingerprint)
                         {
                             imageLink = "ic_fingerprint";
+                            break;
                         }
                         else
                         {
@@ -65,8 +66,8 @@ namespace SylaLor.Core.Helper
         }
 
         /// <summary>
-        /// Like the icon method, only the last enrolled type counts. On Android only fingerprint
-        /// counts as supported.
+        /// Like the icon method, the last enrolled type counts on iOS, while on Android an enrolled
+        /// fingerprint ends the loop. On Android only fingerprint counts as supported.
         /// </summary>
         public static async Task<bool> GetBiometricStatusByDevice()
         {
@@ -88,6 +89,7 @@ namespace SylaLor.Core.Helper
                         if (supportedBiometricType == BiometricType.Fingerprint)
                         {
                             response = true;
+                            break;
                         }
                         else
                         {
