@@ -33,6 +33,9 @@ namespace SylaLor.Core.Platforms.Android.DependencyServices
             if (OperatingSystem.IsAndroidVersionAtLeast(29))
             {
                 var resolver = ((Context)activity).ContentResolver;
+                var frame = GetVideoFrame(global::Android.Net.Uri.Parse(mediaUrl), timeStamp);
+                if (frame == null)
+                    return path;
                 var contentValues = new ContentValues();
                 contentValues.Put(MediaStore.IMediaColumns.DisplayName, fileName);
                 contentValues.Put(MediaStore.IMediaColumns.MimeType, "image/png");
@@ -41,7 +44,7 @@ namespace SylaLor.Core.Platforms.Android.DependencyServices
                 var stream = resolver.OpenOutputStream(imageUri);
 
                 var options = new BitmapFactory.Options { InJustDecodeBounds = true };
-                GetVideoFrame(global::Android.Net.Uri.Parse(mediaUrl), timeStamp).Compress(Bitmap.CompressFormat.Png, 100, stream);
+                frame.Compress(Bitmap.CompressFormat.Png, 100, stream);
 
                 stream.Flush();
                 stream.Close();
@@ -53,8 +56,11 @@ namespace SylaLor.Core.Platforms.Android.DependencyServices
             {
                 var documentsPath = global::Android.OS.Environment.GetExternalStoragePublicDirectory(global::Android.OS.Environment.DirectoryPictures).ToString();
                 string filePath = System.IO.Path.Combine(documentsPath, fileName);
+                var frame = GetVideoFrame(global::Android.Net.Uri.Parse(mediaUrl), timeStamp);
+                if (frame == null)
+                    return path;
                 var stream = new FileStream(filePath, FileMode.Create);
-                GetVideoFrame(global::Android.Net.Uri.Parse(mediaUrl), timeStamp).Compress(Bitmap.CompressFormat.Png, 100, stream);
+                frame.Compress(Bitmap.CompressFormat.Png, 100, stream);
                 // A media scan makes the new file visible to gallery apps on older versions.
                 var mediaScanIntent = new Intent(Intent.ActionMediaScannerScanFile);
                 mediaScanIntent.SetData(global::Android.Net.Uri.FromFile(new Java.IO.File(filePath)));
