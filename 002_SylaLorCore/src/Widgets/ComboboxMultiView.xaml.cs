@@ -20,6 +20,7 @@ public partial class ComboboxMultiView : ContentView
     /// </summary>
     List<ComboboxModel> ItemsSourceOrigin = new List<ComboboxModel>();
     CancellationTokenSource cts;
+    bool updatingCheckAll;
 
     public ComboboxMultiView()
     {
@@ -197,10 +198,12 @@ public partial class ComboboxMultiView : ContentView
 
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
+                    updatingCheckAll = true;
                     checkboxall.IsChecked = ItemsSource.All(x => x.IsSelected);
-                    // Built from ItemsSource, so while a search is active only the shown items are
+                    updatingCheckAll = false;
+                    // Built from the unfiltered list as well, so items hidden by a search are still
                     // counted.
-                    SelectedItems = ItemsSource.Where(x => x.IsSelected).ToList();
+                    SelectedItems = ItemsSourceOrigin.Where(x => x.IsSelected).Union(ItemsSource.Where(x => x.IsSelected)).ToList();
                 });
             }
             else if(ItemCheckMaxCommand != null)
@@ -211,6 +214,8 @@ public partial class ComboboxMultiView : ContentView
     }
     private void checkboxall_CheckChanged(object sender, EventArgs e)
     {
+        if (updatingCheckAll)
+            return;
         // Unchecking always goes through. Checking all requires the whole current list to fit the
         // cap. For example, 6 items with a cap of 5 are refused.
         if(!checkboxall.IsChecked || ItemsSource.Count() <= MaxItemSelected)
@@ -234,7 +239,9 @@ public partial class ComboboxMultiView : ContentView
             {
                 ItemCheckMaxCommand.Execute(null);
             }
+            updatingCheckAll = true;
             checkboxall.IsChecked = false;
+            updatingCheckAll = false;
         }
     }
     #endregion
