@@ -125,9 +125,9 @@ public partial class SelectMultiVehicleView : ContentView
             MainThread.BeginInvokeOnMainThread(() =>
             {
                 checkboxall.IsChecked = ItemsSource.All(x => x.IsSelected) == true;
-                // Built from the shown rows only, so ticked vehicles hidden by a search are left
-                // out.
-                SelectedItems = ItemsSource.Where(x => x.IsSelected).ToList();
+                // Built from the full list and the shown rows, so ticked vehicles hidden by a search
+                // are kept.
+                SelectedItems = ListVehicleOrigin.Union(ItemsSource).Where(x => x.IsSelected).ToList();
             });
         }
     }
