@@ -19,7 +19,7 @@ namespace SylaLor.DRALAVO;
   new[] { Intent.ActionView },
   DataScheme = "https",
     DataHost = "app-links.example",
-    DataPathPrefix = "/depplink",
+    DataPathPrefix = "/deeplink",
     AutoVerify = true,
   Categories = new[] {
     Intent.CategoryDefault,
@@ -31,7 +31,7 @@ namespace SylaLor.DRALAVO;
   DataScheme = "http",
     DataHost = "app-links.example",
     AutoVerify = true,
-    DataPathPrefix = "/depplink",
+    DataPathPrefix = "/deeplink",
   Categories = new[] {
     Intent.CategoryDefault,
     Intent.CategoryBrowsable })]
