@@ -15,8 +15,8 @@ namespace PelleNix.Core.ViewModels
         [RelayCommand]
         void Agree()
         {
-            // Resolves the awaited dialog task with true. A second result after that throws.
-            Proccess.SetResult(true);
+            // Resolves the awaited dialog task with true. A second result after that is ignored.
+            Proccess.TrySetResult(true);
         }
     }
 }
