@@ -230,7 +230,7 @@ public partial class FavoritesConfigurationsViewModel : GpsViewModelBase
                 if (!item.IsFavorited)
                 {
                     // The limit applies only when adding. Unticking always goes through.
-                    if (this.MenuItemSource.Where(x => x.IsFavorited).ToList().Count >= MaxMenuCount)
+                    if (ListMenuOrigin.Where(x => x.IsFavorited).ToList().Count >= MaxMenuCount)
                     {
                         _displayMessage.ShowMessageError(
                             LocalizationResourceManager.Current["FAVORITE_CONFIG_MESSAGE_MAX_FAV_MENU"], 5);
