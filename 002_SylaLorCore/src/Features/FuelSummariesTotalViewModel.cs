@@ -276,6 +276,11 @@ namespace SylaLor.Core.Features
                     PageCount = (int)Math.Ceiling((double)ListDatas.Count / 10);
                     SetSummaryValues();
                 }
+                else
+                {
+                    ListDatas = new ObservableCollection<FuelsSummariesTotalResponse>();
+                    SetupSummaryColumn();
+                }
             });
         }
 
