@@ -11,8 +11,8 @@ using SylaLor.Host;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J69-J71: the account tab's settings (switches, route time, biometric sign-in, default map
-/// location, language), the password change and the user's own profile; signing out from it.
+/// The account tab's settings (switches, route time, biometric sign-in, default map location,
+/// language), the password change and the user's own profile; signing out from it.
 /// </summary>
 [Collection("App")]
 public class AccountJobTests(AppFixture app)

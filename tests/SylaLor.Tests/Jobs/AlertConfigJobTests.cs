@@ -10,7 +10,7 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J19: the alert settings from the account tab: the alert types, the vehicles and the receive
+/// The alert settings from the account tab: the alert types, the vehicles and the receive
 /// time of a subscription.
 /// </summary>
 [Collection("App")]

@@ -12,7 +12,7 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// Vehicle alerts (J17: detail and handling, from the list or a tapped notice) and passenger alerts (J62: list, detail, handling).
+/// Vehicle alerts (detail and handling, from the list or a tapped notice) and passenger alerts (list, detail, handling).
 /// </summary>
 [Collection("App")]
 public class AlertJobTests(AppFixture app)

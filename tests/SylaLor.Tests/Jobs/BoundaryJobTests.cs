@@ -5,7 +5,7 @@ using SylaLor.Server;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// Showing and hiding the landmark groups and categories on the map (J12).
+/// Showing and hiding the landmark groups and categories on the map.
 /// </summary>
 [Collection("App")]
 public class BoundaryJobTests(AppFixture app)

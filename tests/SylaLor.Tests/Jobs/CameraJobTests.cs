@@ -15,7 +15,7 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J25-J33: camera snapshots, live video, playback of the video recorded on the device, the
+/// Camera snapshots, live video, playback of the video recorded on the device, the
 /// cloud, export over Wi-Fi and the channel settings, reached from the Home menu's camera keys.
 /// </summary>
 [Collection("App")]

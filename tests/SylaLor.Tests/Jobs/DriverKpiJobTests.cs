@@ -8,7 +8,7 @@ using SylaLor.Server;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J51-J52: the driver's scores by month and day, and the drivers' ranking.
+/// The driver's scores by month and day, and the drivers' ranking.
 /// </summary>
 [Collection("App")]
 public class DriverKpiJobTests(AppFixture app)

@@ -16,7 +16,7 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J4-J9, J18, J24, J56, J57: the main tabs after sign-in, their start-up and header, the Home
+/// The main tabs after sign-in, their start-up and header, the Home
 /// menu and the screens it opens, from the app's start against the tracking server's stand-in.
 /// </summary>
 [Collection("App")]

@@ -18,7 +18,7 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J53-J55, J60, J61, J64, J66, J68: the management screens (drivers, papers, contracts, remote
+/// The management screens (drivers, papers, contracts, remote
 /// engine, card swipe, expenses, ministry data forwarding, app versions), opened from the Home
 /// menu against the tracking server's stand-in.
 /// </summary>

@@ -11,7 +11,7 @@ using Syncfusion.Maui.DataGrid.DataPager;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J34-J44: the dashboard and the reports, opened from the Home menu, searched for a vehicle and a
+/// The dashboard and the reports, opened from the Home menu, searched for a vehicle and a
 /// range, and followed to their details, charts and Excel files.
 /// </summary>
 [Collection("App")]

@@ -20,7 +20,7 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J14-J16, J65: replaying a vehicle's route, directions by points and by a vehicle's route, and
+/// Replaying a vehicle's route, directions by points and by a vehicle's route, and
 /// the delivery photos, against the tracking server's stand-in.
 /// </summary>
 [Collection("App")]

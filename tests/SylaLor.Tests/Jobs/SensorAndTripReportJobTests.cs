@@ -12,7 +12,7 @@ using Syncfusion.Maui.DataGrid.DataPager;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J45-J50: the engine, temperature, station, trip and driver behaviour reports, opened from the
+/// The engine, temperature, station, trip and driver behaviour reports, opened from the
 /// Home menu, searched for a vehicle and a range, filtered, and followed to their details and
 /// charts.
 /// </summary>

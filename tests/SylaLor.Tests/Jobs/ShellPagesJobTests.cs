@@ -16,9 +16,8 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// The screens the main tabs open from their header and start-up: the alert list (J17), SOS (J20),
-/// the support requests (J21), rating resolved tickets (J22), the fees (J58) and the hidden
-/// vehicles (J59).
+/// The screens the main tabs open from their header and start-up: the alert list, SOS, the support
+/// requests, rating resolved tickets, the fees and the hidden vehicles.
 /// </summary>
 [Collection("App")]
 public class ShellPagesJobTests(AppFixture app)

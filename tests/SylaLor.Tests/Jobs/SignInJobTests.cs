@@ -10,7 +10,7 @@ using SylaLor.Server;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J1-J3: signing in (and out again from the account tab), the two-factor check and recovering a
+/// Signing in (and out again from the account tab), the two-factor check and recovering a
 /// forgotten password, from the app's start against the tracking server's stand-in.
 /// </summary>
 [Collection("App")]

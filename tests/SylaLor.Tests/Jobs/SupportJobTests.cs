@@ -18,8 +18,8 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// J21: following support requests (the filter, a request's detail, cancelling a new one); J22:
-/// rating a resolved request from its detail; J23: sending a new request (4G upgrade, driver cards).
+/// Following support requests (the filter, a request's detail, cancelling a new one), rating a
+/// resolved request from its detail and sending a new request (4G upgrade, driver cards).
 /// </summary>
 [Collection("App")]
 public class SupportJobTests(AppFixture app)

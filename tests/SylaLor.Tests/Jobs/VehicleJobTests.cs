@@ -13,8 +13,8 @@ using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 namespace SylaLor.Tests.Jobs;
 
 /// <summary>
-/// The vehicle screens: the vehicle list (J10), the live map (J11), a vehicle's detail (J13),
-/// hiding vehicles (J59) and vehicle groups (J67).
+/// The vehicle screens: the vehicle list, the live map, a vehicle's detail, hiding
+/// vehicles and vehicle groups.
 /// </summary>
 [Collection("App")]
 public class VehicleJobTests(AppFixture app)
