@@ -112,8 +112,7 @@ namespace SylaLor.Core.Features
                     IncludeVehicleIds = new(),
                     UserID = CurrentUserGoto.UserID
                 };
-                ResponseBase<List<VehicleGroupAssignResponse>> _ = await _vehicleGroupService.GetListGroup(request);
-                return _;
+                return await _vehicleGroupService.GetListGroup(request);
             }, response =>
             {
                 ListVehicleGroupResult = _mapper.MapListProperties<VehicleGroupAssignResponse>(response.data);
@@ -143,8 +142,7 @@ namespace SylaLor.Core.Features
                     IncludeVehicleIds = vehicleIDs,
                     UserID = CurrentUserGoto.UserID
                 };
-                ResponseBase<List<VehicleGroupAssignResponse>> _ = await _vehicleGroupService.GetListGroup(request);
-                return _;
+                return await _vehicleGroupService.GetListGroup(request);
             }, response =>
             {
                 ListVehicleGroupResult = _mapper.MapListProperties<VehicleGroupAssignResponse>(response.data);
