@@ -590,7 +590,6 @@ namespace SylaLor.Core.Features
                 firstRow++;
 
                 //Tổng
-                endcolumn = 4;
                 if (SettingColumns.Any(c => c.Key == "FUELSUMMARIES_LABEL_TOTALKMGPS" && c.Value))
                 {
                     endcolumn = GetExcelColumnIndex("FUELSUMMARIES_LABEL_TOTALKMGPS");
