@@ -25,7 +25,7 @@ namespace SylaLor.Core.Platforms.Android.DependencyServices
             // The name has second precision, so two captures within the same second get the same
             // name.
             var fileName = DateTime.Now.ToString("ddMMyyyyHHmmss") + ".png";
-            var esolBinding = ("MauiCameraApp");
+            var albumName = "MauiCameraApp";
             string path = string.Empty;
 
             // From Android 10 (API 29), shared storage is written through MediaStore with a
@@ -39,7 +39,7 @@ namespace SylaLor.Core.Platforms.Android.DependencyServices
                 var contentValues = new ContentValues();
                 contentValues.Put(MediaStore.IMediaColumns.DisplayName, fileName);
                 contentValues.Put(MediaStore.IMediaColumns.MimeType, "image/png");
-                contentValues.Put(MediaStore.IMediaColumns.RelativePath, global::Android.OS.Environment.DirectoryDcim + "/" + esolBinding);
+                contentValues.Put(MediaStore.IMediaColumns.RelativePath, global::Android.OS.Environment.DirectoryDcim + "/" + albumName);
                 var imageUri = resolver.Insert(MediaStore.Images.Media.ExternalContentUri, contentValues);
                 var stream = resolver.OpenOutputStream(imageUri);
 
