@@ -1,6 +1,0 @@
-namespace SylaLor.Core.Widgets;
-
-public partial class SelectMultiVehicleView : ContentView
-{
-
-}
