@@ -238,7 +238,11 @@ public partial class ComboboxView : ContentView, IRecipient<SelectComboboxEvent>
             WeakReferenceMessenger.Default.Register<SelectComboboxMultiEvent>(this);
             if (IsUseShowPage)
             {
-                await MopupService.Instance.PushAsync(new ComboboxMultiPage(title: Title, source: ItemsSource));
+                var page = new ComboboxMultiPage(title: Title, source: ItemsSource);
+                // A multiple-choice popup closed without a choice sends nothing, so the
+                // registration is dropped once it has left the screen, after any choice it sent.
+                page.Disappearing += (_, _) => Dispatcher.Dispatch(() => WeakReferenceMessenger.Default.Unregister<SelectComboboxMultiEvent>(this));
+                await MopupService.Instance.PushAsync(page);
             }
         }
     }

@@ -1,5 +1,8 @@
+using System.Reflection;
+using Mopups.Services;
 using PelleNix.Core.Models;
 using PelleNix.Core.ViewModels;
+using PelleNix.Core.Widgets;
 using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 
 namespace SylaLor.Tests.Framework;
@@ -42,5 +45,37 @@ public class ComboboxTests
 
         Assert.False(viewModel.IsSelectedAllValue);
         Assert.False(items[1].IsSelected);
+    }
+}
+
+[Collection("App")]
+public class ComboboxViewTests(AppFixture app)
+{
+    [UiFact]
+    public void AListClosedUnchosenLeavesItsBoxOutOfAnotherBoxsChoice()
+    {
+        app.CloseAll();
+        var groups = new ComboboxView { Type = ComboboxType.Multiple, ItemsSource = [new() { Key = 1, Value = "Nhóm 1" }] };
+        var drivers = new ComboboxView { Type = ComboboxType.Multiple, ItemsSource = [new() { Key = 7, Value = "Tài xế 7" }] };
+        Tap(groups);
+        AppFixture.Await(MopupService.Instance.PopAsync(false));
+        // The next tap comes once the app has done the work the close left.
+        app.Settle();
+
+        var choice = Tap(drivers);
+        choice.CheckValueCommand.Execute(new ItemTappedEventArgs(choice.DataSearch[0]));
+        choice.SelectValueCommand.Execute(null);
+        AppFixture.WaitFor(() => drivers.ListSelectedItem?.Count == 1, "the chosen driver");
+        Assert.Null(groups.ListSelectedItem);
+    }
+
+    /// <summary>
+    /// Taps the box, as a user does, and hands back the list it opens.
+    /// </summary>
+    private static ComboboxMultiViewModel Tap(ComboboxView box)
+    {
+        typeof(ComboboxView).GetMethod("PushPoup", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(box, [box, null]);
+        AppFixture.WaitFor(() => MopupService.Instance.PopupStack.LastOrDefault() is ComboboxMultiPage, "the box's list");
+        return (ComboboxMultiViewModel)MopupService.Instance.PopupStack[^1].BindingContext;
     }
 }
