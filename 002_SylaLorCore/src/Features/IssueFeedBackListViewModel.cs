@@ -138,7 +138,7 @@ namespace SylaLor.Core.Features
                                 }
 
 
-                                await _supportIssueService.SendFeedbackIssue(new IssueFeedbackRequest()
+                                var response = await _supportIssueService.SendFeedbackIssue(new IssueFeedbackRequest()
                                 {
                                     AppID = PelleNix.Core.App.AppType,
                                     FeedbackContent = row.Feedback,
@@ -149,9 +149,12 @@ namespace SylaLor.Core.Features
                                 });
 
 
-                                // A row is recorded as sent once its request call returns. Rows
-                                // that fail IsValid are skipped and stay in the list.
-                                listRowSended.Add(row.FK_IssueID);
+                                // A row is recorded as sent once the server accepts it. Rows
+                                // that fail IsValid or that the server refuses stay in the list.
+                                if (response.data)
+                                {
+                                    listRowSended.Add(row.FK_IssueID);
+                                }
                             }
                         }
                         return listRowSended;

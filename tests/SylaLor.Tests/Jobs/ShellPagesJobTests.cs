@@ -125,6 +125,7 @@ public class ShellPagesJobTests(AppFixture app)
         var admin = app.Store.FindUser("admin");
         var upgrade = app.Store.Issues.Single(i => i.UserId == admin.Id && i.CategoryCode == "UPGRADE4G");
         upgrade.AddStatus(IssueStatusType.Resolved, DateTime.Now.AddHours(-1), "Đã xử lý", null);
+        IssueData closed = null;
         try
         {
             app.Resolve<IGpsSettingsService>().LastSeenWarningIssueFeedBack = string.Empty;
@@ -143,15 +144,23 @@ public class ShellPagesJobTests(AppFixture app)
             var rated = rating.IssueFeedBackModels[0];
             rated.RatingPoint = 4;
             rated.Feedback = "Xử lý nhanh";
+            // The other ticket is closed meanwhile: the server refuses its rating, which stays.
+            var refused = rating.IssueFeedBackModels[1];
+            refused.RatingPoint = 5;
+            closed = app.Store.Issues.Single(i => i.Id == refused.FK_IssueID);
+            closed.AddStatus(IssueStatusType.Close, DateTime.Now, "Đã đóng", null);
             rating.SendUserReviewCommand.Execute(null);
             Confirm(true);
             AppFixture.WaitFor(() => rating.IssueFeedBackModels.Count == 1, "the rated ticket sent");
+            Assert.Same(refused, rating.IssueFeedBackModels[0]);
+            Assert.Null(closed.Review);
             var sent = app.Store.Issues.Single(i => i.Id == rated.FK_IssueID).Review;
             Assert.Equal((4, "Xử lý nhanh"), ((int)sent.Rating, sent.Feedback));
             app.Store.Issues.Single(i => i.Id == rated.FK_IssueID).Review = null;
         }
         finally
         {
+            closed?.History.RemoveAt(closed.History.Count - 1);
             upgrade.History.RemoveAt(upgrade.History.Count - 1);
             app.CloseAll();
         }
