@@ -37,8 +37,8 @@ public partial class TemperatureReportFilter : ContentView
             {
                 if (item.Key == "Temp")
                 {
-                    // decimal.Parse throws on empty or non-numeric text.
-                    item.ValueFilter = decimal.Parse(temp.Text);
+                    // Empty or non-numeric text applies the cleared value, -1000.
+                    item.ValueFilter = decimal.TryParse(temp.Text, out var value) ? value : -1000;
                 }
             }
         }

@@ -62,13 +62,13 @@ public partial class TransportBusinessReportFilter : ContentView
                 }
                 if (item.Key == "MinKm")
                 {
-                    // double.Parse throws on empty or non-numeric text and reads it with the
-                    // current culture.
-                    item.ValueFilter = double.Parse(minKm.Text);
+                    // The text is read with the current culture; empty or non-numeric text
+                    // applies the reset value (1 and 1000 km).
+                    item.ValueFilter = double.TryParse(minKm.Text, out var min) ? min : 1;
                 }
                 if (item.Key == "MaxKm")
                 {
-                    item.ValueFilter = double.Parse(maxKm.Text);
+                    item.ValueFilter = double.TryParse(maxKm.Text, out var max) ? max : 1000;
                 }
                 if (item.Key == "IsCheckAddress")
                 {

@@ -1,5 +1,6 @@
 using PelleNix.Core.Interfaces;
 using PelleNix.Core.Models;
+using PelleNix.Core.Widgets;
 using PelleNix.Localization;
 using SylaLor.Core;
 using SylaLor.Core.Features;
@@ -64,6 +65,10 @@ public class SensorAndTripReportJobTests(AppFixture app)
         report.DisplayFilter([new ReportFilterParameter { Key = "Temp", ValueFilter = -15m }]);
         report.SearchDataCommand.Execute(null);
         AppFixture.WaitFor(() => !report.IsBusy && report.ListDatas.Count < all, "the warmer readings");
+
+        // A temperature that is no number clears the threshold.
+        ApplyFilter(report, view => view.FindByName<TextInputField>("temp").Text = "ấm");
+        AppFixture.WaitFor(() => report.Temp == -1000m && !report.IsBusy, "the threshold cleared");
     }
 
     [UiFact]
@@ -167,6 +172,10 @@ public class SensorAndTripReportJobTests(AppFixture app)
             report.SearchDataCommand.Execute(null);
             AppFixture.WaitFor(() => !report.IsBusy && report.ListDatas.Count == 1, "the trip to the last station");
             Assert.Equal(trips[1].StartTime, report.ListDatas[0].StartTime);
+
+            // An empty distance field applies its reset value.
+            ApplyFilter(report, view => (view.FindByName<TextInputField>("minKm").Text, view.FindByName<TextInputField>("maxKm").Text) = ("5", ""));
+            AppFixture.WaitFor(() => report.MinKm == 5 && report.MaxKm == 1000 && !report.IsBusy, "the distances applied");
         }
         finally
         {
@@ -193,6 +202,17 @@ public class SensorAndTripReportJobTests(AppFixture app)
         AppFixture.WaitFor(() => !report.IsBusy && report.TotalDoze == 0, "the smoking events");
         Assert.Equal(events.Count(e => e.Type == AICAMEventType.Smoking), report.TotalViolate);
         Assert.All(report.ListDataSearch, row => Assert.Equal(AICAMEventType.Smoking, row.BehaviorType));
+    }
+
+    /// <summary>
+    /// Opens the report's filter sheet, fills its fields and applies them, as a user does.
+    /// </summary>
+    private static void ApplyFilter(ReportGpsViewModelBase report, Action<ContentView> fill)
+    {
+        report.OpenPopupFilterCommand.Execute(null);
+        AppFixture.WaitFor(() => report.FilterView?.BindingContext is BottomSheetFilterViewModel, "the filter sheet");
+        fill(report.FilterView);
+        ((BottomSheetFilterViewModel)report.FilterView.BindingContext).AcceptFilterCommand.Execute(null);
     }
 
     /// <summary>
