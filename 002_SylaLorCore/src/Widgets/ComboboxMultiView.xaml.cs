@@ -124,7 +124,10 @@ public partial class ComboboxMultiView : ContentView
             {
                 combobox.ItemsSourceOrigin = newList;
             }
+            // The box only shows the new list's state; its handler would tick or untick every item.
+            combobox.updatingCheckAll = true;
             combobox.checkboxall.IsChecked = newList.All(x => x.IsSelected);
+            combobox.updatingCheckAll = false;
         }
     }
     private static void OnSelectedItemChanged(BindableObject bindable, object oldValue, object newValue)
@@ -144,7 +147,9 @@ public partial class ComboboxMultiView : ContentView
                     child_item_setitemsource.IsSelected = child_item.IsSelected;
                 }
             }
+            combobox.updatingCheckAll = true;
             combobox.checkboxall.IsChecked = combobox.ItemsSource.All(x => x.IsSelected);
+            combobox.updatingCheckAll = false;
         }
     }
     private void SearchEntry_TextChanged(object sender, TextChangedEventArgs args)
