@@ -53,8 +53,9 @@ public partial class CameraTimeChartViewModel : GpsViewModelBase
             var vehiclePlate = parameters.GetValue<Vehicle>("Vehicle");
             if (vehiclePlate != null)
             {
+                SelectedVehiclePlates = vehiclePlate.VehiclePlate;
                 LstVehicleView = vehiclePlate.PrivateCode;
-                GetChartData(LstVehicleView);
+                GetChartData(SelectedVehiclePlates);
                 return;
             }
         }
@@ -78,8 +79,9 @@ public partial class CameraTimeChartViewModel : GpsViewModelBase
                 //Xác định xe hợp lệ Camera
                 if (PackageCameraHelper.CheckVehcleHasVideo(vehiclePlate.VehiclePlate))
                 {
+                    SelectedVehiclePlates = vehiclePlate.VehiclePlate;
                     LstVehicleView = vehiclePlate.PrivateCode;
-                    GetChartData(LstVehicleView);
+                    GetChartData(SelectedVehiclePlates);
                 }
                 else
                 {

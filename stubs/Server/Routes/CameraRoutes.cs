@@ -122,23 +122,16 @@ public static class CameraRoutes
             }
         });
 
-        // Per vehicle of the comma-separated plates (or private codes): the recorded periods of each
-        // channel on the day and the periods already in the cloud. Plates are answered as sent, a
-        // private code with its vehicle's plate.
+        // Per vehicle of the comma-separated plates: the recorded periods of each channel on the day
+        // and the periods already in the cloud. Plates are answered as sent.
         app.MapPost("/api/v1/camera/videochart", (CameraRestreamRequest request, HttpContext context) =>
         {
             var user = Api.User(context, store);
             var day = request.Date.Date;
             var data = new List<RestreamChartData>();
-            foreach (var name in (request.VehicleNames ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+            foreach (var plate in (request.VehicleNames ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
             {
-                var vehicle = Find(store, user, name);
-                var plate = name;
-                if (vehicle is null && Find(store, user, store.Vehicles.FirstOrDefault(v => v.PrivateCode == name)?.Plate) is { } coded)
-                {
-                    vehicle = coded;
-                    plate = coded.Plate;
-                }
+                var vehicle = Find(store, user, plate);
                 if (vehicle is null) continue;
                 var device = store.Camera(vehicle.Id);
                 var recordings = store.Recordings(vehicle.Id, day, day.AddDays(1));

@@ -4,6 +4,7 @@ using PelleNix.Core.Views;
 using PelleNix.Localization;
 using SylaLor.Core.Features;
 using SylaLor.Core.Helper;
+using SylaLor.Core.Interfaces;
 using SylaLor.Entities.Constant;
 using SylaLor.Entities.Enums;
 using SylaLor.Entities.RequestEntity;
@@ -167,6 +168,24 @@ public class CameraJobTests(AppFixture app)
         Assert.Equal(["Camera phía trước", "Camera trong cabin"], all.CameraPlayers.Select(p => p.ChannelName));
         all.ClosePage(null);
         AppFixture.WaitFor(() => PlaybackSessions(101) == 0, "the playbacks to end");
+    }
+
+    [UiFact]
+    public void PlaybackOpenedForAVehicleChartsThatVehicle()
+    {
+        Open<PlaybackVideoPage>("CameraTimeChart");
+        AppFixture.WaitFor(() => SessionStorage.ListMelleVioPackage.Count == 4, "the camera packages");
+        app.CloseAll();
+        var xe01 = SessionStorage.ListVehicleOnline.Single(v => v.PrivateCode == "XE01");
+        AppFixture.Await(app.Resolve<INavigateMenuService>().OnTapMenu("CameraTimeChart", new Vehicle { VehicleId = xe01.VehicleId, VehiclePlate = xe01.VehiclePlate, PrivateCode = xe01.PrivateCode }));
+        var chart = ((CameraTimeChartPage)app.WaitForPage<PlaybackVideoPage>().Children[0]).ViewModel;
+        app.Settle();
+        Assert.Equal("XE01", chart.LstVehicleView);
+        Assert.Equal(app.Store.Recordings(101, DateTime.Today, DateTime.Today.AddDays(1)).Count > 0 ? 1 : 0, chart.ChartItemsSource.Count);
+
+        chart.SelectedDate = DateTime.Today.AddDays(-1);
+        chart.SearchDataCommand.Execute(null);
+        AppFixture.WaitFor(() => chart.ChartItemsSource.Count == 1 && chart.ChartItemsSource[0].VehiclePlate == xe01.VehiclePlate, "XE01's chart of yesterday");
     }
 
     [UiFact]
