@@ -141,6 +141,8 @@ namespace SylaLor.Core.Features
                 // An empty channel selection from the options page means every player is closed.
                 if (lstChannel != null && lstChannel.Count > 0)
                 {
+                    // The new selection replaces the players, so the old ones are released first.
+                    ClearAllMediaPlayer();
                     ListSelectedVehicleChannel = lstChannel;
                     GetListCamera();
                 }

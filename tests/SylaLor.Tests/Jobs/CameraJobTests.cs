@@ -122,6 +122,17 @@ public class CameraJobTests(AppFixture app)
         Assert.Equal("XE01, XE02", monitor.SelectedVehicles);
         AppFixture.WaitFor(() => LiveSessions(101) == 1 && LiveSessions(102) == 2, "the live sessions of the channels");
 
+        // A new choice replaces the players: the old ones are released.
+        var old = monitor.ItemsSource.ToList();
+        AppFixture.WaitFor(() => old.All(p => p.Player is not null), "the three players");
+        monitor.PushMonitorVideoAddPageCommand.Execute(null);
+        add = app.WaitForPage<MonitorVideoAddPage>().ViewModel;
+        AppFixture.WaitFor(() => add.ListVehicleChannel.Count == 4, "the camera vehicles and their channels");
+        add.SelectChannelCommand.Execute(add.ListVehicleChannel.Single(v => v.PrivateCode == "XE02").VehicleChannels[1]);
+        add.WatchChannelCommand.Execute(null);
+        AppFixture.WaitFor(() => monitor.ItemsSource.Count == 2, "the two chosen channels");
+        Assert.All(old, p => Assert.Null(p.Player));
+
         monitor.ClosePage(null);
         AppFixture.WaitFor(() => LiveSessions(101) + LiveSessions(102) == 0, "the live sessions to end");
     }
