@@ -123,7 +123,7 @@ public class RouteJobTests(AppFixture app)
         Assert.Equal(car.PrivateCode, route.VehicleSelect.PrivateCode);
         Assert.Equal(points.Count, route.Polylines.Single().Positions.Count);
         Assert.Equal(points[^1].Km - points[0].Km, route.DateKm, 0.01);
-        Assert.Equal(points[0].Lat, route.CurrentRoute.Lat, 5);
+        Assert.Equal(points[0].Lat, route.CurrentRoute.Lat, 0.00001);
         var stops = points.Where((p, i) => p.Speed == 0 && (i == 0 || points[i - 1].Speed != 0)).Count();
         Assert.True(stops <= route.Pins.Count - 3 && route.Pins.Count > 3);
 
